@@ -1,0 +1,219 @@
+/// <summary>
+/// Java source text for the helper classes that converted code may reference, built on each read
+/// from the current helper package name.
+/// </summary>
+internal static class HelperClasses
+{
+	public static string OutArgValueFieldName => "outArgValue";
+	public static string OutObjectClassName => "OutObject";
+	/// <summary>
+	/// Falls back to the bare class name when no helper package is set, so generated references
+	/// never start with a dot.
+	/// </summary>
+	public static string OutObjectClassNamePackageQualified
+	{
+		get
+		{
+			if (App.HelperClassPackageName.Length > 0)
+			{
+				return App.HelperClassPackageName + "." + OutObjectClassName;
+			}
+			else
+			{
+				return OutObjectClassName;
+			}
+		}
+	}
+	/// <summary>
+	/// The text always opens with a package line, so with an empty package name it starts with
+	/// "package ;", which Java rejects. Lines end with a bare carriage return.
+	/// </summary>
+	public static string OutObjectText => "package " + App.HelperClassPackageName + ";\r" + 
+	"\r" + 
+	"// ----------------------------------------------------------------------------------------\r" + 
+	"// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " LorriVik, Inc.\r" + 
+	"// This class can be used by anyone provided that the copyright notice remains intact.\r" + 
+	"//\r" + 
+	"// This class is used to replicate the ability to have 'out' parameters in Java.\r" + 
+	"// ----------------------------------------------------------------------------------------\r" + 
+	"public final class " + OutObjectClassName + "<T>\r" + 
+	"{\r" + 
+	"\tpublic T " + OutArgValueFieldName + ";\r" + 
+	"}";
+
+	public static string TryParseHelperClassName => "TryParseHelper";
+	/// <summary>
+	/// The parameter types are qualified with the helper package name. If that name is empty, each
+	/// signature reads ".OutObject&lt;...&gt;", which is not valid Java.
+	/// </summary>
+	public static string TryParseHelperText => "package " + App.HelperClassPackageName + ";\r" + 
+	"\r" + 
+	"// ----------------------------------------------------------------------------------------\r" + 
+	"// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " LorriVik, Inc.\r" + 
+	"// This class can be used by anyone provided that the copyright notice remains intact.\r" + 
+	"//\r" + 
+	"// This class is used to convert some of the C# TryParse methods to Java.\r" + 
+	"// ----------------------------------------------------------------------------------------\r" + 
+	"public final class " + TryParseHelperClassName + "\r" + 
+	"{\r" + 
+	"\tpublic static boolean tryParseInt(String s, " + App.HelperClassPackageName + ".OutObject<Integer> result)\r" + 
+	"\t{\r" + 
+	"\t\ttry\r" + 
+	"\t\t{\r" + 
+	"\t\t\tresult.outArgValue = Integer.parseInt(s);\r" + 
+	"\t\t\treturn true;\r" + 
+	"\t\t}\r" + 
+	"\t\tcatch (NumberFormatException e)\r" + 
+	"\t\t{\r" + 
+	"\t\t\treturn false;\r" + 
+	"\t\t}\r" + 
+	"\t}\r" + 
+	"\r" + 
+	"\tpublic static boolean tryParseShort(String s, " + App.HelperClassPackageName + ".OutObject<Short> result)\r" + 
+	"\t{\r" + 
+	"\t\ttry\r" + 
+	"\t\t{\r" + 
+	"\t\t\tresult.outArgValue = Short.parseShort(s);\r" + 
+	"\t\t\treturn true;\r" + 
+	"\t\t}\r" + 
+	"\t\tcatch (NumberFormatException e)\r" + 
+	"\t\t{\r" + 
+	"\t\t\treturn false;\r" + 
+	"\t\t}\r" + 
+	"\t}\r" + 
+	"\r" + 
+	"\tpublic static boolean tryParseLong(String s, " + App.HelperClassPackageName + ".OutObject<Long> result)\r" + 
+	"\t{\r" + 
+	"\t\ttry\r" + 
+	"\t\t{\r" + 
+	"\t\t\tresult.outArgValue = Long.parseLong(s);\r" + 
+	"\t\t\treturn true;\r" + 
+	"\t\t}\r" + 
+	"\t\tcatch (NumberFormatException e)\r" + 
+	"\t\t{\r" + 
+	"\t\t\treturn false;\r" + 
+	"\t\t}\r" + 
+	"\t}\r" + 
+	"\r" + 
+	"\tpublic static boolean tryParseByte(String s, " + App.HelperClassPackageName + ".OutObject<Byte> result)\r" + 
+	"\t{\r" + 
+	"\t\ttry\r" + 
+	"\t\t{\r" + 
+	"\t\t\tresult.outArgValue = Byte.parseByte(s);\r" + 
+	"\t\t\treturn true;\r" + 
+	"\t\t}\r" + 
+	"\t\tcatch (NumberFormatException e)\r" + 
+	"\t\t{\r" + 
+	"\t\t\treturn false;\r" + 
+	"\t\t}\r" + 
+	"\t}\r" + 
+	"\r" + 
+	"\tpublic static boolean tryParseDouble(String s, " + App.HelperClassPackageName + ".OutObject<Double> result)\r" + 
+	"\t{\r" + 
+	"\t\ttry\r" + 
+	"\t\t{\r" + 
+	"\t\t\tresult.outArgValue = Double.parseDouble(s);\r" + 
+	"\t\t\treturn true;\r" + 
+	"\t\t}\r" + 
+	"\t\tcatch (NumberFormatException e)\r" + 
+	"\t\t{\r" + 
+	"\t\t\treturn false;\r" + 
+	"\t\t}\r" + 
+	"\t}\r" + 
+	"\r" + 
+	"\tpublic static boolean tryParseFloat(String s, " + App.HelperClassPackageName + ".OutObject<Float> result)\r" + 
+	"\t{\r" + 
+	"\t\ttry\r" + 
+	"\t\t{\r" + 
+	"\t\t\tresult.outArgValue = Float.parseFloat(s);\r" + 
+	"\t\t\treturn true;\r" + 
+	"\t\t}\r" + 
+	"\t\tcatch (NumberFormatException e)\r" + 
+	"\t\t{\r" + 
+	"\t\t\treturn false;\r" + 
+	"\t\t}\r" + 
+	"\t}\r" + 
+	"\r" + 
+	"\tpublic static boolean tryParseBoolean(String s, " + App.HelperClassPackageName + ".OutObject<Boolean> result)\r" + 
+	"\t{\r" + 
+	"\t\ttry\r" + 
+	"\t\t{\r" + 
+	"\t\t\tresult.outArgValue = Boolean.parseBoolean(s);\r" + 
+	"\t\t\treturn true;\r" + 
+	"\t\t}\r" + 
+	"\t\tcatch (NumberFormatException e)\r" + 
+	"\t\t{\r" + 
+	"\t\t\treturn false;\r" + 
+	"\t\t}\r" + 
+	"\t}\r" + 
+	"}";
+
+	public static string EventArgsClassName => "EventArgs";
+	public static string EventArgsText => "package " + App.HelperClassPackageName + ";\r" + 
+	"\r" + 
+	"public class " + EventArgsClassName + "\r" + 
+	"{\r" + 
+	"\tpublic static " + EventArgsClassName + " Empty;\r" + 
+	"\r" + 
+	"\tpublic " + EventArgsClassName + "()\r" + 
+	"\t{\r" + 
+	"\t}\r" + 
+	"}";
+
+	public static string EventHandlerClassName => "EventHandler";
+	/// <summary>
+	/// The type parameter is bounded by the EventArgs helper, so this interface needs that class in
+	/// the same package to compile.
+	/// </summary>
+	public static string EventHandlerText => "package " + App.HelperClassPackageName + ";\r" + 
+	"\r" + 
+	"@FunctionalInterface\r" + 
+	"public interface " + EventHandlerClassName + "<T extends " + EventArgsClassName + ">\r" + 
+	"{\r" + 
+	"\tvoid invoke(Object sender, T e);\r" + 
+	"}";
+
+	public static string EventSimulationClassName => "Event";
+	/// <summary>
+	/// Named listeners are keyed by method name so they can be removed later. Anonymous listeners
+	/// sit in a list and cannot be removed.
+	/// </summary>
+	public static string EventSimulationText => "package " + App.HelperClassPackageName + ";\r" + 
+	"\r" + 
+	"// ----------------------------------------------------------------------------------------\r" + 
+	"// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " LorriVik, Inc.\r" + 
+	"// This class can be used by anyone provided that the copyright notice remains intact.\r" + 
+	"//\r" + 
+	"// This class is used to convert C# events to Java.\r" + 
+	"// ----------------------------------------------------------------------------------------\r" + 
+	"public final class " + EventSimulationClassName + "<T>\r" + 
+	"{\r" + 
+	"\tprivate java.util.Map<String, T> namedListeners = new java.util.HashMap<String, T>();\r" + 
+	"\tprivate java.util.List<T> anonymousListeners = new java.util.ArrayList<T>();\r" + 
+	"\r" + 
+	"\tpublic void addListener(String methodName, T namedEventHandlerMethod)\r" + 
+	"\t{\r" + 
+	"\t\tif (!namedListeners.containsKey(methodName))\r" + 
+	"\t\t\tnamedListeners.put(methodName, namedEventHandlerMethod);\r" + 
+	"\t}\r" + 
+	"\r" + 
+	"\tpublic void addListener(T unnamedEventHandlerMethod)\r" + 
+	"\t{\r" + 
+	"\t\tanonymousListeners.add(unnamedEventHandlerMethod);\r" + 
+	"\t}\r" + 
+	"\r" + 
+	"\tpublic void removeListener(String methodName)\r" + 
+	"\t{\r" + 
+	"\t\tif (namedListeners.containsKey(methodName))\r" + 
+	"\t\t\tnamedListeners.remove(methodName);\r" + 
+	"\t}\r" + 
+	"\r" + 
+	"\tpublic java.util.List<T> listeners()\r" + 
+	"\t{\r" + 
+	"\t\tjava.util.List<T> allListeners = new java.util.ArrayList<T>();\r" + 
+	"\t\tallListeners.addAll(namedListeners.values());\r" + 
+	"\t\tallListeners.addAll(anonymousListeners);\r" + 
+	"\t\treturn allListeners;\r" + 
+	"\t}\r" + 
+	"}";
+}

@@ -1,0 +1,9 @@
+	/// <summary>
+	/// Severity kinds for toast messages.
+	/// </summary>
+	public enum ToastKind
+	{
+		Note,
+		Warning,
+		Task
+	}

@@ -1,0 +1,9 @@
+	/// <summary>
+	/// Relation between the scopes of two variables.
+	/// </summary>
+	internal enum Variable_Scope_Kind
+	{
+		SameScope,
+		SecondIsOutsideOfFirst,
+		SecondIsNestedWithinFirst
+	}
