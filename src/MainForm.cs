@@ -1,0 +1,331 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// The main window: the C# source pane and the Java target pane, the project, source-folder and
+/// target-folder fields, the progress area of a project conversion, and the menus. It owns every
+/// dialog.
+/// </summary>
+internal class MainForm : BaseForm
+{
+	private MenuStrip mainMenu;
+	private ToolStripMenuItem mnuFile;
+	private ToolStripMenuItem mnuSaveResults;
+	private ToolStripMenuItem mnuExit;
+	private ToolStripMenuItem mnuSamples;
+	private ToolStripMenuItem mnuTools;
+	private ToolStripMenuItem mnuShowRemainingMessages;
+	private ToolStripMenuItem mnuCompare;
+	private ToolStripMenuItem mnuOptions;
+	private ToolStripMenuItem mnuMiscOptions;
+	private ToolStripMenuItem mnuDotNetToJavaOptions;
+	private ToolStripMenuItem mnuHelp;
+	private ToolStripMenuItem mnuHelpTopics;
+	private ToolStripMenuItem mnuCopyrights;
+	private TableLayoutPanel projectPanel;
+	private TextBox txtProjectFile;
+	private TextBox txtSourceFolder;
+	private TextBox txtTargetPath;
+	private Button cmdBrowseProject;
+	private Button cmdBrowseSourceFolder;
+	private Button cmdBrowseTargetPath;
+	private Button cmdConvertProject;
+	private Button cmdConvertFolder;
+	private SplitContainer panes;
+	private TextBox txtSource;
+	private TextBox txtTarget;
+	private Button cmdConvert;
+	private StatusStrip progressArea;
+	private ToolStripStatusLabel lblPass;
+	private ToolStripStatusLabel lblFile;
+	private ToolStripStatusLabel lblFileCount;
+	private ToolStripProgressBar barFiles;
+	private int totalFiles;
+
+	public MainForm()
+	{
+		InitializeComponent();
+		Text = App.ProductName;
+		foreach (Sample sample in Enum.GetValues(typeof(Sample)))
+		{
+			ToolStripMenuItem item = new ToolStripMenuItem(Samples.DisplayedName(sample));
+			item.Tag = sample;
+			mnuSamples.DropDownItems.Add(item);
+		}
+	}
+
+	#region Project fields
+
+	public string ProjectFile
+	{
+		get { return txtProjectFile.Text; }
+		set { txtProjectFile.Text = value; }
+	}
+
+	public string SourceFolder
+	{
+		get { return txtSourceFolder.Text; }
+		set { txtSourceFolder.Text = value; }
+	}
+
+	public string TargetPath
+	{
+		get { return txtTargetPath.Text; }
+		set { txtTargetPath.Text = value; }
+	}
+
+	/// <summary>
+	/// Set once a conversion has written the target folder: the commands on a converted folder
+	/// need it.
+	/// </summary>
+	public bool TargetFolderExists
+	{
+		set
+		{
+			mnuShowRemainingMessages.Enabled = value;
+			mnuCompare.Enabled = value;
+		}
+	}
+
+	public bool projectButtonEnabled
+	{
+		set { cmdConvertProject.Enabled = value; }
+	}
+
+	public bool folderButtonEnabled
+	{
+		set { cmdConvertFolder.Enabled = value; }
+	}
+
+	public void focusProject()
+	{
+		txtProjectFile.Focus();
+	}
+
+	public void focusSourceFolder()
+	{
+		txtSourceFolder.Focus();
+	}
+
+	public void focusTargetPath()
+	{
+		txtTargetPath.Focus();
+	}
+
+	public void focusConvert()
+	{
+		cmdConvertProject.Focus();
+	}
+
+	#endregion Project fields
+
+	#region Panes
+
+	public string SourceText
+	{
+		get { return txtSource.Text; }
+		set { txtSource.Text = value; }
+	}
+
+	public string InputText
+	{
+		get { return txtSource.Text; }
+		set { txtSource.Text = value; }
+	}
+
+	public string OutputText
+	{
+		get { return txtTarget.Text; }
+	}
+
+	public void setTarget(string text)
+	{
+		txtTarget.Text = text;
+	}
+
+	public void SelectSource()
+	{
+		txtSource.Focus();
+		txtSource.SelectAll();
+	}
+
+	#endregion Panes
+
+	#region Progress
+
+	public void AssemblyIndicatorUpdate(string pass)
+	{
+		lblPass.Text = pass;
+	}
+
+	public void FullAssemblyIndicatorUpdate(string file)
+	{
+		lblFile.Text = file;
+	}
+
+	public void NumFilesIndicatorUpdate(int count)
+	{
+		lblFileCount.Text = count + " of " + totalFiles;
+		barFiles.Value = Math.Min(count, barFiles.Maximum);
+	}
+
+	public void TotalFilesIndicatorUpdate(int count)
+	{
+		totalFiles = count;
+	}
+
+	public void SetFilesConvertingBar(int count)
+	{
+		totalFiles = count;
+		barFiles.Maximum = Math.Max(count, 1);
+		barFiles.Value = 0;
+		barFiles.Visible = true;
+	}
+
+	public void ConversionFinished()
+	{
+		lblPass.Text = "Conversion finished";
+		lblFile.Text = "";
+		barFiles.Visible = false;
+	}
+
+	#endregion Progress
+
+	private void mnuMiscOptions_Click(object sender, EventArgs e)
+	{
+		using (frmMiscOptions dialog = new frmMiscOptions())
+			dialog.ShowDialog(this);
+	}
+
+	private void mnuDotNetToJavaOptions_Click(object sender, EventArgs e)
+	{
+		using (ElvaLin.frmDotNetToJavaOptions dialog = new ElvaLin.frmDotNetToJavaOptions())
+			dialog.ShowDialog(this);
+	}
+
+	private void mnuHelpTopics_Click(object sender, EventArgs e)
+	{
+		HelpTopics.Show("main-window");
+	}
+
+	private void mnuCopyrights_Click(object sender, EventArgs e)
+	{
+		using (RenmeRio.frmCopyrights dialog = new RenmeRio.frmCopyrights())
+			dialog.ShowDialog(this);
+	}
+
+	private void mnuExit_Click(object sender, EventArgs e)
+	{
+		Close();
+	}
+
+	private static Button NewButton(string text)
+	{
+		Button button = new Button();
+		button.Text = text;
+		button.AutoSize = true;
+		button.UseVisualStyleBackColor = true;
+		return button;
+	}
+
+	private static TextBox NewPane(bool readOnly)
+	{
+		TextBox pane = new TextBox();
+		pane.Multiline = true;
+		pane.ScrollBars = ScrollBars.Both;
+		pane.WordWrap = false;
+		pane.AcceptsTab = true;
+		pane.ReadOnly = readOnly;
+		pane.Dock = DockStyle.Fill;
+		pane.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
+		return pane;
+	}
+
+	private void AddProjectRow(int row, string caption, TextBox field, Button browse, Button convert)
+	{
+		Label label = new Label();
+		label.Text = caption;
+		label.AutoSize = true;
+		label.Anchor = AnchorStyles.Left;
+		field.Dock = DockStyle.Fill;
+		projectPanel.Controls.Add(label, 0, row);
+		projectPanel.Controls.Add(field, 1, row);
+		projectPanel.Controls.Add(browse, 2, row);
+		if (convert != null)
+			projectPanel.Controls.Add(convert, 3, row);
+	}
+
+	private void InitializeComponent()
+	{
+		mnuSaveResults = new ToolStripMenuItem("&Save Results...");
+		mnuExit = new ToolStripMenuItem("E&xit", null, mnuExit_Click);
+		mnuFile = new ToolStripMenuItem("&File", null, mnuSaveResults, new ToolStripSeparator(), mnuExit);
+		mnuSamples = new ToolStripMenuItem("S&amples");
+		mnuShowRemainingMessages = new ToolStripMenuItem("Show &Remaining Conversion Messages");
+		mnuCompare = new ToolStripMenuItem("&Compare Original and Converted Files");
+		mnuTools = new ToolStripMenuItem("&Tools", null, mnuShowRemainingMessages, mnuCompare);
+		mnuMiscOptions = new ToolStripMenuItem("&Miscellaneous Options...", null, mnuMiscOptions_Click);
+		mnuDotNetToJavaOptions = new ToolStripMenuItem("&.NET to Java Class Library Options...", null, mnuDotNetToJavaOptions_Click);
+		mnuOptions = new ToolStripMenuItem("&Options", null, mnuMiscOptions, mnuDotNetToJavaOptions);
+		mnuHelpTopics = new ToolStripMenuItem("&Help Topics", null, mnuHelpTopics_Click);
+		mnuCopyrights = new ToolStripMenuItem("&Copyrights...", null, mnuCopyrights_Click);
+		mnuHelp = new ToolStripMenuItem("&Help", null, mnuHelpTopics, mnuCopyrights);
+		mainMenu = new MenuStrip();
+		mainMenu.Items.AddRange(new ToolStripItem[] { mnuFile, mnuSamples, mnuTools, mnuOptions, mnuHelp });
+
+		txtProjectFile = new TextBox();
+		txtSourceFolder = new TextBox();
+		txtTargetPath = new TextBox();
+		cmdBrowseProject = NewButton("Browse...");
+		cmdBrowseSourceFolder = NewButton("Browse...");
+		cmdBrowseTargetPath = NewButton("Browse...");
+		cmdConvertProject = NewButton("Convert Project");
+		cmdConvertFolder = NewButton("Convert Folder");
+		projectPanel = new TableLayoutPanel();
+		projectPanel.ColumnCount = 4;
+		projectPanel.RowCount = 3;
+		projectPanel.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+		projectPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+		projectPanel.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+		projectPanel.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+		projectPanel.AutoSize = true;
+		projectPanel.Dock = DockStyle.Top;
+		AddProjectRow(0, "Project file:", txtProjectFile, cmdBrowseProject, cmdConvertProject);
+		AddProjectRow(1, "Source folder:", txtSourceFolder, cmdBrowseSourceFolder, cmdConvertFolder);
+		AddProjectRow(2, "Target folder:", txtTargetPath, cmdBrowseTargetPath, null);
+
+		txtSource = NewPane(false);
+		txtTarget = NewPane(true);
+		panes = new SplitContainer();
+		panes.Dock = DockStyle.Fill;
+		panes.Panel1.Controls.Add(txtSource);
+		panes.Panel2.Controls.Add(txtTarget);
+		cmdConvert = NewButton("Convert");
+		cmdConvert.Dock = DockStyle.Bottom;
+
+		lblPass = new ToolStripStatusLabel();
+		lblFile = new ToolStripStatusLabel();
+		lblFile.Spring = true;
+		lblFile.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		lblFileCount = new ToolStripStatusLabel();
+		barFiles = new ToolStripProgressBar();
+		barFiles.Visible = false;
+		progressArea = new StatusStrip();
+		progressArea.Items.AddRange(new ToolStripItem[] { lblPass, lblFile, lblFileCount, barFiles });
+
+		SuspendLayout();
+		ClientSize = new System.Drawing.Size(1000, 700);
+		Controls.Add(panes);
+		Controls.Add(cmdConvert);
+		Controls.Add(projectPanel);
+		Controls.Add(mainMenu);
+		Controls.Add(progressArea);
+		MainMenuStrip = mainMenu;
+		Name = "MainForm";
+		StartPosition = FormStartPosition.CenterScreen;
+		TargetFolderExists = false;
+		ResumeLayout(false);
+		PerformLayout();
+		panes.SplitterDistance = ClientSize.Width / 2;
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// The program's start and the state of the conversion that is running.
+/// </summary>
+internal static class Program
+{
+	/// <summary>
+	/// True while a project, folder or file-list conversion runs.
+	/// </summary>
+	public static bool Busy;
+
+	/// <summary>
+	/// True when a conversion runs synchronously on the calling thread, without the progress area.
+	/// </summary>
+	public static bool ConvertContent;
+
+	/// <summary>
+	/// The main window, which shows the progress of a conversion and owns the dialogs.
+	/// </summary>
+	public static MainForm ProgressForm;
+
+	/// <summary>
+	/// The preprocessed source text of the conversion that is running.
+	/// </summary>
+	public static string ConversionPreprocess = "";
+
+	[STAThread]
+	private static void Main(string[] args)
+	{
+		Application.EnableVisualStyles();
+		Application.SetCompatibleTextRenderingDefault(false);
+		ProgressForm = new MainForm();
+		Application.Run(ProgressForm);
+	}
+
+	/// <summary>
+	/// Shows that a long scan has started.
+	/// </summary>
+	public static void StartingProgress()
+	{
+		Cursor.Current = Cursors.WaitCursor;
+		if (ProgressForm != null)
+			ProgressForm.UseWaitCursor = true;
+	}
+
+	public static void FinishedProgress()
+	{
+		if (ProgressForm != null)
+			ProgressForm.UseWaitCursor = false;
+		Cursor.Current = Cursors.Default;
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+// The program's forms are tested one after another: they share the settings store and the
+// window system.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CSharpToJava.Tests
+{
+	internal static class TestSupport
+	{
+		/// <summary>
+		/// Points the settings store at a new empty file, as on a first start.
+		/// </summary>
+		public static string FreshSettings()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "c2j-tests-" + Guid.NewGuid().ToString("N"), "settings.txt");
+			TorbeLio.SettingsFile = file;
+			return file;
+		}
+
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// Clicks a button of a shown form and closes every message box that the click opens,
+		/// returning the title of the last one (null when none was shown).
+		/// </summary>
+		public static string ClickClosingMessageBoxes(Button button)
+		{
+			string shown = null;
+			using (Timer closer = new Timer())
+			{
+				closer.Interval = 100;
+				closer.Tick += (sender, e) =>
+				{
+					foreach (Form open in Application.OpenForms)
+					{
+						if (open.GetType().Name.Contains("MessageBox"))
+						{
+							shown = open.Text;
+							open.Close();
+							return;
+						}
+					}
+				};
+				closer.Start();
+				button.PerformClick();
+			}
+			return shown;
+		}
+	}
+}
