@@ -34,4 +34,93 @@ internal static class App
 	}
 
 	#endregion Identity
+
+	#region Languages
+
+	// This program converts C# source to Java; the other products of the family that share this
+	// code switch on these.
+	public const bool IsCSharpSource = true;
+	public const bool IsVBSource = false;
+	public const bool TargetsJava = true;
+	public const bool TargetsCSharp = false;
+	public const bool IsCPP = false;
+	public const bool IsFlutterDart = false;
+	public const bool IsTestFiles = false;
+	public const bool IsCSName = IsCSharpSource;
+	public const bool IsVBName = IsVBSource;
+	public const bool IsJavaName = false;
+	public const bool IsPHPName = false;
+	public const bool IsPythonName = false;
+	public const bool IsVBProject = IsVBSource;
+	/// <summary>C# source: a member call always has its parentheses (not so in VB).</summary>
+	public const bool _g23 = IsCSharpSource;
+	/// <summary>VB source, where a member may be called without parentheses.</summary>
+	public const bool _g28 = IsVBSource;
+	/// <summary>
+	/// Source type names are kept in the output only when the target is the source language.
+	/// </summary>
+	public const bool _g38 = TargetsCSharp;
+	public const bool _g42 = _g38;
+
+	public const string Language = "C#";
+	public const string SourceLanguageName = Language;
+	public const string ProductNameForTargetLanguage = "Java";
+	public const string Ext = ".cs";
+	public const string InputExtension = Ext;
+	public const string ProjectExt = ".csproj";
+	public const string JavaFileExtension = ".java";
+	public const string OutputExtension = JavaFileExtension;
+	public const string TargetFileExtension = JavaFileExtension;
+
+	#endregion Languages
+
+	#region Helper classes
+
+	/// <summary>
+	/// The Java package that helper classes are written to, each in its own file; empty when
+	/// helper classes are appended to the files that use them.
+	/// </summary>
+	public static string HelperClassPackageName = "";
+
+	public static bool IsHelperClassPackage
+	{
+		get { return HelperClassPackageName.Length > 0; }
+	}
+
+	/// <summary>
+	/// The converter records which .NET features and helper classes its conversions use, for the
+	/// usage statistics.
+	/// </summary>
+	public static bool TrackUsage = true;
+	public static bool Copyright_LorriVik_g6 { get { return TrackUsage; } }
+	public static bool ElvaLin_g6 { get { return TrackUsage; } }
+
+	#endregion Helper classes
+
+	#region Run state
+
+	/// <summary>
+	/// Set when the user stops a conversion; every scan loop polls it and returns with the text
+	/// converted so far.
+	/// </summary>
+	public static bool Cancelled;
+	public static bool CancelRequested { get { return Cancelled; } }
+	public static bool Cancel { get { return Cancelled; } }
+	public static bool ConversionAborted { get { return Cancelled; } }
+	public static bool HaltConversion { get { return Cancelled; } }
+	public static bool StopRequested { get { return Cancelled; } }
+	public static bool Copyright_LorriVik_g46 { get { return Cancelled; } }
+	public static bool ElvaLin_g46 { get { return Cancelled; } }
+	public static bool _g58 { get { return Cancelled; } }
+	public static bool _g62 { get { return Cancelled; } }
+
+	/// <summary>
+	/// Called for each converted line; true tells the loop to stop.
+	/// </summary>
+	public static bool UpdateProgress(int linesDone, System.Text.StringBuilder output)
+	{
+		return Cancelled;
+	}
+
+	#endregion Run state
 }

@@ -116,5 +116,7 @@
 		StackAlloc,
 		YieldKeyword,
 		NoCheckedBlocks,
-		NoUncheckedBlocks
+		NoUncheckedBlocks,
+		Attributes,
+		UnsignedIntegerTypesUsed
 	}

@@ -216,4 +216,12 @@ internal static class HelperClasses
 	"\t\treturn allListeners;\r" + 
 	"\t}\r" + 
 	"}";
+
+	/// <summary>
+	/// Marks a helper class as used by the converted text, so it is emitted with the output.
+	/// </summary>
+	public static void Require(HelperClass helperClass)
+	{
+		HelperClassManager.HelperClassWasRequired((JavaHelperReference)System.Enum.Parse(typeof(JavaHelperReference), helperClass.ToString()));
+	}
 }

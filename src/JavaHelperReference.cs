@@ -23,5 +23,6 @@
 		StringHelper,
 		TryParseHelper,
 		EventSimulation,
-		FloatingPointToIntegerHelper
+		FloatingPointToIntegerHelper,
+		PostActionAddedSyntax
 	}

@@ -63,6 +63,16 @@ public static class TorbeLio
 		Save(key, value.ToString());
 	}
 
+	public static int LoadInt(string key, int defaultValue)
+	{
+		return Values.TryGetValue(key, out string text) && int.TryParse(text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out int value) ? value : defaultValue;
+	}
+
+	public static void SaveInt(string key, int value)
+	{
+		Save(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+	}
+
 	public static string LoadString(string key, string defaultValue)
 	{
 		return Values.TryGetValue(key, out string text) ? text : defaultValue;

@@ -473,7 +473,7 @@ internal static class VariableDeclarationConverter
 					{
 						if (_g4429._g4050._g3274(variables[i], out string unused, out _g4428 referencerElementType))
 						{
-							if (referencerElementType != _g4428.Unknown)
+							if (referencerElementType != _g4428.None)
 							{
 								_g4429._g4050._g4464(variables[i], referencerElementType);
 							}

@@ -1,4 +1,4 @@
-using static _g403;
+using static BuiltInType;
 using static _g3030;
 using static _g2845;
 using static _g3034;

@@ -1050,7 +1050,7 @@ internal sealed partial class _g4192
 									return LineAction.Finish;
 								}
 
-								case _g1213.CustomEventHeader:
+								case _g1213.ExplicitEventHeader:
 								{
 									_g3009._g3032(Copyright_LorriVik_g441.EventCannotBeConvertedToJava);
 
@@ -2476,7 +2476,7 @@ internal sealed partial class _g4192
 					skipLine = true;
 					return;
 				}
-				else if (Options._g1573._g1602 == _g1572.KeepRegion)
+				else if (Options._g1573._g1602 == _g1572.CommentRegion)
 				{
 					_g3009._g3032(Copyright_LorriVik_g441.NoPreprocessor);
 				}
@@ -2533,12 +2533,12 @@ internal sealed partial class _g4192
 					skipLine = true;
 					return;
 				}
-				else if (state.Copyright_LorriVik_g4206.Count == 0 || currentBlock._g4083 != _g1293.WaitingForOpeningBrace)
+				else if (state.Copyright_LorriVik_g4206.Count == 0 || currentBlock._g4083 != _g1293.HeaderState)
 				{
 					state.Copyright_LorriVik_g4206.Push(new _g4078(_g4077.UnknownBlock, _g1293.WaitingForClosingBrace, Copyright_LorriVik_g3591._g3612(line)));
 					return;
 				}
-				else if (currentBlock._g4083 == _g1293.WaitingForOpeningBrace)
+				else if (currentBlock._g4083 == _g1293.HeaderState)
 				{
 					currentBlock._g4084();
 					return;
@@ -3671,7 +3671,7 @@ internal sealed partial class _g4192
 
 					// Only a plain "=" assignment qualifies; compound operators are excluded by
 					// the character check before the "=".
-					if (state._g4209 && blockKind == _g3308.None && _g937._g942(rightOperand, "throw ") && leftOperandIndex > 0 && Copyright_LorriVik_g3591._g3658(line, leftOperandIndex - 1) == '=')
+					if (state._g4209 && blockKind == _g3308.NoBlock && _g937._g942(rightOperand, "throw ") && leftOperandIndex > 0 && Copyright_LorriVik_g3591._g3658(line, leftOperandIndex - 1) == '=')
 					{
 						int assignmentIndex = line.LastIndexOf('=', leftOperandIndex - 1);
 
@@ -4840,7 +4840,7 @@ internal sealed partial class _g4192
 								// When the variable is used only once and the line is neither a
 								// block header nor a return, a declaration with a cast is inserted
 								// before the line and the variable is removed from the test.
-								if (blockKind == _g3308.None && Copyright_LorriVik_g3591._g3642(line, patternVariable, afterPatternVariableIndex, true) == -1 && !Copyright_LorriVik_g3591._g3619(line, 0, "return", true, true))
+								if (blockKind == _g3308.NoBlock && Copyright_LorriVik_g3591._g3642(line, patternVariable, afterPatternVariableIndex, true) == -1 && !Copyright_LorriVik_g3591._g3619(line, 0, "return", true, true))
 								{
 									line = line.Remove(patternVariableIndex, patternVariable.Length);
 
@@ -4990,7 +4990,7 @@ internal sealed partial class _g4192
 
 		if (Copyright_LorriVik_g3591._g3642(line, "System.Action", 0, true) > -1 || Copyright_LorriVik_g3591._g3642(line, "System.Func<", 0, true) > -1)
 		{
-			Copyright_LorriVik_g4151._g4158(_g4150._g867);
+			Copyright_LorriVik_g4151._g4158(_g4150.PostActionAddedSyntax);
 
 			int actionIndex = -1;
 

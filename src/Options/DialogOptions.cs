@@ -31,6 +31,17 @@ namespace Options
 			get => CurrentOptionSetForConversion.UseStringEqualsHelperMethod;
 			set => CurrentOptionSetForConversion.UseStringEqualsHelperMethod = value;
 		}
+
+		/// <summary>
+		/// On: references to a mapped type that is a static class get the same type-argument
+		/// handling as other mapped types; off: they are left with the renamed type only.
+		/// </summary>
+		private const String ConvertStaticClasses_Key = "convert_static_classes";
+		public static bool ConvertStaticClasses
+		{
+			get => TorbeLio.LoadBool(ConvertStaticClasses_Key, false);
+			set => TorbeLio.SaveBool(ConvertStaticClasses_Key, value);
+		}
 	}
 
 	/// <summary>Java output options of the Miscellaneous Options dialog.</summary>

@@ -10,7 +10,7 @@ namespace RenmeRio;
 /// </summary>
 internal static class JavaFinalPass
 {
-    public const string TangiblePrivatePrefix = "tempTangiblePrivatePrefix";
+    public const string TangiblePrivatePrefix = "tempConverterPrivatePrefix";
 
     private const string VerbatimOpenTag = "TangibleTempVerbatimOpenTag";
     private const string VerbatimCloseTag = "TangibleTempVerbatimCloseTag";

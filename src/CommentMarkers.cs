@@ -1,0 +1,211 @@
+/// <summary>
+/// The line-comment marker that every pass uses, and the splitting and commenting-out built on it.
+/// This class holds the marker and the logic; _g319 (A), Copyright_LorriVik_g321 (D),
+/// CommentTokens and LineComments are other names for them and refer here.
+/// </summary>
+internal static class CommentHelper
+{
+	/// <summary>
+	/// A line that starts with this is a comment line that the passes leave as it is; a split-off
+	/// trailing comment is written back after it.
+	/// </summary>
+	public const string CommentStart = "//";
+
+	/// <summary>
+	/// The marker as LambdaConverter tests for comment lines.
+	/// </summary>
+	public const string Placeholder = CommentStart;
+
+	/// <summary>
+	/// The marker LambdaConverter writes before a trailing comment it moves.
+	/// </summary>
+	public const string GeneratedCommentMarker = CommentStart;
+
+	/// <summary>
+	/// The line commented out at its own indentation: indentation, marker, then the trimmed text.
+	/// </summary>
+	public static string CommentOut(string line)
+	{
+		string text = line.TrimStart();
+		return line.Substring(0, line.Length - text.Length) + CommentStart + text.TrimEnd();
+	}
+
+	/// <summary>
+	/// Splits off a trailing "//" comment that is outside string and char literals. The comment is
+	/// returned without its marker, and the code before it loses its trailing white space; with no
+	/// comment, the line is kept and the comment is "".
+	/// </summary>
+	public static void SplitTrailingComment(ref string line, out string comment)
+	{
+		int commentIndex = IndexOfLineComment(line);
+		if (commentIndex < 0)
+		{
+			comment = "";
+			return;
+		}
+		comment = line.Substring(commentIndex + CommentStart.Length);
+		line = line.Substring(0, commentIndex).TrimEnd();
+	}
+
+	/// <summary>
+	/// StatementConverter's name for SplitTrailingComment.
+	/// </summary>
+	public static void SplitComment(ref string line, out string comment)
+	{
+		SplitTrailingComment(ref line, out comment);
+	}
+
+	/// <summary>
+	/// Index of the first "//" that starts a comment: not inside a string or char literal and not
+	/// inside a /* */ comment closed on the same line. -1 when there is none.
+	/// </summary>
+	private static int IndexOfLineComment(string line)
+	{
+		int index = 0;
+		while (index < line.Length)
+		{
+			int literalEnd = EndOfLiteral(line, index);
+			if (literalEnd > -1)
+			{
+				index = literalEnd;
+				continue;
+			}
+			if (line[index] == '/' && index + 1 < line.Length)
+			{
+				if (line[index + 1] == '/')
+				{
+					return index;
+				}
+				if (line[index + 1] == '*')
+				{
+					int blockEnd = line.IndexOf("*/", index + 2, System.StringComparison.Ordinal);
+					if (blockEnd < 0)
+					{
+						return -1;
+					}
+					index = blockEnd + 2;
+					continue;
+				}
+			}
+			index++;
+		}
+		return -1;
+	}
+
+	/// <summary>
+	/// When a C# string or char literal starts at index ('...', "...", @"...", $"...", $@"..." or
+	/// @$"..."), the index just past its closing quote, or the text length if it is not closed on
+	/// this text. -1 when no literal starts there. Interpolation holes are not parsed, so a quote
+	/// inside one ends the literal early.
+	/// </summary>
+	internal static int EndOfLiteral(string text, int index)
+	{
+		if (text[index] == '\'')
+		{
+			for (int i = index + 1; i < text.Length; i++)
+			{
+				if (text[i] == '\\')
+				{
+					i++;
+				}
+				else if (text[i] == '\'')
+				{
+					return i + 1;
+				}
+			}
+			return text.Length;
+		}
+
+		int quoteIndex = index;
+		bool verbatim = false;
+		while (quoteIndex < text.Length && quoteIndex < index + 2 && (text[quoteIndex] == '@' || text[quoteIndex] == '$'))
+		{
+			verbatim |= text[quoteIndex] == '@';
+			quoteIndex++;
+		}
+		if (quoteIndex >= text.Length || text[quoteIndex] != '"')
+		{
+			return -1;
+		}
+		for (int i = quoteIndex + 1; i < text.Length; i++)
+		{
+			if (verbatim)
+			{
+				if (text[i] == '"')
+				{
+					if (i + 1 < text.Length && text[i + 1] == '"')
+					{
+						i++;
+					}
+					else
+					{
+						return i + 1;
+					}
+				}
+			}
+			else if (text[i] == '\\')
+			{
+				i++;
+			}
+			else if (text[i] == '"')
+			{
+				return i + 1;
+			}
+		}
+		return text.Length;
+	}
+}
+
+/// <summary>
+/// The main pass's name for the comment helpers (A numbering); every member refers to
+/// CommentHelper.
+/// </summary>
+internal static class _g319
+{
+	public const string Copyright_LorriVik_g321 = CommentHelper.CommentStart;
+
+	/// <summary>
+	/// Splits off the trailing comment, without its marker.
+	/// </summary>
+	public static void _g328(ref string line, out string trailingComment)
+	{
+		CommentHelper.SplitTrailingComment(ref line, out trailingComment);
+	}
+
+	/// <summary>
+	/// The line commented out at its own indentation.
+	/// </summary>
+	public static string _g330(string line)
+	{
+		return CommentHelper.CommentOut(line);
+	}
+}
+
+/// <summary>
+/// The D rewriter's name for the comment marker.
+/// </summary>
+internal static class Copyright_LorriVik_g321
+{
+	public const string _g323 = CommentHelper.CommentStart;
+}
+
+/// <summary>
+/// The final pass's name for the comment marker and the trailing-comment split.
+/// </summary>
+internal static class CommentTokens
+{
+	public const string LineCommentPlaceholder = CommentHelper.CommentStart;
+
+	public static void SeparateTailComment(ref string line, out string commentTail)
+	{
+		CommentHelper.SplitTrailingComment(ref line, out commentTail);
+	}
+}
+
+/// <summary>
+/// HelperClassManager's name for the comment marker it writes before the helper class notice.
+/// </summary>
+internal static class LineComments
+{
+	public const string SingleLineCommentPrefix = CommentHelper.CommentStart;
+}
