@@ -2,9 +2,9 @@ using System;
 
 /// <summary>
 /// Bracket matching on code text: ( ), [ ], { } and &lt; &gt;. Brackets inside string and char
-/// literals and comments are not counted, unless the bracket the search starts from is itself in
-/// one (a tag in a doc comment, for example); then the text is matched as it stands. Indexes are
-/// -1 when there is no match.
+/// literals and comments are not counted. When the bracket the search starts from is itself in a
+/// comment (a tag in a doc comment, for example) only literals are skipped, and when it is in a
+/// literal the text is matched as it stands. Indexes are -1 when there is no match.
 /// </summary>
 internal static class Brackets
 {
@@ -20,18 +20,30 @@ internal static class Brackets
 	/// </summary>
 	static bool IsArrow(string text, int index) => text[index] == '>' && index > 0 && (text[index - 1] == '=' || text[index - 1] == '-');
 
+	/// <summary>
+	/// The code mask to match from index with: the normal one, the one that keeps comment text
+	/// when index is in a comment, or null (match everything) when index is in a literal.
+	/// </summary>
+	static bool[] MaskFor(string text, int index)
+	{
+		bool[] code = CodeText.CodeMask(text);
+		if (index < 0 || index >= text.Length || code[index])
+			return code;
+		code = CodeText.CodeMask(text, true);
+		return code[index] ? code : null;
+	}
+
 	/// <summary>Index of the bracket that closes the one at open.</summary>
 	public static int FindClosing(string text, int open)
 	{
 		if (text == null || open < 0 || open >= text.Length || Openers.IndexOf(text[open]) < 0)
 			return -1;
 		char opener = text[open], closer = Closers[Openers.IndexOf(opener)];
-		bool[] code = CodeText.CodeMask(text);
-		bool raw = !code[open];
+		bool[] code = MaskFor(text, open);
 		int depth = 0;
 		for (int i = open; i < text.Length; i++)
 		{
-			if (!raw && !code[i])
+			if (code != null && !code[i])
 				continue;
 			if (text[i] == opener)
 				depth++;
@@ -47,12 +59,11 @@ internal static class Brackets
 		if (text == null || close < 0 || close >= text.Length || Closers.IndexOf(text[close]) < 0)
 			return -1;
 		char closer = text[close], opener = Openers[Closers.IndexOf(closer)];
-		bool[] code = CodeText.CodeMask(text);
-		bool raw = !code[close];
+		bool[] code = MaskFor(text, close);
 		int depth = 0;
 		for (int i = close; i >= 0; i--)
 		{
-			if (!raw && !code[i])
+			if (code != null && !code[i])
 				continue;
 			if (text[i] == closer && !IsArrow(text, i))
 				depth++;
@@ -135,12 +146,11 @@ internal static class Brackets
 		if (text == null || kind == BracketType.None)
 			return -1;
 		char opener = Opener(kind), closer = Closer(kind);
-		bool[] code = CodeText.CodeMask(text);
-		bool raw = index >= 0 && index < text.Length && !code[index];
+		bool[] code = MaskFor(text, index);
 		int depth = 0;
 		for (int i = Math.Min(index, text.Length) - 1; i >= 0; i--)
 		{
-			if (!raw && !code[i])
+			if (code != null && !code[i])
 				continue;
 			if (text[i] == closer && !IsArrow(text, i))
 				depth++;

@@ -21,14 +21,15 @@ internal static class CodeText
 
 	/// <summary>
 	/// One flag per character: true where the character is code. Literal interiors and comments
-	/// are false; the prefix and opening quote of a literal count as code.
+	/// are false (comments are code when commentsAreCode is set, for text inside a comment); the
+	/// prefix and opening quote of a literal count as code.
 	/// </summary>
-	internal static bool[] CodeMask(string text)
+	internal static bool[] CodeMask(string text, bool commentsAreCode = false)
 	{
 		bool[] code = new bool[text.Length];
 		for (int i = 0; i < text.Length;)
 		{
-			int end = SkipLiteralOrComment(text, i, out _);
+			int end = commentsAreCode && text[i] == '/' ? i : SkipLiteralOrComment(text, i, out _);
 			if (end > i)
 			{
 				if (text[i] != '/')
@@ -406,6 +407,12 @@ internal static class CodeText
 	public static bool MatchesAt(string text, int index, char c, bool skipSpaces)
 	{
 		return MatchesAt(text, index, c.ToString(), skipSpaces, false, true);
+	}
+
+	/// <summary>Same as <see cref="MatchesAt(string, int, string, bool, bool, bool)"/>.</summary>
+	public static bool StartsWithWord(string text, int index, string token, bool skipSpaces, bool wholeWord, bool caseSensitive)
+	{
+		return MatchesAt(text, index, token, skipSpaces, wholeWord, caseSensitive);
 	}
 
 	/// <summary>
