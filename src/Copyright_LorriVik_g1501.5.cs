@@ -392,7 +392,7 @@ code = _g1003._g1005(code, upperStart, 1 + upperClose - upperStart, "Long.toHexS
 }
 }
 }
-static void _g1618(ref string code, string typeName, ref int start, ref int end)
+internal static void _g1618(ref string code, string typeName, ref int start, ref int end)
 {
 int openParen = code.IndexOf('(', end);
 if (openParen > -1)

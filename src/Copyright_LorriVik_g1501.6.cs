@@ -437,7 +437,7 @@ internal static partial class Copyright_LorriVik_g1501
     /// is the cast target and replacementName replaces the method name when the argument needs no
     /// conversion.
     /// </summary>
-    private sealed class _g1510
+    internal sealed class _g1510
     {
         private readonly string convertMethodName;
         private readonly string castTypeName;

@@ -323,7 +323,7 @@ static partial class Copyright_LorriVik_g1501
 	/// doubled before any specifier is written, so only the literal ones get escaped. Text without
 	/// surrounding quotes yields "".
 	/// </summary>
-	static string _g1553(string quotedFormat)
+	internal static string _g1553(string quotedFormat)
 	{
 		// Escape any percent characters.
 		string ret = quotedFormat.Replace("%", "%%");

@@ -148,7 +148,7 @@ internal static partial class MethodConversion
 	};
 
 	/// Converts calls to the math classes and to numeric type members.
-	private static void ConvertMathCalls(ref string line)
+	internal static void ConvertMathCalls(ref string line)
 	{
 		// Every member access handled below needs a '.', so a line without one can return
 		// unchanged.

@@ -58,7 +58,7 @@ internal sealed class _g4458 : _g928
 		{
 			this._g3775 = true;
 			string normalizedArray = arrayPart;
-			_g1634.Copyright_LorriVik_g1646(ref normalizedArray);
+			_g1634.ConvertMultiDimensionalIndexers(ref normalizedArray);
 			this._g364 = normalizedArray;
 			this._g3774 = Copyright_LorriVik_g3686._g3753(this._g364, '[');
 		}
@@ -82,7 +82,7 @@ internal sealed class _g4458 : _g928
 		}
 		else if (streamKind != _g1680.None)
 		{
-			this._g363 = Copyright_LorriVik_g1681._g1682(streamKind);
+			this._g363 = Copyright_LorriVik_g1681.GetJavaStreamClassName(streamKind);
 		}
 		else
 		{
@@ -349,7 +349,7 @@ internal sealed class _g4458 : _g928
 			{
 				foreach (_g700 op in this.operators)
 				{
-					if (op._g702 == _g692.OpIncrement)
+					if (op.Operator == _g692.OpIncrement)
 					{
 						return false;
 					}
@@ -370,7 +370,7 @@ internal sealed class _g4458 : _g928
 			{
 				foreach (_g700 op in this.operators)
 				{
-					if (op._g702 == _g692.OpDecrement)
+					if (op.Operator == _g692.OpDecrement)
 					{
 						return false;
 					}
@@ -1092,7 +1092,7 @@ internal sealed class _g4458 : _g928
 					}
 				}
 
-				instance.expressionConverter._g4412(ref line, scopeName, ref start, ref end);
+				instance.expressionConverter.ApplyAroundOperator(ref line, scopeName, ref start, ref end);
 
 				if (instance._g3775)
 				{
@@ -1100,7 +1100,7 @@ internal sealed class _g4458 : _g928
 
 					if (instance._g4510 != _g1680.None)
 					{
-						Copyright_LorriVik_g1681._g1688(ref line, instance, end);
+						Copyright_LorriVik_g1681.ConvertStreamArrayCreation(ref line, instance, end);
 					}
 
 					if (end < line.Length && Copyright_LorriVik_g3686._g3755(line, end) == '[')
@@ -1286,7 +1286,7 @@ internal sealed class _g4458 : _g928
 								if (instance.itemInstance is object)
 								{
 									string argument = arguments;
-									if (argument.Length > 0 && instance.itemInstance.expressionConverter._g4410(ref argument, scopeName, isAssignmentTarget, false))
+									if (argument.Length > 0 && instance.itemInstance.expressionConverter.TryApply(ref argument, scopeName, isAssignmentTarget, false))
 									{
 										line = _g1003._g1005(line, argsOpen + 1, argsClose - argsOpen - 1, argument);
 									}
@@ -1314,7 +1314,7 @@ internal sealed class _g4458 : _g928
 										string value = parts[1].Trim();
 										if (value.Length > 0)
 										{
-											if (instance.itemInstance.expressionConverter._g4410(ref value, scopeName, isAssignmentTarget, false))
+											if (instance.itemInstance.expressionConverter.TryApply(ref value, scopeName, isAssignmentTarget, false))
 											{
 												line = _g1003._g1005(line, argsOpen + 1, argsClose - argsOpen - 1, parts[0].Trim() + ", " + value);
 											}
@@ -1323,7 +1323,7 @@ internal sealed class _g4458 : _g928
 									else if (instance.indexedInstance is object)
 									{
 										string indexedValue = parts[1].Trim();
-										if (indexedValue.Length > 0 && instance.indexedInstance.expressionConverter._g4410(ref indexedValue, scopeName, isAssignmentTarget, false))
+										if (indexedValue.Length > 0 && instance.indexedInstance.expressionConverter.TryApply(ref indexedValue, scopeName, isAssignmentTarget, false))
 										{
 											line = _g1003._g1005(line, argsOpen + 1, argsClose - argsOpen - 1, parts[0].Trim() + ", " + indexedValue);
 										}
@@ -1404,7 +1404,7 @@ internal sealed class _g4458 : _g928
 				}
 				else if (instance._g4508)
 				{
-					_g1634._g1643(ref line, isComparison, start, end);
+					_g1634.AddCloneCall(ref line, isComparison, start, end);
 				}
 				else if (instance.isBitSet)
 				{
@@ -1424,11 +1424,11 @@ internal sealed class _g4458 : _g928
 				}
 				else if (instance._g4510 == _g1680.None || instance._g4510 == _g1680.FileInputStream || instance._g4510 == _g1680.ByteArrayInputStream || instance._g4510 == _g1680.FileReader || instance._g4510 == _g1680.InputStreamReader)
 				{
-					Copyright_LorriVik_g1681._g1684(ref line, instance._g4510, instance.methodName, text, start, end);
+					Copyright_LorriVik_g1681.ConvertReaderCalls(ref line, instance._g4510, instance.methodName, text, start, end);
 				}
 				else if (instance._g4510 == _g1680.OutputStream || instance._g4510 == _g1680.FileOutputStream || instance._g4510 == _g1680.ByteArrayOutputStream || instance._g4510 == _g1680.FileWriter || instance._g4510 == _g1680.OutputStreamWriter)
 				{
-					Copyright_LorriVik_g1681._g1685(ref line, instance._g4510, start, end);
+					Copyright_LorriVik_g1681.ConvertWriterCalls(ref line, instance._g4510, start, end);
 				}
 			}
 		}
@@ -1580,7 +1580,7 @@ internal sealed class _g4458 : _g928
 			{
 				if (hasLambdaBody)
 				{
-					_g1634._g1639(line, arrowPos, out lambdaLines);
+					_g1634.GetLambdaBodyLines(line, arrowPos, out lambdaLines);
 					canInfer = true;
 				}
 			}
@@ -1604,7 +1604,7 @@ internal sealed class _g4458 : _g928
 					return true;
 				}
 
-				string declaration = line.Substring(0, equalsPos + 1) + " " + _g1634.Copyright_LorriVik_g1641(convertedName, genericPart, Copyright_LorriVik_g3686._g3708(line), inference._g4163, inference._g169, inference._g4164, inference.Copyright_LorriVik_g4166, inference._g4165, constructedName, isConstant, isNew, lambdaLines, lambdaParameters);
+				string declaration = line.Substring(0, equalsPos + 1) + " " + _g1634.BuildLambda(convertedName, genericPart, Copyright_LorriVik_g3686._g3708(line), inference._g4163, inference._g169, inference._g4164, inference.Copyright_LorriVik_g4166, inference._g4165, constructedName, isConstant, isNew, lambdaLines, lambdaParameters);
 
 				if (constructedName.Length > 0 && _g2839._g2853 != _g2838.None)
 				{

@@ -2,9 +2,9 @@ namespace com.lorrivik.javaconversions
 {
 	using System;
 	using System.Collections.Generic;
-	using LorriVikLibrary;
-	using App = com.lorrivik.padawan.Program;
-	using FileOperations = com.lorrivik.sharpentjaya.FileOperations;
+	using static Copyright_LorriVik_g1501;
+	using App = global::App;
+	// using FileOperations = com.lorrivik.sharpentjaya.FileOperations; (that namespace is not part of this program and the alias is unused)
 	using Match = System.Text.RegularExpressions.Match;
 	using Regex = System.Text.RegularExpressions.Regex;
 	using RegexOptions = System.Text.RegularExpressions.RegexOptions;
@@ -13,9 +13,9 @@ namespace com.lorrivik.javaconversions
 
 internal static partial class FirstPassMethods
 {
-				private static readonly List<char> OperatorCharacters = new List<char>(new char[] {'+', '-', '!', '~', '*', '/', '%', '<', '>'});
-	private static readonly List<char> ArithmeticOperatorCharacters = new List<char>(new char[] {'+', '-', '!', '~', '*', '/', '%'});
-				private static readonly List<string> JavaCollectionTypes = new List<string>(new string[] {"java.util.ArrayList", "java.util.List", "java.util.Collection", "java.util.Map", "java.util.HashMap", "java.util.Hashtable", "java.util.TreeMap"});
+				internal static readonly List<char> OperatorCharacters = new List<char>(new char[] {'+', '-', '!', '~', '*', '/', '%', '<', '>'});
+	internal static readonly List<char> ArithmeticOperatorCharacters = new List<char>(new char[] {'+', '-', '!', '~', '*', '/', '%'});
+				internal static readonly List<string> JavaCollectionTypes = new List<string>(new string[] {"java.util.ArrayList", "java.util.List", "java.util.Collection", "java.util.Map", "java.util.HashMap", "java.util.Hashtable", "java.util.TreeMap"});
 	/// <summary>
 	/// Keyed by fully qualified source type name; filled once by RegisterTypeReplacements from the
 	/// static constructor, so the key set does not change after type initialisation.
@@ -28,13 +28,13 @@ internal static partial class FirstPassMethods
 	/// </summary>
 	private static readonly Dictionary<string, string> TypeReplacementsByShortName = new Dictionary<string, string>(); // Unqualified type names mapped to their qualified keys in TypeReplacements.
 
-	private static readonly HashSet<string> LinqMethodNames = new HashSet<string>(new[] { "Aggregate", "All", "Any", "AsParallel", "Average", "Concat", "Count", "Distinct", "First", "ForEach", "Max", "Min", "OrderBy", "Select", "Sum", "Take", "ToArray", "ToDictionary", "ToList", "Where"});
+	internal static readonly HashSet<string> LinqMethodNames = new HashSet<string>(new[] { "Aggregate", "All", "Any", "AsParallel", "Average", "Concat", "Count", "Distinct", "First", "ForEach", "Max", "Min", "OrderBy", "Select", "Sum", "Take", "ToArray", "ToDictionary", "ToList", "Where"});
 
 				private static readonly List<_g700> DecimalOperatorMethods = new List<_g700>(new _g700[] {new _g700(_g692.OpAddition, "add", false), new _g700(_g692.OpMultiply, "multiply", false), new _g700(_g692.OpDivision, "divide", false), new _g700(_g692.OpSubtraction, "subtract", false), new _g700(_g692.OpUnaryNegation, "negate", false)});
 
 				private static readonly List<_g700> BigIntegerOperatorMethods = new List<_g700>(new _g700[] {new _g700(_g692.OpAddition, "add", false), new _g700(_g692.OpMultiply, "multiply", false), new _g700(_g692.OpDivision, "divide", false), new _g700(_g692.OpSubtraction, "subtract", false), new _g700(_g692.OpUnaryNegation, "negate", false), new _g700(_g692.OpOnesComplement, "not", false), new _g700(_g692.OpBitwiseAnd, "and", false), new _g700(_g692.OpBitwiseOr, "or", false), new _g700(_g692.OpExclusiveOr, "xor", false), new _g700(_g692.OpLeftShift, "shiftLeft", false), new _g700(_g692.OpRightShift, "shiftRight", false), new _g700(_g692.OpModulus, "mod", false)});
 
-				private static readonly List<_g1510> ConvertMethods = new List<_g1510>(new _g1510[] {new _g1510("Convert.ToBoolean", "boolean", "Boolean.parseBoolean"), new _g1510("Convert.ToByte", "byte", "Byte.parseByte"), new _g1510("Convert.ToSByte", "sbyte", "SByte.parseSByte"), new _g1510("Convert.ToDouble", "double", "Double.parseDouble"), new _g1510("Convert.ToInt32", "int", "Integer.parseInt"), new _g1510("Convert.ToInt64", "long", "Long.parseLong"), new _g1510("Convert.ToInt16", "short", "Short.parseShort"), new _g1510("Convert.ToUInt32", "uint", "UInteger.parseUInt"), new _g1510("Convert.ToUInt64", "ulong", "ULong.parseULong"), new _g1510("Convert.ToUInt16", "ushort", "UShort.parseUShort"), new _g1510("Convert.ToSingle", "float", "Float.parseFloat")});
+				internal static readonly List<_g1510> ConvertMethods = new List<_g1510>(new _g1510[] {new _g1510("Convert.ToBoolean", "boolean", "Boolean.parseBoolean"), new _g1510("Convert.ToByte", "byte", "Byte.parseByte"), new _g1510("Convert.ToSByte", "sbyte", "SByte.parseSByte"), new _g1510("Convert.ToDouble", "double", "Double.parseDouble"), new _g1510("Convert.ToInt32", "int", "Integer.parseInt"), new _g1510("Convert.ToInt64", "long", "Long.parseLong"), new _g1510("Convert.ToInt16", "short", "Short.parseShort"), new _g1510("Convert.ToUInt32", "uint", "UInteger.parseUInt"), new _g1510("Convert.ToUInt64", "ulong", "ULong.parseULong"), new _g1510("Convert.ToUInt16", "ushort", "UShort.parseUShort"), new _g1510("Convert.ToSingle", "float", "Float.parseFloat")});
 
 	static FirstPassMethods()
 	{
@@ -75,7 +75,7 @@ internal static partial class FirstPassMethods
 		// maps through its own entry rather than through whichever entry claimed "IList".
 		if (TypeReplacements.ContainsKey(typeName))
 		{
-			return TypeReplacements[typeName]._g823(typeName);
+			return TypeReplacements[typeName].GetReplacement(typeName);
 		}
 
 		if (TypeReplacementsByShortName.ContainsKey(typeName))
@@ -83,7 +83,7 @@ internal static partial class FirstPassMethods
 			string key = TypeReplacementsByShortName[typeName];
 			// The original short name, not the qualified key, is passed on, so the entry sees the
 			// spelling the source actually used.
-			return TypeReplacements[key]._g823(typeName);
+			return TypeReplacements[key].GetReplacement(typeName);
 		}
 
 		return "";
@@ -125,7 +125,7 @@ internal static partial class FirstPassMethods
 	/// names; most pairs differ only in casing, but several are renamed, such as ClosePunctuation
 	/// to END_PUNCTUATION and OtherNotAssigned to UNASSIGNED.
 	/// </summary>
-	private static readonly Dictionary<string, string> UnicodeCategoryNames = new Dictionary<string, string>{
+	internal static readonly Dictionary<string, string> UnicodeCategoryNames = new Dictionary<string, string>{
 		{ "SpacingCombiningMark", "COMBINING_SPACING_MARK" },
 		{ "ConnectorPunctuation", "CONNECTOR_PUNCTUATION" },
 		{ "Control", "CONTROL" },
@@ -158,22 +158,22 @@ internal static partial class FirstPassMethods
 		{ "UppercaseLetter", "UPPERCASE_LETTER" }
 	};
 
-	private static readonly string[] ParseMethods = new string[] {"Byte.parseByte", "Double.parseDouble", "Integer.parseInt", "Long.parseLong", "Short.parseShort", "Float.parseFloat", "DateTime.Parse"};
+	internal static readonly string[] ParseMethods = new string[] {"Byte.parseByte", "Double.parseDouble", "Integer.parseInt", "Long.parseLong", "Short.parseShort", "Float.parseFloat", "DateTime.Parse"};
 
-	private static readonly List<string> DoubleTypeNames = new List<string>(new string[] {"double", "System.Double", "Double"});
-	private static readonly List<string> FloatTypeNames = new List<string>(new string[] {"float", "System.Single", "Single"});
-	private static readonly List<string> DecimalTypeNames = new List<string>(new string[] {"decimal", "System.Decimal", "Decimal"});
-	private static readonly List<string> SignedIntegerTypeNames = new List<string>(new string[] {"sbyte", "System.SByte", "SByte", "short", "System.Int16", "Int16", "int", "System.Int32", "Int32", "long", "System.Int64", "Int64"});
-	private static readonly List<string> UnsignedIntegerTypeNames = new List<string>(new string[] {"byte", "System.Byte", "Byte", "ushort", "System.UInt16", "UInt16", "uint", "System.UInt32", "UInt32", "ulong", "System.UInt64", "UInt64"});
-	private static readonly List<string> RoundMethods = new List<string>(new string[] {"Math.Round", "MathF.Round", "double.Round", "System.Double.Round", "Double.Round", "float.Round", "System.Single.Round", "Single.Round", "decimal.Round", "System.Decimal.Round", "Decimal.Round"});
+	internal static readonly List<string> DoubleTypeNames = new List<string>(new string[] {"double", "System.Double", "Double"});
+	internal static readonly List<string> FloatTypeNames = new List<string>(new string[] {"float", "System.Single", "Single"});
+	internal static readonly List<string> DecimalTypeNames = new List<string>(new string[] {"decimal", "System.Decimal", "Decimal"});
+	internal static readonly List<string> SignedIntegerTypeNames = new List<string>(new string[] {"sbyte", "System.SByte", "SByte", "short", "System.Int16", "Int16", "int", "System.Int32", "Int32", "long", "System.Int64", "Int64"});
+	internal static readonly List<string> UnsignedIntegerTypeNames = new List<string>(new string[] {"byte", "System.Byte", "Byte", "ushort", "System.UInt16", "UInt16", "uint", "System.UInt32", "UInt32", "ulong", "System.UInt64", "UInt64"});
+	internal static readonly List<string> RoundMethods = new List<string>(new string[] {"Math.Round", "MathF.Round", "double.Round", "System.Double.Round", "Double.Round", "float.Round", "System.Single.Round", "Single.Round", "decimal.Round", "System.Decimal.Round", "Decimal.Round"});
 
-	private static readonly Dictionary<string, string> ObjectMethodNames = new Dictionary<string, string>{
+	internal static readonly Dictionary<string, string> ObjectMethodNames = new Dictionary<string, string>{
 		{ "ToString", "toString" },
 		{ "Equals", "equals" },
 		{ "GetHashCode", "hashCode" }
 	};
 
-	private static readonly Dictionary<string, string> StringMethodNames = new Dictionary<string, string>{
+	internal static readonly Dictionary<string, string> StringMethodNames = new Dictionary<string, string>{
 		{ "EndsWith", "endsWith" },
 		{ "IndexOf", "indexOf" },
 		{ "LastIndexOf", "lastIndexOf" },
@@ -190,14 +190,14 @@ internal static partial class FirstPassMethods
 	/// Keyed by the target charset constant; each list holds the source spellings of a GetBytes
 	/// call that encode with that charset, including the fully qualified and constructor forms.
 	/// </summary>
-	private static readonly Dictionary<string, List<string>> CharsetGetBytesCalls = new Dictionary<string, List<string>>{
+	internal static readonly Dictionary<string, List<string>> CharsetGetBytesCalls = new Dictionary<string, List<string>>{
 		{ "java.nio.charset.StandardCharsets.US_ASCII", new List<string>(new string[] {"System.Text.Encoding.ASCII.GetBytes", "Encoding.ASCII.GetBytes", "System.Text.ASCIIEncoding.ASCII.GetBytes", "ASCIIEncoding.ASCII.GetBytes", "(new ASCIIEncoding()).GetBytes", "(new System.Text.ASCIIEncoding()).GetBytes"}) },
 		{ "java.nio.charset.StandardCharsets.UTF_8", new List<string>(new string[] {"System.Text.Encoding.UTF8.GetBytes", "Encoding.UTF8.GetBytes", "System.Text.UTF8Encoding.UTF8.GetBytes", "UTF8Encoding.UTF8.GetBytes", "(new UTF8Encoding()).GetBytes", "(new System.Text.UTF8Encoding()).GetBytes"}) },
 		{ "java.nio.charset.StandardCharsets.UTF_16BE", new List<string>(new string[] {"System.Text.Encoding.BigEndianUnicode.GetBytes", "Encoding.BigEndianUnicode.GetBytes"}) },
 		{ "java.nio.charset.StandardCharsets.UTF_16LE", new List<string>(new string[] {"System.Text.Encoding.Unicode.GetBytes", "Encoding.Unicode.GetBytes", "System.Text.UnicodeEncoding.Unicode.GetBytes", "UnicodeEncoding.Unicode.GetBytes", "(new UnicodeEncoding()).GetBytes", "(new System.Text.UnicodeEncoding()).GetBytes"}) }
 	};
 
-	private static readonly List<string> FilterAndOrderMethods = new List<string>(new string[] {"Where", "OrderBy"});
+	internal static readonly List<string> FilterAndOrderMethods = new List<string>(new string[] {"Where", "OrderBy"});
 
 	/// <summary>
 	/// Order matters here: for each short name shared by a generic and a non-generic type, the
@@ -340,7 +340,7 @@ if (App.Copyright_LorriVik_g6) _g313.Copyright_LorriVik_g316("Date");
 		{
 if (App._g58) return;
 
-			TypeReplacements[key]._g824(ref line);
+			TypeReplacements[key].ReplaceInLine(ref line);
 		}
 	}
 
