@@ -74,6 +74,10 @@ namespace CSharpToJava.Tests
 			}
 
 			TorbeLio.SettingsFile = settings;
+			// The engine's versions read the same stored choices under their own names.
+			Assert.False(Options._g1573.Copyright_LorriVik_g1591);
+			Assert.True(Options._g1650._g1670);
+			Assert.True(Options.Copyright_LorriVik_g1656.Copyright_LorriVik_g1676);
 			Assert.False(Options.CurrentOptionSetForConversion.ConvertDateTimeToLocalDateTime);
 			Assert.True(Options.CurrentOptionSetForConversion.ConvertDateTimeToJavaUtilDate);
 			Assert.True(Options.OptionSetForJavaOutput.UnsignedTypesToNextLargerSignedType);
