@@ -218,6 +218,11 @@ internal static class HelperClasses
 	"}";
 
 	/// <summary>
+	/// The folder of the helper-class package under the output folder.
+	/// </summary>
+	public static string DirectoryName => App.HelperClassPackageName.Replace('.', System.IO.Path.DirectorySeparatorChar);
+
+	/// <summary>
 	/// Marks a helper class as used by the converted text, so it is emitted with the output.
 	/// </summary>
 	public static void Require(HelperClass helperClass)

@@ -97,6 +97,19 @@ internal class MainForm : BaseForm
 		set { cmdConvertFolder.Enabled = value; }
 	}
 
+	/// <summary>
+	/// The commands that start a conversion, off while one runs.
+	/// </summary>
+	public bool ConversionControlsEnabled
+	{
+		set
+		{
+			cmdConvertProject.Enabled = value;
+			cmdConvertFolder.Enabled = value;
+			cmdConvert.Enabled = value;
+		}
+	}
+
 	public void focusProject()
 	{
 		txtProjectFile.Focus();

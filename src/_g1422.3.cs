@@ -71,7 +71,7 @@ internal static partial class _g1422
             // names below can still flag it.
             if (!code.Contains("Byte.SIZE"))
             {
-                _g3009._g3032(Copyright_LorriVik_g441._g2834);
+                _g3009._g3032(Copyright_LorriVik_g441.UnsignedIntegerTypesUsed);
                 return;
             }
         }
@@ -79,7 +79,7 @@ internal static partial class _g1422
         // checks only add System.Byte.
         if (Copyright_LorriVik_g3591._g3642(code, "System.Byte", 0, true) > -1 || Copyright_LorriVik_g3591._g3642(code, "System.UInt16", 0, true) > -1 || Copyright_LorriVik_g3591._g3642(code, "System.UInt32", 0, true) > -1 || Copyright_LorriVik_g3591._g3642(code, "System.UInt64", 0, true) > -1 || Copyright_LorriVik_g3591._g3642(code, "UInt16", 0, true) > -1 || Copyright_LorriVik_g3591._g3642(code, "UInt32", 0, true) > -1 || Copyright_LorriVik_g3591._g3642(code, "UInt64", 0, true) > -1)
         {
-            _g3009._g3032(Copyright_LorriVik_g441._g2834);
+            _g3009._g3032(Copyright_LorriVik_g441.UnsignedIntegerTypesUsed);
             return;
         }
     }

@@ -1,25 +1,27 @@
 using static BuiltInType;
-using static _g3030;
-using static _g2845;
-using static _g3034;
-using static _g2790;
-using static _g251;
-using static _g3036;
+// The static imports commented out below name classes that no copy of the program declares;
+// nothing in this file uses their members.
+// using static _g3030;
+// using static _g2845;
+// using static _g3034;
+// using static _g2790;
+// using static _g251;
+// using static _g3036;
 using static _g2839;
-using static _g3038;
-using static _g139;
-using static _g254;
-using static _g3028;
-using static _g2841;
+// using static _g3038;
+// using static _g139;
+// using static _g254;
+// using static _g3028;
+// using static _g2841;
 using static _g2798;
-using static _g3026;
-using static _g3029;
-using static _g3035;
-using static _g3037;
-using static _g1145;
-using static _g1283;
-using static _g1156;
-using static _g3027;
+// using static _g3026;
+// using static _g3029;
+// using static _g3035;
+// using static _g3037;
+// using static _g1145;
+// using static _g1283;
+// using static _g1156;
+// using static _g3027;
 
 internal static partial class _g1422 {
   /// <summary>

@@ -1,0 +1,384 @@
+using System;
+using System.Collections.Generic;
+using CSharpToJavaConverter;
+using com.lorrivik.javaconversions;
+
+/// <summary>
+/// The members of the world-A rewriter that the main pass, the symbol table and the library
+/// members call but that the A copy lacks. Most are the same rewrites under the world-D numbers
+/// (A + 77) in <see cref="Copyright_LorriVik_g1501"/> or in the readable parts it is spread over,
+/// and forward there; the few whose D copy is private to its class are ported with A names.
+/// </summary>
+internal static partial class _g1422
+{
+	#region Forwarders to the world-D rewriter and its readable parts
+
+	/// <summary>Collection initializers and other multi-line member rewrites (g1501 _g1621).</summary>
+	public static void _g1544(ref string line, List<string> lines, int lineIndex) => Copyright_LorriVik_g1501.Copyright_LorriVik_g1621(ref line, lines, lineIndex);
+
+	public static void _g1543(ref string line) => Copyright_LorriVik_g1501._g1620(ref line);
+
+	public static void Copyright_LorriVik_g1546(ref string line) => Copyright_LorriVik_g1501._g1623(ref line);
+
+	public static void _g1539(ref string line) => Copyright_LorriVik_g1501.Copyright_LorriVik_g1616(ref line);
+
+	public static void Copyright_LorriVik_g1481(ref string line) => Copyright_LorriVik_g1501._g1558(ref line);
+
+	public static void _g1480(ref string line, List<string> lines, ref int lineIndex) => Copyright_LorriVik_g1501._g1557(ref line, lines, ref lineIndex);
+
+	public static void _g1482(ref string line) => Copyright_LorriVik_g1501._g1559(ref line);
+
+	public static void _g1477(ref string line) => Copyright_LorriVik_g1501._g1554(ref line);
+
+	/// <summary>Reflection and type calls (Activator, GetType, typeof members); g1501 _g1575.</summary>
+	public static void _g1498(ref string line, _g4192 state) => Copyright_LorriVik_g1501._g1575(ref line, state);
+
+	/// <summary>One use of a collection name (ToArray and the like); g1501 Copyright_LorriVik_g1611.</summary>
+	public static bool _g1534(ref string line, string collectionName, ref int nameStart, ref int nameEnd, string typeArguments) => Copyright_LorriVik_g1501.Copyright_LorriVik_g1611(ref line, collectionName, ref nameStart, ref nameEnd, typeArguments);
+
+	/// <summary>Marshal.SizeOf and sizeof (g1501 _g1522).</summary>
+	public static void _g1445(ref string line) => FirstPassMethods.ConvertSizeOf(ref line);
+
+	/// <summary>String, System, BigInteger, DateTime, Thread, Environment and Array members.</summary>
+	public static void _g1483(ref string line) => DotNetMemberConverter.ConvertMembers(ref line);
+
+	/// <summary>String and char member names (g1501 _g1605).</summary>
+	public static void _g1528(ref string line) => StringProcessor.FixCoreMemberNames(ref line);
+
+	/// <summary>True for the object methods Equals, ToString and GetHashCode.</summary>
+	public static bool _g1514(string name) => MethodConversion.IsObjectMethod(name);
+
+	/// <summary>Renames the object methods; isDeclaration for member headers.</summary>
+	public static void _g1515(ref string line, bool isDeclaration) => MethodConversion.ConvertObjectMethods(ref line, isDeclaration);
+
+	/// <summary>BigDecimal members of a library call (g1501 _g1537).</summary>
+	public static void _g1460(ref string line, string name, bool mayBeSetterCall, ref int qualifierStart, ref int memberStart) => CSharpToJava.ConvertBigDecimalMethodCalls(ref line, name, mayBeSetterCall, ref qualifierStart, ref memberStart);
+
+	/// <summary>BigInteger members of a library call (g1501 _g1538).</summary>
+	public static void Copyright_LorriVik_g1461(ref string line, string name, bool mayBeSetterCall, ref int qualifierStart, ref int memberStart) => CSharpToJava.ConvertBigIntegerMethodCalls(ref line, name, mayBeSetterCall, ref qualifierStart, ref memberStart);
+
+	#endregion
+
+	#region Tables
+
+	/// <summary>
+	/// String members and their Java names. IndexOf, LastIndexOf, StartsWith, EndsWith and Equals
+	/// are calls that may carry a StringComparison; the others are renamed where used on a string.
+	/// </summary>
+	private static readonly Dictionary<string, string> Copyright_LorriVik_g1516 = new Dictionary<string, string>
+	{
+		{ "EndsWith", "endsWith" },
+		{ "Equals", "equals" },
+		{ "IndexOf", "indexOf" },
+		{ "LastIndexOf", "lastIndexOf" },
+		{ "StartsWith", "startsWith" },
+		{ "Substring", "substring" },
+		{ "ToCharArray", "toCharArray" },
+		{ "ToLower", "toLowerCase" },
+		{ "ToUpper", "toUpperCase" },
+		{ "Trim", "trim" }
+	};
+
+	/// <summary>Operator characters that, just before a variable, stop an Optional null-comparison rewrite.</summary>
+	private static readonly List<char> _g1425 = new List<char>(new char[] { '+', '-', '!', '~', '*', '/', '%', '<', '>' });
+
+	/// <summary>Arithmetic and unary operator characters that, just before a variable, stop a compareTo rewrite.</summary>
+	private static readonly List<char> Copyright_LorriVik_g1426 = new List<char>(new char[] { '+', '-', '!', '~', '*', '/', '%' });
+
+	#endregion
+
+	#region Ported members (their D copies are private)
+
+	/// <summary>
+	/// Switches an already renamed reflection lookup to its Java "declared" variant when the
+	/// BindingFlags argument asks for it: member lookups need DeclaredOnly, Public, NonPublic,
+	/// Instance and Static together; type lookups (isMemberLookup false) need Public and
+	/// NonPublic. Any unknown or repeated flag leaves the line untouched.
+	/// </summary>
+	private static void _g1465(ref string line, int dotIndex, string javaMethodName, string javaDeclaredMethodName, bool isMemberLookup)
+	{
+		int openParen = line.IndexOf('(', dotIndex);
+		int closeParen = Copyright_LorriVik_g366._g374(line, openParen);
+		if (closeParen == -1)
+			return;
+		string arguments = Copyright_LorriVik_g366._g372(line, openParen, closeParen);
+
+		// Flags wrapped in a BindingFlags.forValue call are read from inside the wrapper.
+		if (_g937._g942(arguments, "System.Reflection.BindingFlags.forValue("))
+		{
+			int innerOpen = arguments.IndexOf('(');
+			int innerClose = Copyright_LorriVik_g366._g374(arguments, innerOpen);
+			if (innerClose > -1)
+				arguments = Copyright_LorriVik_g366._g372(arguments, innerOpen, innerClose);
+		}
+
+		if (arguments.Length == 0 || arguments.IndexOf('|') == -1 || Copyright_LorriVik_g3591._g3637(arguments, ',', false).Length != 1)
+			return;
+
+		// VB spells Static and Public with an '@' escape after conversion of the keywords.
+		string escape = App.IsVBSource ? "@" : "";
+		bool declaredOnly = false, isPublic = false, nonPublic = false, instance = false, isStatic = false;
+		foreach (string part in Copyright_LorriVik_g3591._g3637(arguments, '|', false))
+		{
+			string flag = part.Trim();
+			if (isMemberLookup && !isStatic && IsBindingFlag(flag, escape + "Static"))
+				isStatic = true;
+			else if (!isPublic && IsBindingFlag(flag, escape + "Public"))
+				isPublic = true;
+			else if (isMemberLookup && !declaredOnly && IsBindingFlag(flag, "DeclaredOnly"))
+				declaredOnly = true;
+			else if (isMemberLookup && !instance && IsBindingFlag(flag, "Instance"))
+				instance = true;
+			else if (!nonPublic && IsBindingFlag(flag, "NonPublic"))
+				nonPublic = true;
+			else
+				return;
+		}
+
+		bool declared = isMemberLookup ? declaredOnly && isPublic && nonPublic && instance && isStatic : isPublic && nonPublic;
+		if (declared)
+			line = _g937._g939(line, dotIndex + 1, closeParen - dotIndex, javaDeclaredMethodName + "()");
+	}
+
+	private static bool IsBindingFlag(string flag, string name)
+	{
+		return _g937._g942(flag, "BindingFlags." + name) || _g937._g942(flag, "System.Reflection.BindingFlags." + name);
+	}
+
+	/// <summary>
+	/// Converts a Console.WriteLine-style call to println or printf. An empty or one-argument call
+	/// becomes println; a call whose first argument is a format literal becomes printf with the
+	/// format converted and a line break appended. Returns false, leaving the line, when the call
+	/// does not start the line or follow a lambda arrow.
+	/// </summary>
+	private static bool _g1472(ref string line, string writeMethod, string javaStream)
+	{
+		int callIndex = Copyright_LorriVik_g3591._g3642(line, writeMethod, 0, true);
+		if (callIndex == -1)
+			return false;
+		if (!Copyright_LorriVik_g3591._g3619(line, 0, writeMethod, true, true) && !Copyright_LorriVik_g3591._g3620(line, callIndex - 1, "->", true, true) && !Copyright_LorriVik_g3591._g3620(line, callIndex - 1, "=>", true, true))
+			return false;
+		if (Copyright_LorriVik_g3591.Copyright_LorriVik_g3656(line, callIndex + writeMethod.Length) != '(')
+			return false;
+
+		int openParen = line.IndexOf('(', callIndex);
+		string arguments = Copyright_LorriVik_g366._g372(line, openParen);
+		// println() exists in Java, so an empty WriteLine maps directly.
+		if (arguments.Length == 0 || Copyright_LorriVik_g3591._g3637(arguments, ',', false).Length == 1)
+		{
+			line = _g937._g939(line, callIndex, writeMethod.Length, javaStream + ".println");
+			return true;
+		}
+
+		string formatString = Copyright_LorriVik_g3591._g3637(arguments, ',', false)[0].Trim();
+		if (!_g937._g942(formatString, "\"") || !_g937._g945(formatString, "\""))
+			return false;
+		if (Copyright_LorriVik_g366._g374(line, openParen) == -1)
+			return false;
+
+		// printf adds no line terminator, so the one WriteLine writes is appended to the format.
+		string javaFormatString = Copyright_LorriVik_g1476(formatString) + " + \"\\r\\n\"";
+		line = Copyright_LorriVik_g3591._g3634(line, formatString, javaFormatString, false, true);
+		line = _g937._g939(line, callIndex, writeMethod.Length, javaStream + ".printf");
+		return true;
+	}
+
+	/// <summary>
+	/// Turns a quoted .NET composite format literal into a Java format literal: "{1,-5}" becomes
+	/// "%2$-5s", "{0:X}" becomes "%1$X". Percent signs are doubled first, "{{" and "}}" collapse to
+	/// single braces, and an item with a format Java lacks is kept and noted. Text without
+	/// surrounding quotes gives "".
+	/// </summary>
+	private static string Copyright_LorriVik_g1476(string quotedFormat)
+	{
+		string format = quotedFormat.Replace("%", "%%");
+		if (!_g937._g942(format, "\"") || !_g937._g945(format, "\"") || format.Length < 2)
+			return "";
+		format = format.Substring(1, format.Length - 2);
+
+		int index = -1;
+		while ((index = format.IndexOf('{', index + 1)) > -1)
+		{
+			if (App.Copyright_LorriVik_g46)
+				return "";
+
+			if (index + 1 < format.Length && format[index + 1] == '{')
+			{
+				format = format.Remove(index + 1, 1);
+				continue;
+			}
+
+			int closeBrace = Copyright_LorriVik_g366._g374(format, index);
+			if (closeBrace == -1)
+				return format;
+			string item = Copyright_LorriVik_g366.Copyright_LorriVik_g371(format, index, closeBrace);
+			if (item.Length == 0)
+				return format;
+
+			_g1474._g1489(item, out bool unsupported, out int parameterNumber, out string width, out string precision, out bool leftJustify, out char type);
+
+			char javaType;
+			switch (type)
+			{
+				case '\0': javaType = 's'; break;
+				case 'd':
+				case 'D': javaType = 'd'; break;
+				case 'e': javaType = 'e'; break;
+				case 'E': javaType = 'E'; break;
+				case 'f':
+				case 'F': javaType = 'f'; break;
+				case 'g': javaType = 's'; break;
+				case 'G': javaType = 'S'; break;
+				case 'x': javaType = 'x'; break;
+				case 'X': javaType = 'X'; break;
+				default: javaType = '\0'; unsupported = true; break;
+			}
+			if (unsupported)
+			{
+				_g3009._g3032(Copyright_LorriVik_g441.FormatSpecifierIsNotConverted);
+				continue;
+			}
+
+			// .NET counts items from zero, Java from one.
+			string specifier = "%";
+			if (parameterNumber > -1)
+				specifier += (parameterNumber + 1).ToString() + "$";
+			if (leftJustify)
+				specifier += "-";
+			// Java rejects a precision on %d, %x and %X and reads a leading 0 as a flag needing a
+			// width, so a precision becomes a zero-padded width and a lone 0 is dropped.
+			if ((javaType == 'd' || javaType == 'x' || javaType == 'X') && width == "0")
+			{
+				width = precision.Length > 0 ? "0" + precision : "";
+				precision = "";
+			}
+			specifier += width;
+			if (precision.Length > 0)
+				specifier += "." + precision;
+			specifier += javaType;
+
+			format = _g937._g939(format, index, 1 + closeBrace - index, specifier);
+		}
+
+		format = format.Replace("}}", "}");
+		return "\"" + format + "\"";
+	}
+
+	/// <summary>True when the literal's first character is a numeric or general format letter (D, E, F, G, X in either case).</summary>
+	private static bool Copyright_LorriVik_g1531(string format)
+	{
+		if (!CodeText.IsStringLiteral(format) || format.Length < 3)
+			return false;
+		return "DEFGXdefgx".IndexOf(format[1]) > -1;
+	}
+
+	/// <summary>Members every .NET value type has and that need the Java wrapper type (CompareTo, Equals, ToString …).</summary>
+	private static bool Copyright_LorriVik_g1536(string memberName)
+	{
+		switch (memberName)
+		{
+			case "CompareTo":
+			case "Equals":
+			case "GetHashCode":
+			case "GetTypeCode":
+			case "GetType":
+			case "ToString":
+			case "MemberwiseClone":
+				return true;
+			default:
+				return false;
+		}
+	}
+
+	/// <summary>Static members of a .NET primitive type (Parse, MaxValue, Char.IsDigit …) that move to the Java wrapper type.</summary>
+	private static bool _g1537(string memberName, string dotNetType)
+	{
+		switch (dotNetType)
+		{
+			case "System.Boolean":
+				return memberName == "Parse" || memberName == "TryParse" || memberName == "TrueString" || memberName == "FalseString";
+			case "System.Byte":
+			case "System.SByte":
+			case "System.Int16":
+			case "System.Int32":
+			case "System.Int64":
+			case "System.UInt16":
+			case "System.UInt32":
+			case "System.UInt64":
+				return memberName == "Parse" || memberName == "TryParse" || memberName == "MaxValue" || memberName == "MinValue";
+			case "System.Double":
+			case "System.Single":
+				switch (memberName)
+				{
+					case "IsInfinity":
+					case "IsNaN":
+					case "Parse":
+					case "IsNegativeInfinity":
+					case "IsPositiveInfinity":
+					case "TryParse":
+					case "MaxValue":
+					case "MinValue":
+					case "Epsilon":
+					case "NaN":
+					case "NegativeInfinity":
+					case "PositiveInfinity":
+						return true;
+				}
+				return false;
+			case "System.Char":
+				switch (memberName)
+				{
+					case "GetNumericValue":
+					case "IsLetterOrDigit":
+					case "GetUnicodeCategory":
+					case "IsControl":
+					case "IsDigit":
+					case "IsLower":
+					case "ToLower":
+					case "IsUpper":
+					case "ToUpper":
+					case "IsLetter":
+					case "IsNumber":
+					case "IsSymbol":
+					case "MaxValue":
+					case "MinValue":
+					case "IsPunctuation":
+					case "IsSeparator":
+					case "IsSurrogate":
+					case "IsWhiteSpace":
+					case "Parse":
+						return true;
+				}
+				return false;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// After an AddX call on a value of typeName was renamed, converts the members that follow
+	/// the call's closing parenthesis as members of typeName (as in "d.AddDays(1).Year"). start
+	/// and end keep covering the receiver when text before it changes.
+	/// </summary>
+	private static void Copyright_LorriVik_g1541(ref string code, string typeName, ref int start, ref int end)
+	{
+		int openParen = code.IndexOf('(', end);
+		if (openParen == -1)
+			return;
+		int closeParen = Copyright_LorriVik_g366._g374(code, openParen);
+		if (closeParen == -1)
+			return;
+		int next = closeParen + 1;
+		// A call already ended by ';', ')' or the end of the text has no member after it.
+		if (next == code.Length || code[next] == ';' || code[next] == ')')
+			return;
+
+		Copyright_LorriVik_g3401._g3440(typeName, out string typeBase, out string typeArguments, out string arraySuffix);
+		int oldStart = start;
+		_g4458 typeModel = new _g4458(typeBase, typeArguments, arraySuffix, new Copyright_LorriVik_g876(), false, _g1680.None);
+		int lineIndex = -1;
+		_g4458._g4524(typeModel, ref code, true, "", ref start, ref next, false, null, ref lineIndex, null, out bool inserted, null);
+		end = end + (start - oldStart);
+	}
+
+	#endregion
+}
