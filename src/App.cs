@@ -122,5 +122,34 @@ internal static class App
 		return Cancelled;
 	}
 
+	/// <summary>
+	/// Source text can be a web page: ASP.NET pages hold C#, classic ASP pages VBScript.
+	/// </summary>
+	public const bool CanBeWebPage = IsCSharpSource;
+	public const bool CanBeActiveServerPage = IsVBSource;
+
+	/// <summary>
+	/// Set while the target pane shows the program's information instead of a conversion; the
+	/// main window clears it when the source text changes.
+	/// </summary>
+	public static bool IsDisplayingInformation;
+
+	/// <summary>
+	/// The usage statistics, as checkStatistics last gathered them.
+	/// </summary>
+	public static string Statistics = "";
+
+	/// <summary>
+	/// Gathers the usage statistics of the conversions run so far.
+	/// </summary>
+	public static void checkStatistics()
+	{
+		var text = new System.Text.StringBuilder();
+		text.Append(ConversionHelper.LinesProcessed).Append(" lines converted, ").Append(ConversionNotes.NotesWritten).Append(" conversion notes written.");
+		foreach (var used in UsageLog.Counts)
+			text.Append("\r\n").Append(used.Key).Append(": used ").Append(used.Value).Append(used.Value == 1 ? " time" : " times");
+		Statistics = text.ToString();
+	}
+
 	#endregion Run state
 }

@@ -41,7 +41,7 @@ internal class ConversionMessages : BaseForm
 	/// <summary>
 	/// The note of a note comment line ("TASK: There is no 'goto' in Java:"), or null.
 	/// </summary>
-	private static string NoteOf(string line)
+	internal static string NoteOf(string line)
 	{
 		string trimmed = line.Trim();
 		foreach (ToastKind severity in Enum.GetValues(typeof(ToastKind)))

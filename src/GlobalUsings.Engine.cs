@@ -5,3 +5,4 @@ global using _g4400 = Conversion.ImplicitCastTarget;
 global using _g1634 = JavaConversionHelpers;
 global using Copyright_LorriVik_g1681 = JavaStreamConversion;
 global using Copyright_LorriVik_g4458 = _g4458;
+global using _g1507 = CSharpToJavaConverter._g1507;

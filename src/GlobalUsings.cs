@@ -66,3 +66,4 @@ global using _g3399 = OperatorPrecedence;
 global using Copyright_LorriVik_g3399 = OperatorPrecedence;
 global using TypeKind = BuiltInType;
 global using _g444 = BuiltInType;
+global using ElvaLin_g1506 = StandardInterface;

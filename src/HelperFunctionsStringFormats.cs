@@ -1,6 +1,9 @@
 using System;
 
-internal static partial class HelperFunctions
+// One class with _g1507.cs and CSharpToJavaConverter/_g1507.cs.
+namespace CSharpToJavaConverter;
+
+internal static partial class _g1507
 {
 	/// <summary>
 	/// Rewrites C# path, file, directory and environment members on one line into Java expressions.

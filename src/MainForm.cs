@@ -156,6 +156,41 @@ internal class MainForm : BaseForm
 		txtTarget.Text = text;
 	}
 
+	/// <summary>
+	/// The file whose text is in the source pane ("" for typed text), shown in the title.
+	/// </summary>
+	public string SourceFileName
+	{
+		set { Text = value.Length > 0 ? App.ProductName + " - " + value : App.ProductName; }
+	}
+
+	/// <summary>
+	/// Off while a snippet converts: the pane shows it is busy and Convert waits.
+	/// </summary>
+	public bool doFastInputResultConversionDisplay
+	{
+		set
+		{
+			txtTarget.UseWaitCursor = !value;
+			cmdConvert.Enabled = value;
+		}
+	}
+
+	/// <summary>
+	/// Shows the gathered usage statistics; the target pane now holds information, not a
+	/// conversion, until the source changes.
+	/// </summary>
+	public void setStatisticTexts()
+	{
+		lblPass.Text = App.Statistics.Split('\r')[0];
+		App.IsDisplayingInformation = true;
+	}
+
+	private void txtSource_TextChanged(object sender, EventArgs e)
+	{
+		App.IsDisplayingInformation = false;
+	}
+
 	public void SelectSource()
 	{
 		txtSource.Focus();
@@ -308,7 +343,12 @@ internal class MainForm : BaseForm
 		AddProjectRow(2, "Target folder:", txtTargetPath, cmdBrowseTargetPath, null);
 
 		txtSource = NewPane(false);
+		txtSource.Name = "txtSource";
+		txtSource.Text = cloneOfCopingtoTempClass.getDefaultText();
+		txtSource.TextChanged += txtSource_TextChanged;
 		txtTarget = NewPane(true);
+		txtTarget.Name = "txtTarget";
+		txtTarget.Text = cloneOfCopingtoTempClass.getDefaultTextJava();
 		panes = new SplitContainer();
 		panes.Dock = DockStyle.Fill;
 		panes.Panel1.Controls.Add(txtSource);

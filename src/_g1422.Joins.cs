@@ -7,7 +7,7 @@ using com.lorrivik.javaconversions;
 /// The members of the world-A rewriter that the main pass, the symbol table and the library
 /// members call but that the A copy lacks. Most are the same rewrites under the world-D numbers
 /// (A + 77) in <see cref="Copyright_LorriVik_g1501"/> or in the readable parts it is spread over,
-/// and forward there; the few whose D copy is private to its class are ported with A names.
+/// and forward there; the few whose D copy is private to Copyright_LorriVik_g1501 are ported with A names.
 /// </summary>
 internal static partial class _g1422
 {
@@ -62,28 +62,17 @@ internal static partial class _g1422
 	#region Tables
 
 	/// <summary>
-	/// String members and their Java names. IndexOf, LastIndexOf, StartsWith, EndsWith and Equals
-	/// are calls that may carry a StringComparison; the others are renamed where used on a string.
+	/// String members and their Java names (FirstPassMethods.StringMethodNames). IndexOf,
+	/// LastIndexOf, StartsWith and EndsWith may carry a StringComparison; the others are renamed
+	/// where used on a string.
 	/// </summary>
-	private static readonly Dictionary<string, string> Copyright_LorriVik_g1516 = new Dictionary<string, string>
-	{
-		{ "EndsWith", "endsWith" },
-		{ "Equals", "equals" },
-		{ "IndexOf", "indexOf" },
-		{ "LastIndexOf", "lastIndexOf" },
-		{ "StartsWith", "startsWith" },
-		{ "Substring", "substring" },
-		{ "ToCharArray", "toCharArray" },
-		{ "ToLower", "toLowerCase" },
-		{ "ToUpper", "toUpperCase" },
-		{ "Trim", "trim" }
-	};
+	private static Dictionary<string, string> Copyright_LorriVik_g1516 => FirstPassMethods.StringMethodNames;
 
 	/// <summary>Operator characters that, just before a variable, stop an Optional null-comparison rewrite.</summary>
-	private static readonly List<char> _g1425 = new List<char>(new char[] { '+', '-', '!', '~', '*', '/', '%', '<', '>' });
+	private static List<char> _g1425 => FirstPassMethods.OperatorCharacters;
 
 	/// <summary>Arithmetic and unary operator characters that, just before a variable, stop a compareTo rewrite.</summary>
-	private static readonly List<char> Copyright_LorriVik_g1426 = new List<char>(new char[] { '+', '-', '!', '~', '*', '/', '%' });
+	private static List<char> Copyright_LorriVik_g1426 => FirstPassMethods.ArithmeticOperatorCharacters;
 
 	#endregion
 
@@ -265,12 +254,7 @@ internal static partial class _g1422
 	}
 
 	/// <summary>True when the literal's first character is a numeric or general format letter (D, E, F, G, X in either case).</summary>
-	private static bool Copyright_LorriVik_g1531(string format)
-	{
-		if (!CodeText.IsStringLiteral(format) || format.Length < 3)
-			return false;
-		return "DEFGXdefgx".IndexOf(format[1]) > -1;
-	}
+	private static bool Copyright_LorriVik_g1531(string format) => StringProcessor.IsStringFormatType(format);
 
 	/// <summary>Members every .NET value type has and that need the Java wrapper type (CompareTo, Equals, ToString …).</summary>
 	private static bool Copyright_LorriVik_g1536(string memberName)

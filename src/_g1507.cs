@@ -1,5 +1,9 @@
-using Copyright_LorriVik;
+// The namespace Copyright_LorriVik is declared only by a left-out copy, and nothing here uses it.
+// using Copyright_LorriVik;
 using System;
+
+// One class with CSharpToJavaConverter/_g1507.cs and HelperFunctionsStringFormats.cs.
+namespace CSharpToJavaConverter;
 
 internal static partial class _g1507
 {

@@ -14,6 +14,22 @@ internal static class cMessageOutput
 	}
 
 	/// <summary>
+	/// Reports the conversion notes the last snippet conversion wrote into its result.
+	/// </summary>
+	public static void ShowMessage()
+	{
+		var notes = new System.Text.StringBuilder();
+		foreach (string line in Converter.formResult.OutputText.Split('\n'))
+		{
+			string note = ConversionMessages.NoteOf(line);
+			if (note != null)
+				notes.Append("\r\n").Append(note);
+		}
+		if (notes.Length > 0)
+			OutputString("The conversion left these notes:" + notes);
+	}
+
+	/// <summary>
 	/// The banner a command-line run starts with; the window shows the product in its title.
 	/// </summary>
 	public static void OutputBanner(string text)

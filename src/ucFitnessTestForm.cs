@@ -93,9 +93,9 @@ internal static class ucFitnessTestForm
 
         // The chosen folder is remembered so the next save dialog opens there.
         MyGlobalVars.MyInitialFolder = System.IO.Path.GetDirectoryName(desktopFilePath);
-        // Line endings are normalised by turning each '\n' into "\r\n". Input that already has
-        // "\r\n" would end up as "\r\r\n", and bare '\r' is left as it is.
-        Encoding.WriteAllText(desktopFilePath, targetContent.Trim().Replace('\n'.ToString(), "\r\n"), new System.Text.UTF8Encoding(Encoding.ShowUTF8ByteOrderMark));
+        // Line endings are normalised to "\r\n"; input that already has "\r\n" keeps it, and bare
+        // '\r' is left as it is.
+        FileFunctions.WriteAllText(desktopFilePath, targetContent.Trim().Replace("\r\n", "\n").Replace('\n'.ToString(), "\r\n"), new System.Text.UTF8Encoding(FileFunctions.EmitByteOrderMark));
         if (Converter.InCommandLine)
         {
             System.Console.WriteLine(cMessageTexts.ResultsSaved);
