@@ -250,7 +250,7 @@ internal static partial class Copyright_LorriVik_g1501
 						if (Copyright_LorriVik_g2826.Copyright_LorriVik_g2831(enumName))
 						{
 							string replacement;
-							string valueType = Copyright_LorriVik_g3783._g3342(arguments[1].Trim(), false);
+							string valueType = _g3783._g3342(arguments[1].Trim(), false);
 							// If the value's type is already this enum, whether unqualified or
 							// prefixed, name() is called directly; otherwise the value is treated
 							// as the underlying number and passed through forValue.
@@ -362,7 +362,7 @@ internal static partial class Copyright_LorriVik_g1501
 	/// getClass() before the getClass scan, and .class.Assembly becomes getPackage() before the
 	/// GetName().Name pattern that depends on it.
 	/// </summary>
-	public static void _g1575(ref string line, Copyright_LorriVik_g4343.Copyright_LorriVik_g4345 options)
+	public static void _g1575(ref string line, _g4192 options)
 	{
 		// The name is normalized to its qualified form first, so that the loop matches both
 		// spellings with one pattern.

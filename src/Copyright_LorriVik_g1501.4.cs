@@ -3,7 +3,7 @@ internal static partial class Copyright_LorriVik_g1501
     ///////////////////////////////////////////////////////////////////////////////////
     //Split
     ///////////////////////////////////////////////////////////////////////////////////
-    private static void _g1595(ref string code)
+    internal static void _g1595(ref string code)
     {
         // Qualified calls are shortened first so the "Regex" prefix test below only has to match
         // the short name.

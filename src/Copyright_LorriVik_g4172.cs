@@ -27,6 +27,19 @@ callContextCreated = true;
 return cachedCallContext;
 }
 }
+/// <summary>
+/// The member's type as written: name, type arguments and array part. isAmbiguous is true when the
+/// type stands for a generic parameter of the declaring type, so its actual type depends on the type
+/// arguments in force.
+/// </summary>
+public void _g165(out string typeName, out string typeArguments, out string arraySuffix, out bool isAmbiguous)
+{
+typeName = qualifierTypeName;
+typeArguments = qualifierTypeArguments;
+arraySuffix = qualifierTypeSuffix;
+isAmbiguous = _g155 != null && _g155._g734 > -1;
+}
+public void GetTypeParts(out string typeName, out string typeArguments, out string arraySuffix, out bool isAmbiguous) => _g165(out typeName, out typeArguments, out arraySuffix, out isAmbiguous);
 private _g4350 GetQualifierCallContext(string invokingReference, string typeArgument)
 {
 _g4350 result = _g162;
@@ -50,7 +63,7 @@ int t;
 string typeArgument;
 if (_g2933.Copyright_LorriVik_g2941(fileText, _g149, position, _g157, out invokingReference, out innerCallEnd, out t, out typeArgument))
 {
-if (_g2933._g2945(fileText, _g149, position, Scope.Global, _g150, _g152, _g153, null, invokingReference, currentLine, _g157, isStatement, ((isByRef) ? Copyright_LorriVik_g401._g642 : Copyright_LorriVik_g401.Copyright_LorriVik_g651), _g158, Copyright_LorriVik_g161, false, false, false))
+if (_g2933._g2945(fileText, _g149, position, Scope.Global, _g150, _g152, _g153, null, invokingReference, currentLine, _g157, isStatement, ((isByRef) ? Copyright_LorriVik_g401.SystemAssemblyCode : Copyright_LorriVik_g401.CustomAssemblyCode), _g158, Copyright_LorriVik_g161, false, false, false))
 {
 // Without an explicit type argument on a call that takes parameters, the type argument is inferred
 // from the call text.
@@ -78,7 +91,7 @@ int t;
 string typeArgument;
 if (_g2933.Copyright_LorriVik_g2941(fileText, _g149, position, _g157, out invokingReference, out innerCallEnd, out t, out typeArgument))
 {
-if (_g2933._g2945(fileText, _g149, position, Scope.Global, _g150, _g152, _g153, null, invokingReference, currentLine, _g157, isStatement, ((isByRef) ? Copyright_LorriVik_g401._g642 : Copyright_LorriVik_g401.Copyright_LorriVik_g651), null, false, false, false, false))
+if (_g2933._g2945(fileText, _g149, position, Scope.Global, _g150, _g152, _g153, null, invokingReference, currentLine, _g157, isStatement, ((isByRef) ? Copyright_LorriVik_g401.SystemAssemblyCode : Copyright_LorriVik_g401.CustomAssemblyCode), null, false, false, false, false))
 {
 int oldInnerCallEnd = innerCallEnd;
 _g4350 qualifierCallContext = GetQualifierCallContext(invokingReference, typeArgument);
@@ -126,7 +139,7 @@ _g3063._g3070(ref fileText, _g149, changedName, variableReference, position);
 bool bracketQualifier = _g160 && Copyright_LorriVik_g3591._g3619(fileText, position, changedName, false, true);
 if (bracketQualifier)
 {
-_g1557.Copyright_LorriVik_g1571(ref fileText, qualifierCallContext._g4405, position, ref t);
+_g1557.AddNarrowingCast(ref fileText, qualifierCallContext._g4405, position, ref t);
 }
 if (bracketQualifier)
 {
@@ -185,7 +198,7 @@ int invokerCallEnd;
 int invokerCallStart;
 if (_g2933._g2940(fileText, _g149, position, out invoker, out invokerCallEnd, out invokerCallStart))
 {
-if (_g2933.Copyright_LorriVik_g2946(fileText, _g149, position, Scope.Global, _g150, _g152, _g153, null, invoker, currentLine, isStatement, ((isByRef) ? Copyright_LorriVik_g401._g642 : Copyright_LorriVik_g401.Copyright_LorriVik_g651), false))
+if (_g2933.Copyright_LorriVik_g2946(fileText, _g149, position, Scope.Global, _g150, _g152, _g153, null, invoker, currentLine, isStatement, ((isByRef) ? Copyright_LorriVik_g401.SystemAssemblyCode : Copyright_LorriVik_g401.CustomAssemblyCode), false))
 {
 _g4350 qualifierCallContext = GetQualifierCallContext(invoker, "");
 int oldInnerCallEnd = invokerCallEnd;
@@ -222,7 +235,7 @@ int invokingReferenceIndex;
 string typeArgument;
 if (_g2933.Copyright_LorriVik_g2941(fileText, _g149, callIndex, _g157, out invokingReference, out innerCallEnd, out invokingReferenceIndex, out typeArgument))
 {
-if (_g2933._g2945(fileText, _g149, callIndex, Scope.Global, _g150, _g152, _g153, null, invokingReference, currentLine, _g157, isStatement, ((isByRef) ? Copyright_LorriVik_g401._g642 : Copyright_LorriVik_g401.Copyright_LorriVik_g651), _g158, Copyright_LorriVik_g161, false, false, false))
+if (_g2933._g2945(fileText, _g149, callIndex, Scope.Global, _g150, _g152, _g153, null, invokingReference, currentLine, _g157, isStatement, ((isByRef) ? Copyright_LorriVik_g401.SystemAssemblyCode : Copyright_LorriVik_g401.CustomAssemblyCode), _g158, Copyright_LorriVik_g161, false, false, false))
 {
 // A call without an invoking reference is not handled by this path.
 if (invokingReference.Length == 0)
@@ -285,7 +298,7 @@ return false;
 }
 bool argListChanged = false;
 bool secondArgListChanged = false;
-_g1557._g1570(_g157._g424, ref argList, _g158, ref argListChanged);
+_g1557.AddDefaultArguments(_g157._g424, ref argList, _g158, ref argListChanged);
 if (argListChanged)
 {
 secondArgListChanged = true;
@@ -373,7 +386,7 @@ isOutVar = true;
 // parameter, not its own index, so _g158 need not have an entry for each extra argument.
 if (i >= _g157._g425)
 {
-if (!isOutVar && argList[i] != null && new _g4268(_g158[_g157._g425]._g432, _g158[_g157._g425]._g752, "")._g4285(ref argList[i], afterMethodName, true, false))
+if (!isOutVar && argList[i] != null && new _g4268(_g158[_g157._g425]._g432, _g158[_g157._g425]._g752, "").TryApply(ref argList[i], afterMethodName, true, false))
 {
 argListChanged = true;
 }
@@ -391,7 +404,7 @@ else
 {
 lengthOfExpression2 = _g158[i]._g4189;
 }
-if (lengthOfExpression2 != null && argList[i] != null && !_g158[i]._g4185 && !_g158[i].Copyright_LorriVik_g526 && lengthOfExpression2._g4285(ref argList[i], afterMethodName, true, false))
+if (lengthOfExpression2 != null && argList[i] != null && !_g158[i]._g4185 && !_g158[i].Copyright_LorriVik_g526 && lengthOfExpression2.TryApply(ref argList[i], afterMethodName, true, false))
 {
 argListChanged = true;
 }
@@ -551,4 +564,18 @@ private void UpdateExpressionType()
 {
 _g4189 = new _g4268(_g432, _g752, _g434);
 }
+// Names PersistableInfo (as BaseTypeWithEmit) uses for the same values.
+public string TypeName => _g432;
+public string TypeArguments => _g752;
+public string TypeSuffix => _g434;
+public _g852 TypeInfo => _g4187;
+public _g4268 ArgumentConverter => _g4189;
+public bool IsRef => _g4185;
+public bool IsOut => Copyright_LorriVik_g526;
+public string DefaultValue => _g4184;
+public _g4182 Clone => Copyright_LorriVik_g856;
+/// <summary>
+/// Binds a copied parameter's generic type to the type argument in force (_g4190).
+/// </summary>
+public void ResetConversion() => _g4190();
 }

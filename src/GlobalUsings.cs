@@ -67,3 +67,7 @@ global using Copyright_LorriVik_g3399 = OperatorPrecedence;
 global using TypeKind = BuiltInType;
 global using _g444 = BuiltInType;
 global using ElvaLin_g1506 = StandardInterface;
+global using ElvaLin_g696 = OperatorKind;
+global using _g3408 = OperatorPrecedence;
+global using _g2909 = UnsignedTypeKind;
+global using _g3779 = IndexedTypeKind;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-internal sealed class PersistableInfo
+internal sealed partial class PersistableInfo
 {
     private readonly bool treatAsLocalVariable;
     public bool HasConvertedText
@@ -138,7 +138,7 @@ internal sealed class PersistableInfo
             // MemberwiseClone shares references, so the two lists are copied afterwards and
             // ForDerivedClass can add to its copy without changing the source.
             var copy = (PersistableInfo)MemberwiseClone();
-            copy.BaseListTypes = CollectionHelper.Clone<BaseTypeWithEmit>(BaseListTypes, parameter => parameter.Clone);
+            copy.BaseListTypes = CollectionHelper.Clone<BaseTypeWithEmit>(BaseListTypes, parameter => parameter.Copyright_LorriVik_g856);
             copy.postfixForEachStatement = CollectionHelper.Clone<string>(postfixForEachStatement, null);
             return copy;
         }
@@ -173,14 +173,14 @@ internal sealed class PersistableInfo
     {
         string typeName, typeArguments, typeSuffix;
         bool isUnconvertible;
-        member.GetTypeParts(out typeName, out typeArguments, out typeSuffix, out isUnconvertible);
+        member._g165(out typeName, out typeArguments, out typeSuffix, out isUnconvertible);
         if (isUnconvertible)
         {
             allowTypeConversion = false;
         }
-        return new PersistableInfo(member.Name, qualifierOfMethodCalled, CSharpCodeVisitor.Instance.CurrentClassName, typeName, typeArguments, typeSuffix, false, false, member.IsInstanceMember, true, false, false, member.IsStatic, member.HasGetter, member.HasSetter, 0, 0, null, false, "", InvocationParameters.None, true, false, false, true, allowTypeConversion, false)
+        return new PersistableInfo(member._g149, qualifierOfMethodCalled, CSharpCodeVisitor.Instance.CurrentClassName, typeName, typeArguments, typeSuffix, false, false, !member._g150, true, false, false, member._g150, member._g160, member._g159, 0, 0, null, false, "", InvocationParameters.None, true, false, false, true, allowTypeConversion, false)
         {
-            postfixForEachStatement = { member.ParentClassName }
+            postfixForEachStatement = { member._g152 }
         };
     }
     public static PersistableInfo FromMethod(SourceMember member, string qualifierOfMethodCalled, bool allowTypeConversion)
@@ -189,10 +189,10 @@ internal sealed class PersistableInfo
         List<BaseTypeWithEmit> parameters;
         // Non-generic methods get no type text, so ConvertedText stays null and no return type is
         // applied.
-        if (member.Declaration.IsGeneric)
+        if (member._g157.IsGeneric)
         {
             bool isUnconvertible;
-            member.GetTypeParts(out typeName, out typeArguments, out typeSuffix, out isUnconvertible);
+            member._g165(out typeName, out typeArguments, out typeSuffix, out isUnconvertible);
             if (isUnconvertible)
             {
                 allowTypeConversion = false;
@@ -204,25 +204,25 @@ internal sealed class PersistableInfo
             typeArguments = "";
             typeSuffix = "";
         }
-        if (member.Parameters == null)
+        if (member._g158 == null)
         {
             parameters = null;
         }
         else
         {
             parameters = new List<BaseTypeWithEmit>();
-            foreach (var parameter in member.Parameters)
+            foreach (var parameter in member._g158)
             {
-                var parameterCopy = parameter.Clone;
+                var parameterCopy = parameter.Copyright_LorriVik_g856;
                 parameters.Add(parameterCopy);
                 // Parameter copies have their conversion state reset so this method's uses do not
                 // share state with the member's own parameters.
-                parameterCopy.ResetConversion();
+                parameterCopy._g4190();
             }
         }
-        return new PersistableInfo(member.Name, qualifierOfMethodCalled, CSharpCodeVisitor.Instance.CurrentClassName, typeName, typeArguments, typeSuffix, false, false, member.IsInstanceMember, false, member.Declaration.IsGeneric, false, member.IsStatic, false, false, member.Declaration.ParameterCount, member.Declaration.ParamsIndex, parameters, false, "", InvocationParameters.None, true, false, false, true, allowTypeConversion, member.Declaration.IsExtension)
+        return new PersistableInfo(member._g149, qualifierOfMethodCalled, CSharpCodeVisitor.Instance.CurrentClassName, typeName, typeArguments, typeSuffix, false, false, !member._g150, false, member._g157.IsGeneric, false, member._g150, false, false, member._g157.ParameterCount, member._g157.ParamsIndex, parameters, false, "", InvocationParameters.None, true, false, false, true, allowTypeConversion, member._g157.IsExtension)
         {
-            postfixForEachStatement = { member.ParentClassName }
+            postfixForEachStatement = { member._g152 }
         };
     }
     public void ClearEventDelegateType()
@@ -378,7 +378,7 @@ internal sealed class PersistableInfo
             }
             else if (ConvertedText.IsPrimitive)
             {
-                PropertyConverter.ConvertSetterArgument(ref code, setterName, ConvertedText.TypeName);
+                PropertyConverter.ConvertSetterArgument(ref code, setterName, ConvertedText._g432);
             }
         }
     }
@@ -428,8 +428,8 @@ internal sealed class PersistableInfo
                     if (!isArrayCreation)
                     {
                         var paramsParameter = BaseListTypes[Declaration.ParamsIndex];
-                        var paramsConverter = new ArgumentConverter(paramsParameter.TypeName, paramsParameter.TypeArguments, "");
-                        paramsConverter.Convert(ref parts[index], typeArguments, true, false);
+                        var paramsConverter = new ArgumentConverter(paramsParameter._g432, paramsParameter._g752, "");
+                        paramsConverter._g4285(ref parts[index], typeArguments, true, false);
                     }
                     result += parts[index];
                     continue;
@@ -437,24 +437,24 @@ internal sealed class PersistableInfo
             }
             string originalArgument = parts[index];
             var parameter = BaseListTypes[index];
-            string typeName = parameter.TypeName;
-            string parameterTypeArguments = parameter.TypeArguments;
-            string typeSuffix = parameter.TypeSuffix;
+            string typeName = parameter._g432;
+            string parameterTypeArguments = parameter._g752;
+            string typeSuffix = parameter._g434;
             ArgumentConverter converter;
             // When the call's type arguments replace generic parameters in the parameter type, a
             // converter is built for the substituted type; otherwise the converter cached on the
             // parameter is used.
-            if (GenericsHelper.SubstituteTypeArguments(typeArguments, parameter.TypeInfo, qualifier, ref typeName, ref parameterTypeArguments, ref typeSuffix, false))
+            if (GenericsHelper.SubstituteTypeArguments(typeArguments, parameter._g4187, qualifier, ref typeName, ref parameterTypeArguments, ref typeSuffix, false))
             {
                 converter = new ArgumentConverter(typeName, parameterTypeArguments, typeSuffix);
             }
             else
             {
-                converter = parameter.ArgumentConverter;
+                converter = parameter._g4189;
             }
             // Arguments already turned into temporaries ("tempRef_", "tempOut_") were converted on
             // an earlier pass and must not be wrapped again.
-            if ((parameter.IsRef || parameter.IsOut) && !StringHelper.StartsWithOrdinal(parts[index], "tempRef_") && !StringHelper.StartsWithOrdinal(parts[index], "tempOut_"))
+            if ((parameter._g4185 || parameter.Copyright_LorriVik_g526) && !StringHelper.StartsWithOrdinal(parts[index], "tempRef_") && !StringHelper.StartsWithOrdinal(parts[index], "tempOut_"))
             {
                 // "out T x" declares a variable inline. Java has no such form, so the declaration
                 // is lifted into its own statement before the call. An "out" argument with no type
@@ -470,10 +470,10 @@ internal sealed class PersistableInfo
                         // of type List<int> gives "List<int> x;".
                         if (declaredType == "var")
                         {
-                            declaredType = parameter.TypeName + parameter.TypeArguments + parameter.TypeSuffix;
-                            declaredTypeName = parameter.TypeName;
-                            declaredTypeArguments = parameter.TypeArguments;
-                            declaredTypeSuffix = parameter.TypeSuffix;
+                            declaredType = parameter._g432 + parameter._g752 + parameter._g434;
+                            declaredTypeName = parameter._g432;
+                            declaredTypeArguments = parameter._g752;
+                            declaredTypeSuffix = parameter._g434;
                         }
                         else
                         {
@@ -485,14 +485,14 @@ internal sealed class PersistableInfo
                         // block's statement, which is one index earlier.
                         if (StatementHelper.EndsWithOpenBlock(code))
                         {
-                            statementIndex = context.Statements.Count - 1;
+                            statementIndex = context.Copyright_LorriVik_g4206.Count - 1;
                         }
                         else
                         {
-                            statementIndex = context.Statements.Count;
+                            statementIndex = context.Copyright_LorriVik_g4206.Count;
                         }
                         var localVariable = ConversionContext.Instance.DeclareLocalVariable(variableName, declaredTypeArguments, declaredTypeSuffix, false, declaredTypeName, false, statementIndex, false, TypeFlags.None);
-                        string convertedName = localVariable.ConvertedName.Length > 0 ? localVariable.ConvertedName : variableName;
+                        string convertedName = localVariable._g4307.Length > 0 ? localVariable._g4307 : variableName;
                         parts[index] = Keywords.Out + " " + convertedName;
                         var insertionPoint = ExpressionHelper.GetInsertionPoint(code);
                         // The lifted declaration uses the source name; only the argument takes the
@@ -525,7 +525,7 @@ internal sealed class PersistableInfo
                 if (hasModifier)
                 {
                     bool insertedTemporary;
-                    RefArgumentConverter.ConvertRefArgument(ref parts[index], originalArgument, typeName + parameterTypeArguments + typeSuffix, ref code, output, lines, ref lineIndex, parameter.IsRef, parameter.IsOut, out insertedTemporary, ref changed, context);
+                    RefArgumentConverter.ConvertRefArgument(ref parts[index], originalArgument, typeName + parameterTypeArguments + typeSuffix, ref code, output, lines, ref lineIndex, parameter._g4185, parameter.Copyright_LorriVik_g526, out insertedTemporary, ref changed, context);
                     if (insertedTemporary)
                     {
                         insertedStatement = true;
@@ -542,7 +542,7 @@ internal sealed class PersistableInfo
             }
             if (converter != null)
             {
-                converter.Convert(ref parts[index], typeArguments, true, false);
+                converter._g4285(ref parts[index], typeArguments, true, false);
             }
             result += parts[index];
         }
@@ -635,7 +635,7 @@ internal sealed class PersistableInfo
                         {
                             defaultArguments += ", ";
                         }
-                        defaultArguments += BaseListTypes[index].DefaultValue;
+                        defaultArguments += BaseListTypes[index]._g4184;
                     }
                     code = code.Insert(closeParen, defaultArguments);
                     end += defaultArguments.Length;
@@ -656,11 +656,11 @@ internal sealed class PersistableInfo
                     {
                         typeArguments = GenericsHelper.GetTypeArguments(code, position, end, BaseListTypes);
                     }
-                    string typeName = ConvertedText.OriginalTypeName;
-                    string returnTypeArguments = ConvertedText.OriginalTypeArguments;
-                    string typeSuffix = ConvertedText.TypeSuffix;
+                    string typeName = ConvertedText._g4407;
+                    string returnTypeArguments = ConvertedText._g4408;
+                    string typeSuffix = ConvertedText._g434;
                     ConvertedText returnType;
-                    if (GenericsHelper.SubstituteTypeArguments(typeArguments, ConvertedText.TypeInfo, qualifier, ref typeName, ref returnTypeArguments, ref typeSuffix, true))
+                    if (GenericsHelper.SubstituteTypeArguments(typeArguments, ConvertedText._g4187, qualifier, ref typeName, ref returnTypeArguments, ref typeSuffix, true))
                     {
                         returnType = new ConvertedText(typeName, returnTypeArguments, typeSuffix, new TypeKey(), false, TypeFlags.None);
                     }
@@ -669,7 +669,7 @@ internal sealed class PersistableInfo
                         returnType = ConvertedText;
                     }
                     int originalStart = start;
-                    ConvertedText.ApplyReturnType(returnType, ref code, Declaration.IsGeneric, typeArguments, ref start, ref end, Declaration.IsStatic, lines, ref lineIndex, output, out aborted, context);
+                    ConvertedText.Copyright_LorriVik_g4426(returnType, ref code, Declaration.IsGeneric, typeArguments, ref start, ref end, Declaration.IsStatic, lines, ref lineIndex, output, out aborted, context);
                     if (aborted)
                     {
                         return true;
@@ -692,7 +692,7 @@ internal sealed class PersistableInfo
         {
             if (HasSetter)
             {
-                string fullTypeName = ConvertedText.TypeName + ConvertedText.TypeArguments + ConvertedText.TypeSuffix;
+                string fullTypeName = ConvertedText._g432 + ConvertedText._g752 + ConvertedText._g434;
                 RefArgumentConverter.ConvertPropertyAccess(ref code, name, ref start, ref position, ref end, qualifier, ConvertedText.FirstTypeArgument, ConvertedText.SecondTypeArgument, lines, ref lineIndex, output, fullTypeName, context);
             }
             if (!ConvertedText.IsNullable || Options.Nullables.ConvertAccessors)
@@ -893,7 +893,7 @@ internal sealed class PersistableInfo
         }
         for (int index = 0; index < BaseListTypes.Count; index++)
         {
-            BaseListTypes[index].ResetConversion();
+            BaseListTypes[index]._g4190();
         }
     }
     /// <summary>
@@ -902,9 +902,9 @@ internal sealed class PersistableInfo
     /// </summary>
     public void ResolveGenericReturnType()
     {
-        if (ConvertedText.TypeInfo.GenericParameterIndex > -1)
+        if (ConvertedText._g4187._g734 > -1)
         {
-            string resolvedType = CSharpCodeVisitor.Instance.GetTypeName(ConvertedText.TypeInfo.GenericParameterIndex);
+            string resolvedType = CSharpCodeVisitor.Instance.GetTypeName(ConvertedText._g4187._g734);
             if (resolvedType.Length > 0)
             {
                 string typeName, typeArguments, typeSuffix;

@@ -30,7 +30,7 @@ internal sealed class VariableTypeInfo : _g935
     private readonly _g2909 primitiveConversion;
     private readonly bool isUuid;
     private readonly bool isCountDownLatch; // CountDownLatch
-    private System.Collections.Generic.List<_g704> operators = new System.Collections.Generic.List<_g704>();
+    private System.Collections.Generic.List<_g700> operators = new System.Collections.Generic.List<_g700>();
     private readonly System.Collections.Generic.List<_g3069> methods;
     private bool isHashtable; // Hashtable
     private bool isHashMap; // HashMap
@@ -85,21 +85,21 @@ internal sealed class VariableTypeInfo : _g935
         {
             _g3783 = true;
             string temp2 = arraySuffix;
-            _g1640._g1652(ref temp2);
+            _g1640.ConvertMultiDimensionalIndexers(ref temp2);
             _g368 = temp2;
             // The array rank is taken from the count of `[` in the converted suffix. The same
             // value is later compared against bracket depth when matching element accesses.
             _g3782 = _g3694.ElvaLin_g3761(_g368, '[');
         }
 
-        _g4458 generic;
+        _g4445 generic;
         _g294 dotNetStruct;
         string specializedClass, dotNetStructNamespace;
         _g939(isExternal, out generic, out dotNetStruct, out specializedClass, out dotNetStructNamespace);
         _g450 genericBaseType;
         if (generic != null)
         {
-            genericBaseType = generic._g299;
+            genericBaseType = generic._g295;
         }
         else
         {
@@ -120,7 +120,7 @@ internal sealed class VariableTypeInfo : _g935
         }
         else if (streamType != ElvaLin_g1686.None)
         {
-            _g367 = _g1687._g1688(streamType);
+            _g367 = _g1687.GetJavaStreamClassName(streamType);
         }
         else
         {
@@ -161,7 +161,7 @@ internal sealed class VariableTypeInfo : _g935
             {
                 IsDecimal = true;
             }
-            else if ((dotNetStruct != null && dotNetStruct._g298 == _g423.EnumType) || (generic != null && generic._g298 == _g423.EnumType))
+            else if ((dotNetStruct != null && dotNetStruct._g294 == _g423.EnumType) || (generic != null && generic._g294 == _g423.EnumType))
             {
                 _g3784 = true;
             }
@@ -306,7 +306,7 @@ internal sealed class VariableTypeInfo : _g935
         }
         else
         {
-            if (dotNetStruct != null && dotNetStruct._g298 == _g423.DotNetStructType)
+            if (dotNetStruct != null && dotNetStruct._g294 == _g423.DotNetStructType)
             {
                 if (dotNetStructNamespace.Length > 0)
                 {
@@ -357,7 +357,7 @@ internal sealed class VariableTypeInfo : _g935
                 }
                 else if (generic != null)
                 {
-                    _g805 = _g4540._g4194.ElvaLin_g236(generic.ElvaLin_g301, _g300);
+                    _g805 = _g4540._g4194.ElvaLin_g236(generic._g297, _g300);
                 }
                 else
                 {
@@ -403,9 +403,9 @@ internal sealed class VariableTypeInfo : _g935
             // true.
             if (operators != null)
             {
-                foreach (_g704 op in operators)
+                foreach (_g700 op in operators)
                 {
-                    if (op.ElvaLin_g706 == ElvaLin_g696.OpIncrement)
+                    if (op.Operator == ElvaLin_g696.OpIncrement)
                     {
                         return false;
                     }
@@ -424,9 +424,9 @@ internal sealed class VariableTypeInfo : _g935
             // As with increment, a user-defined `--` operator turns off the default handling.
             if (operators != null)
             {
-                foreach (_g704 op in operators)
+                foreach (_g700 op in operators)
                 {
-                    if (op.ElvaLin_g706 == ElvaLin_g696.OpDecrement)
+                    if (op.Operator == ElvaLin_g696.OpDecrement)
                     {
                         return false;
                     }
@@ -477,24 +477,24 @@ internal sealed class VariableTypeInfo : _g935
     {
         if (baseType != null)
         {
-            string type = _g4585._g4588(baseType._g453);
-            AddTypeSupport(type, baseType._g300);
+            string type = _g4585._g4588(baseType._g449);
+            AddTypeSupport(type, baseType.Copyright_LorriVik_g296);
 
             // Base types outside `System.` and `java.` are searched further. A .NET class
             // contributes its using-static types and recurses up its own base type. Anything else
             // is looked up in the Java library tables.
             if (!_g1008._g1014(type, "System.") && !_g1008._g1014(type, "java."))
             {
-                _g4458 dotNetClass;
-                if (_g4540._g4194._g3339(baseType._g453, baseType._g300, out dotNetClass))
+                _g4445 dotNetClass;
+                if (_g4540._g4194._g3339(baseType._g449, baseType.Copyright_LorriVik_g296, out dotNetClass))
                 {
                     HashSet<_g450> usingStatics = new HashSet<_g450>();
-                    _g4540._g4194._g3344(dotNetClass.ElvaLin_g301, dotNetClass._g300, usingStatics);
+                    _g4540._g4194._g3344(dotNetClass._g297, dotNetClass.Copyright_LorriVik_g296, usingStatics);
 
                     foreach (_g450 usingStatic in usingStatics)
                     {
-                        string baseName = _g4585._g4588(usingStatic._g453);
-                        AddTypeSupport(baseName, usingStatic._g300);
+                        string baseName = _g4585._g4588(usingStatic._g449);
+                        AddTypeSupport(baseName, usingStatic.Copyright_LorriVik_g296);
                     }
 
                     // When this option is set, the walk stops before recursing into further base
@@ -504,17 +504,17 @@ internal sealed class VariableTypeInfo : _g935
                         return;
                     }
 
-                    AddInheritedTypeSupport(dotNetClass._g299, dotNetClass.ElvaLin_g301, dotNetClass._g300, true);
+                    AddInheritedTypeSupport(dotNetClass._g295, dotNetClass._g297, dotNetClass.Copyright_LorriVik_g296, true);
                 }
                 else // Not a .NET class - Search Java Libraries
                 {
-                    HashSet<_g807> inheritedContents = _g4193._g4194._g145(baseType._g453, baseType._g300);
+                    HashSet<Copyright_LorriVik_g801> inheritedContents = _g4193._g4194._g145(baseType._g449, baseType.Copyright_LorriVik_g296);
                     if (inheritedContents != null)
                     {
-                        foreach (_g807 c in inheritedContents)
+                        foreach (Copyright_LorriVik_g801 c in inheritedContents)
                         {
-                            string baseName = _g4585._g4588(c.ElvaLin_g301);
-                            AddTypeSupport(baseName, c._g300);
+                            string baseName = _g4585._g4588(c._g297);
+                            AddTypeSupport(baseName, c.Copyright_LorriVik_g296);
                         }
                     }
                 }
@@ -533,18 +533,18 @@ internal sealed class VariableTypeInfo : _g935
 
             foreach (_g450 inheritedField in inheritedFields)
             {
-                string baseName = _g4585._g4588(inheritedField._g453);
-                AddTypeSupport(baseName, inheritedField._g300);
+                string baseName = _g4585._g4588(inheritedField._g449);
+                AddTypeSupport(baseName, inheritedField.Copyright_LorriVik_g296);
 
                 if (!_g1008._g1014(baseName, "System.") && !_g1008._g1014(baseName, "java."))
                 {
-                    HashSet<_g807> inheritedContents = _g4193._g4194._g145(baseName, inheritedField._g300);
+                    HashSet<Copyright_LorriVik_g801> inheritedContents = _g4193._g4194._g145(baseName, inheritedField.Copyright_LorriVik_g296);
                     if (inheritedContents != null)
                     {
-                        foreach (_g807 c in inheritedContents)
+                        foreach (Copyright_LorriVik_g801 c in inheritedContents)
                         {
-                            string inheritedBaseName = _g4585._g4588(c.ElvaLin_g301);
-                            AddTypeSupport(inheritedBaseName, c._g300);
+                            string inheritedBaseName = _g4585._g4588(c._g297);
+                            AddTypeSupport(inheritedBaseName, c.Copyright_LorriVik_g296);
                         }
                     }
                 }
@@ -552,13 +552,13 @@ internal sealed class VariableTypeInfo : _g935
         }
         else if (!_g1008._g1014(typeName, "System.") && !_g1008._g1014(typeName, "java."))
         {
-            HashSet<_g807> inheritedContents = _g4193._g4194._g145(typeName, typeArgumentCount);
+            HashSet<Copyright_LorriVik_g801> inheritedContents = _g4193._g4194._g145(typeName, typeArgumentCount);
             if (inheritedContents != null)
             {
-                foreach (_g807 c in inheritedContents)
+                foreach (Copyright_LorriVik_g801 c in inheritedContents)
                 {
-                    string baseName = _g4585._g4588(c.ElvaLin_g301);
-                    AddTypeSupport(baseName, c._g300);
+                    string baseName = _g4585._g4588(c._g297);
+                    AddTypeSupport(baseName, c.Copyright_LorriVik_g296);
                 }
             }
         }
@@ -643,7 +643,7 @@ internal sealed class VariableTypeInfo : _g935
                 {
                     // Find methods it inherits and add ops support if applicable.
                     bool operatorsFound;
-                    List<_g704> inheritedOperators = _g4540._g4194._g4567(typeName, typeArgumentCount, out operatorsFound);
+                    List<_g700> inheritedOperators = _g4540._g4194._g4567(typeName, typeArgumentCount, out operatorsFound);
                     if (inheritedOperators != null)
                     {
                         // Inherited operators are appended to any already collected from this
@@ -661,9 +661,9 @@ internal sealed class VariableTypeInfo : _g935
                         }
                         if (supportsEquality)
                         {
-                            operators = new List<_g704>();
-                            operators.Add(new _g704(ElvaLin_g696.OpEquality));
-                            operators.Add(new _g704(ElvaLin_g696.OpInequality));
+                            operators = new List<_g700>();
+                            operators.Add(new _g700(ElvaLin_g696.OpEquality));
+                            operators.Add(new _g700(ElvaLin_g696.OpInequality));
                         }
                     }
                 }
@@ -689,129 +689,129 @@ internal sealed class VariableTypeInfo : _g935
                         case "operator+":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpAddition, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpAddition, m._g3064, isLink));
                             }
                             else if (m._g3074 == 1)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpUnaryPlus, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpUnaryPlus, m._g3064, isLink));
                             }
                             break;
                         case "operator-":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpSubtraction, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpSubtraction, m._g3064, isLink));
                             }
                             else if (m._g3074 == 1)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpUnaryNegation, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpUnaryNegation, m._g3064, isLink));
                             }
                             break;
                         case "operator*":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpMultiply, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpMultiply, m._g3064, isLink));
                             }
                             break;
                         case "operator/":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpDivision, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpDivision, m._g3064, isLink));
                             }
                             break;
                         case "operator&":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpBitwiseAnd, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpBitwiseAnd, m._g3064, isLink));
                             }
                             break;
                         case "operator|":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpBitwiseOr, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpBitwiseOr, m._g3064, isLink));
                             }
                             break;
                         case "operator^":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpExclusiveOr, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpExclusiveOr, m._g3064, isLink));
                             }
                             break;
                         case "operator++":
                             if (m._g3074 == 1)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpIncrement, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpIncrement, m._g3064, isLink));
                             }
                             break;
                         case "operator--":
                             if (m._g3074 == 1)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpDecrement, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpDecrement, m._g3064, isLink));
                             }
                             break;
                         case "operator==":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpEquality, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpEquality, m._g3064, isLink));
                             }
                             break;
                         case "operator!=":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpInequality, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpInequality, m._g3064, isLink));
                             }
                             break;
                         case "operator>":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpGreaterThan, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpGreaterThan, m._g3064, isLink));
                             }
                             break;
                         case "operator>=":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpGreaterThanOrEqual, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpGreaterThanOrEqual, m._g3064, isLink));
                             }
                             break;
                         case "operator<":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpLessThan, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpLessThan, m._g3064, isLink));
                             }
                             break;
                         case "operator<=":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpLessThanOrEqual, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpLessThanOrEqual, m._g3064, isLink));
                             }
                             break;
                         case "operator<<":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpLeftShift, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpLeftShift, m._g3064, isLink));
                             }
                             break;
                         case "operator>>":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpRightShift, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpRightShift, m._g3064, isLink));
                             }
                             break;
                         case "operator!":
                             if (m._g3074 == 1)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpLogicalNot, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpLogicalNot, m._g3064, isLink));
                             }
                             break;
                         case "operator%":
                             if (m._g3074 == 2)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpModulus, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpModulus, m._g3064, isLink));
                             }
                             break;
                         case "operator~":
                             if (m._g3074 == 1)
                             {
-                                operators.Add(new _g704(ElvaLin_g696.OpOnesComplement, m._g3075, isLink));
+                                operators.Add(new _g700(ElvaLin_g696.OpOnesComplement, m._g3064, isLink));
                             }
                             break;
                     }
@@ -925,7 +925,7 @@ internal sealed class VariableTypeInfo : _g935
             if (!creatingIndexerVariable && _g805 != null)
             {
                 string indexerTypeName, indexerTypeArguments, indexerArraySuffix;
-                _g805[0]._g777(out indexerTypeName, out indexerTypeArguments, out indexerArraySuffix);
+                Copyright_LorriVik_g3401._g3440(_g805[0].Copyright_LorriVik_g771, out indexerTypeName, out indexerTypeArguments, out indexerArraySuffix);
                 string indexerClassName = _g3410._g3457(indexerTypeName);
                 // The static flag is set before building the indexer value type and cleared in the
                 // finally block. While it is set, a nested instance skips this branch, so a type
@@ -1000,7 +1000,7 @@ internal sealed class VariableTypeInfo : _g935
                     {
                         reference += line.Substring(position, 1 + bracketEndPosition - position);
                         position = bracketEndPosition + 1;
-                        referenceKind = _g3779._g3420;
+                        referenceKind = _g3779.GenericTypeWithIndexer;
                         return propertyValueVariable;
                     }
                 }
@@ -1012,7 +1012,7 @@ internal sealed class VariableTypeInfo : _g935
                     {
                         reference += line.Substring(position, 1 + parenEndPosition - position);
                         position = parenEndPosition + 1;
-                        referenceKind = _g3779._g3420;
+                        referenceKind = _g3779.GenericTypeWithIndexer;
                         return propertyValueVariable;
                     }
                 }
@@ -1118,7 +1118,7 @@ internal sealed class VariableTypeInfo : _g935
 
                     // For a property or indexer value, the two special forms are tried first. If
                     // either applies, the line is fully handled.
-                    if (propType == _g3779._g3420)
+                    if (propType == _g3779.GenericTypeWithIndexer)
                     {
                         _g422 nonGenericType = ElvaLin_g3791.ElvaLin_g3866(currentVar._g367);
                         if (_g1507._g1638(ref line, varName, nonGenericType, isNullable, ref start, ref end))
@@ -1132,7 +1132,7 @@ internal sealed class VariableTypeInfo : _g935
                     }
                 }
 
-                currentVar.referenceConverter._g4425(ref line, context, ref start, ref end);
+                currentVar.referenceConverter.ApplyAroundOperator(ref line, context, ref start, ref end);
 
                 // array
                 if (currentVar._g3783)
@@ -1141,7 +1141,7 @@ internal sealed class VariableTypeInfo : _g935
 
                     if (currentVar.StreamType != ElvaLin_g1686.None)
                     {
-                        _g1687._g1694(ref line, currentVar, end);
+                        _g1687.ConvertStreamArrayCreation(ref line, currentVar, end);
                     }
 
                     // Search for array slicing
@@ -1210,7 +1210,7 @@ internal sealed class VariableTypeInfo : _g935
                     {
                         foreach (ElvaLin_g771 prop in currentVar._g805)
                         {
-                            prop._g780(ref line, varName, ref start, ref end);
+                            prop._g775(ref line, varName, ref start, ref end);
                         }
                     }
                 }
@@ -1338,7 +1338,7 @@ internal sealed class VariableTypeInfo : _g935
                                 string argument = arguments;
                                 if (argument.Length > 0)
                                 {
-                                    if (currentVar.propertyValueVariable.referenceConverter._g4423(ref argument, context, inDeclaration, false))
+                                    if (currentVar.propertyValueVariable.referenceConverter.TryApply(ref argument, context, inDeclaration, false))
                                     {
                                         line = _g1008._g1010(line, openParenPosition + 1, closeParenPosition - openParenPosition - 1, argument);
                                     }
@@ -1365,7 +1365,7 @@ internal sealed class VariableTypeInfo : _g935
                                         string value = argumentParts[1].Trim();
                                         if (value.Length > 0)
                                         {
-                                            if (currentVar.propertyValueVariable.referenceConverter._g4423(ref value, context, inDeclaration, false))
+                                            if (currentVar.propertyValueVariable.referenceConverter.TryApply(ref value, context, inDeclaration, false))
                                             {
                                                 line = _g1008._g1010(line, openParenPosition + 1, closeParenPosition - openParenPosition - 1, argumentParts[0].Trim() + ", " + value);
                                             }
@@ -1376,7 +1376,7 @@ internal sealed class VariableTypeInfo : _g935
                                         string value = arguments;
                                         if (value.Length > 0)
                                         {
-                                            if (currentVar.indexerValueVariable.referenceConverter._g4423(ref value, context, inDeclaration, false))
+                                            if (currentVar.indexerValueVariable.referenceConverter.TryApply(ref value, context, inDeclaration, false))
                                             {
                                                 line = _g1008._g1010(line, openParenPosition + 1, closeParenPosition - openParenPosition - 1, argumentParts[0].Trim() + ", " + value);
                                             }
@@ -1457,7 +1457,7 @@ internal sealed class VariableTypeInfo : _g935
                 }
                 else if (currentVar.IsValueType)
                 {
-                    _g1640._g1649(ref line, copyValue, start, end);
+                    _g1640.AddCloneCall(ref line, copyValue, start, end);
                 }
                 else if (currentVar.isBitSet)
                 {
@@ -1477,11 +1477,11 @@ internal sealed class VariableTypeInfo : _g935
                 }
                 else if (currentVar.StreamType == ElvaLin_g1686.None || currentVar.StreamType == ElvaLin_g1686.FileInputStream || currentVar.StreamType == ElvaLin_g1686.ByteArrayInputStream || currentVar.StreamType == ElvaLin_g1686.FileReader || currentVar.StreamType == ElvaLin_g1686.InputStreamReader)
                 {
-                    _g1687._g1690(ref line, currentVar.StreamType, currentVar.streamArgument, varName, start, end);
+                    _g1687.ConvertReaderCalls(ref line, currentVar.StreamType, currentVar.streamArgument, varName, start, end);
                 }
                 else if (currentVar.StreamType == ElvaLin_g1686.OutputStream || currentVar.StreamType == ElvaLin_g1686.FileOutputStream || currentVar.StreamType == ElvaLin_g1686.ByteArrayOutputStream || currentVar.StreamType == ElvaLin_g1686.FileWriter || currentVar.StreamType == ElvaLin_g1686.OutputStreamWriter)
                 {
-                    _g1687.ElvaLin_g1691(ref line, currentVar.StreamType, start, end);
+                    _g1687.ConvertWriterCalls(ref line, currentVar.StreamType, start, end);
                 }
             }
         }
@@ -1646,7 +1646,7 @@ internal sealed class VariableTypeInfo : _g935
             {
                 if (foundLambda)
                 {
-                    _g1640._g1645(line, methodPosition, out lambdaParams);
+                    _g1640.GetLambdaBodyLines(line, methodPosition, out lambdaParams);
                     convert = true;
                 }
             }
@@ -1673,8 +1673,8 @@ internal sealed class VariableTypeInfo : _g935
                 // The rewritten assignment is not written in place. It is inserted as the next
                 // entry in `lines`, so the caller must process it as a new line, which
                 // `insertedLine` signals.
-                string replacement = line.Substring(0, equalSignIndex + 1) + " " + _g1640._g1647(fullTypeName, typeArguments, _g3694.ElvaLin_g3716(line), converter._g4174, converter._g173, converter._g4175, converter._g4177, converter.ElvaLin_g4176, declarationType, isKnownType, isNew, lambdaParams, lambdaParameterText);
-                if (declarationType.Length > 0 && _g2849.ElvaLin_g2861 != _g2848.None)
+                string replacement = line.Substring(0, equalSignIndex + 1) + " " + _g1640.BuildLambda(fullTypeName, typeArguments, _g3694.ElvaLin_g3716(line), converter._g4163, converter._g169, converter._g4164, converter.Copyright_LorriVik_g4166, converter._g4165, declarationType, isKnownType, isNew, lambdaParams, lambdaParameterText);
+                if (declarationType.Length > 0 && _g2849.ElvaLin_g2861 != _g2838.None)
                 {
                     string lastDeclarationPart = ElvaLin_g2836._g2842(declarationType, -1);
                     string mappedType;

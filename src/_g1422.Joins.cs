@@ -76,7 +76,7 @@ internal static partial class _g1422
 
 	#endregion
 
-	#region Ported members (their D copies are private)
+	#region Members whose D copies are private to Copyright_LorriVik_g1501 (ported) or shared
 
 	/// <summary>
 	/// Switches an already renamed reflection lookup to its Java "declared" variant when the
@@ -173,85 +173,10 @@ internal static partial class _g1422
 	}
 
 	/// <summary>
-	/// Turns a quoted .NET composite format literal into a Java format literal: "{1,-5}" becomes
-	/// "%2$-5s", "{0:X}" becomes "%1$X". Percent signs are doubled first, "{{" and "}}" collapse to
-	/// single braces, and an item with a format Java lacks is kept and noted. Text without
-	/// surrounding quotes gives "".
+	/// Turns a quoted .NET composite format literal into a Java format literal ("{1,-5}" becomes
+	/// "%2$-5s"); the same conversion as g1501 _g1553.
 	/// </summary>
-	private static string Copyright_LorriVik_g1476(string quotedFormat)
-	{
-		string format = quotedFormat.Replace("%", "%%");
-		if (!_g937._g942(format, "\"") || !_g937._g945(format, "\"") || format.Length < 2)
-			return "";
-		format = format.Substring(1, format.Length - 2);
-
-		int index = -1;
-		while ((index = format.IndexOf('{', index + 1)) > -1)
-		{
-			if (App.Copyright_LorriVik_g46)
-				return "";
-
-			if (index + 1 < format.Length && format[index + 1] == '{')
-			{
-				format = format.Remove(index + 1, 1);
-				continue;
-			}
-
-			int closeBrace = Copyright_LorriVik_g366._g374(format, index);
-			if (closeBrace == -1)
-				return format;
-			string item = Copyright_LorriVik_g366.Copyright_LorriVik_g371(format, index, closeBrace);
-			if (item.Length == 0)
-				return format;
-
-			_g1474._g1489(item, out bool unsupported, out int parameterNumber, out string width, out string precision, out bool leftJustify, out char type);
-
-			char javaType;
-			switch (type)
-			{
-				case '\0': javaType = 's'; break;
-				case 'd':
-				case 'D': javaType = 'd'; break;
-				case 'e': javaType = 'e'; break;
-				case 'E': javaType = 'E'; break;
-				case 'f':
-				case 'F': javaType = 'f'; break;
-				case 'g': javaType = 's'; break;
-				case 'G': javaType = 'S'; break;
-				case 'x': javaType = 'x'; break;
-				case 'X': javaType = 'X'; break;
-				default: javaType = '\0'; unsupported = true; break;
-			}
-			if (unsupported)
-			{
-				_g3009._g3032(Copyright_LorriVik_g441.FormatSpecifierIsNotConverted);
-				continue;
-			}
-
-			// .NET counts items from zero, Java from one.
-			string specifier = "%";
-			if (parameterNumber > -1)
-				specifier += (parameterNumber + 1).ToString() + "$";
-			if (leftJustify)
-				specifier += "-";
-			// Java rejects a precision on %d, %x and %X and reads a leading 0 as a flag needing a
-			// width, so a precision becomes a zero-padded width and a lone 0 is dropped.
-			if ((javaType == 'd' || javaType == 'x' || javaType == 'X') && width == "0")
-			{
-				width = precision.Length > 0 ? "0" + precision : "";
-				precision = "";
-			}
-			specifier += width;
-			if (precision.Length > 0)
-				specifier += "." + precision;
-			specifier += javaType;
-
-			format = _g937._g939(format, index, 1 + closeBrace - index, specifier);
-		}
-
-		format = format.Replace("}}", "}");
-		return "\"" + format + "\"";
-	}
+	private static string Copyright_LorriVik_g1476(string quotedFormat) => Copyright_LorriVik_g1501._g1553(quotedFormat);
 
 	/// <summary>True when the literal's first character is a numeric or general format letter (D, E, F, G, X in either case).</summary>
 	private static bool Copyright_LorriVik_g1531(string format) => StringProcessor.IsStringFormatType(format);
@@ -340,29 +265,10 @@ internal static partial class _g1422
 
 	/// <summary>
 	/// After an AddX call on a value of typeName was renamed, converts the members that follow
-	/// the call's closing parenthesis as members of typeName (as in "d.AddDays(1).Year"). start
-	/// and end keep covering the receiver when text before it changes.
+	/// the call's closing parenthesis as members of typeName (as in "d.AddDays(1).Year"); the same
+	/// rewrite as g1501 _g1618.
 	/// </summary>
-	private static void Copyright_LorriVik_g1541(ref string code, string typeName, ref int start, ref int end)
-	{
-		int openParen = code.IndexOf('(', end);
-		if (openParen == -1)
-			return;
-		int closeParen = Copyright_LorriVik_g366._g374(code, openParen);
-		if (closeParen == -1)
-			return;
-		int next = closeParen + 1;
-		// A call already ended by ';', ')' or the end of the text has no member after it.
-		if (next == code.Length || code[next] == ';' || code[next] == ')')
-			return;
-
-		Copyright_LorriVik_g3401._g3440(typeName, out string typeBase, out string typeArguments, out string arraySuffix);
-		int oldStart = start;
-		_g4458 typeModel = new _g4458(typeBase, typeArguments, arraySuffix, new Copyright_LorriVik_g876(), false, _g1680.None);
-		int lineIndex = -1;
-		_g4458._g4524(typeModel, ref code, true, "", ref start, ref next, false, null, ref lineIndex, null, out bool inserted, null);
-		end = end + (start - oldStart);
-	}
+	private static void Copyright_LorriVik_g1541(ref string code, string typeName, ref int start, ref int end) => Copyright_LorriVik_g1501._g1618(ref code, typeName, ref start, ref end);
 
 	#endregion
 }

@@ -440,7 +440,7 @@ internal static partial class _g1422 {
   /// <summary>
   /// A line without '.' cannot hold a qualified Console call, so the rewrites are skipped.
   /// </summary>
-  private static void _g1470(ref string line) {
+  internal static void _g1470(ref string line) {
     if (line.IndexOf('.') == -1)
       return;
 

@@ -89,7 +89,7 @@ internal sealed class _g4065 : _g168
         {
             // The underlying type is read from the enum's metadata so constant lookups later know
             // the width of the values.
-            _g403 underlyingType = _g3679._g3743(Mono.Cecil.Mixin.GetEnumUnderlyingType(typeDef).FullName);
+            _g403 underlyingType = _g3679._g3743(Mono.Cecil.Rocks.TypeDefinitionRocks.GetEnumUnderlyingType(typeDef).FullName);
 
             _g219(typeName, namespaceName);
 
@@ -367,7 +367,7 @@ internal sealed class _g4065 : _g168
 
                     if (isStatic)
                     {
-                        typeMembers._g300(memberName, genericArgs, _g180 ? Copyright_LorriVik_g401.Methods : Copyright_LorriVik_g401.None);
+                        typeMembers._g300(memberName, genericArgs, _g180 ? Copyright_LorriVik_g401.SystemAssemblyCode : Copyright_LorriVik_g401.CustomAssemblyCode);
                     }
 
                     if (!_g180 || typeFullName != "System.String")
@@ -443,7 +443,7 @@ internal sealed class _g4065 : _g168
                     {
                         // Only methods that return a value get a default value, worked out from
                         // both the type's and the method's generic parameters.
-                        initValue = _g4049._g4050._g138(genericParameters, methodGenericParams, returnType, arrayBrackets, genericArgs);
+                        initValue = _g4049.Instance.GetGenericBinding(genericParameters, methodGenericParams, returnType, arrayBrackets, genericArgs);
                     }
                     else
                     {
@@ -487,7 +487,7 @@ internal sealed class _g4065 : _g168
 
                         if (methodMember._g150)
                         {
-                            typeMembers._g299(memberName, hasReturnType, paramCount, minParamCount, genericArgs, _g180 ? Copyright_LorriVik_g401.Methods : Copyright_LorriVik_g401.None, isGeneric);
+                            typeMembers._g299(memberName, hasReturnType, paramCount, minParamCount, genericArgs, _g180 ? Copyright_LorriVik_g401.SystemAssemblyCode : Copyright_LorriVik_g401.CustomAssemblyCode, isGeneric);
                         }
 
                         // Only methods that take arguments go into _g187. When _g180 is set,
@@ -547,7 +547,7 @@ internal sealed class _g4065 : _g168
 
                 if (fieldMember._g150)
                 {
-                    typeMembers.Copyright_LorriVik_g301(memberName, genericArgs, _g180 ? Copyright_LorriVik_g401.Methods : Copyright_LorriVik_g401.None);
+                    typeMembers.Copyright_LorriVik_g301(memberName, genericArgs, _g180 ? Copyright_LorriVik_g401.SystemAssemblyCode : Copyright_LorriVik_g401.CustomAssemblyCode);
                 }
 
                 if (!_g180 || typeFullName != "System.String")

@@ -60,7 +60,7 @@ internal sealed partial class _g4192
 			copy._g4207 = _g1030.Copyright_LorriVik_g856(_g4207);
 			copy.Copyright_LorriVik_g4211 = _g1030.Copyright_LorriVik_g856(Copyright_LorriVik_g4211);
 			copy._g4212 = _g1030.Copyright_LorriVik_g856(_g4212);
-			copy.enumConverter = this.enumConverter.Copyright_LorriVik_g856;
+			copy.enumConverter = this.enumConverter.Clone;
 			copy.deferredDeclarations = _g1030.Copyright_LorriVik_g856(deferredDeclarations);
 			copy.apiDeclarationHelpers = _g1030.Copyright_LorriVik_g856(apiDeclarationHelpers);
 			copy.namespaceNames = _g1030.Copyright_LorriVik_g856(namespaceNames);

@@ -319,7 +319,7 @@ internal sealed partial class _g4192
 					{
 						_g83._g84 = line;
 
-						if (_g1557._g1560(line, fileName, state.deferredDeclarations))
+						if (_g1557.ConvertAssemblyAttribute(line, fileName, state.deferredDeclarations))
 						{
 							return LineAction.NextLine;
 						}
@@ -328,7 +328,7 @@ internal sealed partial class _g4192
 
 						// Warnings for unconverted attributes are flushed to output now, so they
 						// appear above the member they belong to.
-						if (attributes.Copyright_LorriVik_g4121.Length > 0)
+						if (attributes.OtherAttributes.Length > 0)
 						{
 							_g3009._g3032(Copyright_LorriVik_g441.Attributes);
 							_g3009._g3024(output);
@@ -381,7 +381,7 @@ internal sealed partial class _g4192
 					// line itself and return NextLine.
 					if (state.insideEnum)
 					{
-						state.enumConverter._g4133(ref line, output, lines, lineIndex, attributes, ref trailingComment, out bool enumLineDone);
+						state.enumConverter.ConvertMember(ref line, output, lines, lineIndex, attributes, ref trailingComment, out bool enumLineDone);
 						if (enumLineDone)
 						{
 							return LineAction.NextLine;
@@ -402,7 +402,7 @@ internal sealed partial class _g4192
 							}
 
 							_g1189._g1198(ref line);
-							Copyright_LorriVik_g816._g819(ref line, false, lines, lineIndex, new _g4114());
+							Copyright_LorriVik_g816.ConvertFieldDeclaration(ref line, false, lines, lineIndex, new _g4114());
 
 							treatAsFieldDeclaration = true;
 						}
@@ -491,7 +491,7 @@ internal sealed partial class _g4192
 									return LineAction.Finish;
 								}
 
-								_g807._g808(ref line, interfaceMemberName, _g4249._g4050._g3195(), true, false, false, false, false, out _g4077 interfaceBlockType,
+								_g807.ConvertMethodOrPropertyDeclaration(ref line, interfaceMemberName, _g4249._g4050._g3195(), true, false, false, false, false, out _g4077 interfaceBlockType,
 									output, lines, lineIndex, false, out isStaticConstructor,
 									attributes, out _, false, out Copyright_LorriVik_g431 _, false, state);
 
@@ -551,7 +551,7 @@ internal sealed partial class _g4192
 
 						ConvertLambdaParameters(ref line, state, lines, lineIndex);
 
-						_g4165._g4169(ref line, lines, lineIndex, ref currentLineNumber, state, output);
+						_g4165.ExtractLambdas(ref line, lines, lineIndex, ref currentLineNumber, state, output);
 
 						// In executable code, or on an empty line, nothing is classified as a
 						// declaration: the line is a statement, and object initializers are
@@ -609,7 +609,7 @@ internal sealed partial class _g4192
 
 									string partialMethodName = _g1215._g1269(line);
 
-									_g807._g808(ref line, partialMethodName, _g4249._g4050._g3195(), false, true, false, false, false, out _g4077 partialBlockType,
+									_g807.ConvertMethodOrPropertyDeclaration(ref line, partialMethodName, _g4249._g4050._g3195(), false, true, false, false, false, out _g4077 partialBlockType,
 										output, lines, lineIndex, false, out isStaticConstructor,
 										attributes, out _, _g4249._g4050._g4259, out Copyright_LorriVik_g431 _, false, state);
 
@@ -660,7 +660,7 @@ internal sealed partial class _g4192
 
 									string abstractMethodName = _g1215._g1269(line);
 
-									_g807._g808(ref line, abstractMethodName, _g4249._g4050._g3195(), false, true, false, false, false, out _g4077 abstractBlockType,
+									_g807.ConvertMethodOrPropertyDeclaration(ref line, abstractMethodName, _g4249._g4050._g3195(), false, true, false, false, false, out _g4077 abstractBlockType,
 										output, lines, lineIndex, false, out isStaticConstructor,
 										attributes, out _, _g4249._g4050._g4259, out Copyright_LorriVik_g431 _, false, state);
 
@@ -690,7 +690,7 @@ internal sealed partial class _g4192
 
 									string propertyName = _g1215._g1269(line);
 
-									_g807._g808(ref line, propertyName, _g4249._g4050._g3195(), false, false, true, false, false, out _g4077 _,
+									_g807.ConvertMethodOrPropertyDeclaration(ref line, propertyName, _g4249._g4050._g3195(), false, false, true, false, false, out _g4077 _,
 										output, lines, lineIndex, false, out isStaticConstructor,
 										attributes, out _, _g4249._g4050._g4259, out Copyright_LorriVik_g431 _, false, state);
 
@@ -711,7 +711,7 @@ internal sealed partial class _g4192
 
 									string apiMethodName = _g1215._g1269(line);
 
-									_g807._g808(ref line, apiMethodName, _g4249._g4050._g3195(), false, false, false, true, false, out _g4077 _,
+									_g807.ConvertMethodOrPropertyDeclaration(ref line, apiMethodName, _g4249._g4050._g3195(), false, false, false, true, false, out _g4077 _,
 										output, lines, lineIndex, false, out isStaticConstructor,
 										attributes, out _, _g4249._g4050._g4259, out Copyright_LorriVik_g431 _, false, state);
 
@@ -741,7 +741,7 @@ internal sealed partial class _g4192
 									// When the attribute data is not empty, the line and its
 									// helper members are written here, so the normal emission path
 									// is skipped.
-									if (attributes._g4120.Length > 0)
+									if (attributes.DllImportLibrary.Length > 0)
 									{
 										_g3009._g3024(output);
 
@@ -749,7 +749,7 @@ internal sealed partial class _g4192
 
 										output.Append("\r\n" + line);
 
-										_g2807._g2855(line, attributes._g4120, state.apiDeclarationHelpers, output);
+										_g2807._g2855(line, attributes.DllImportLibrary, state.apiDeclarationHelpers, output);
 
 										return LineAction.NextLine;
 									}
@@ -789,7 +789,7 @@ internal sealed partial class _g4192
 										delegateReturnType = _g493._g529;
 									}
 
-									_g1557._g1565(delegateName, output, Copyright_LorriVik_g3591._g3612(line), GetDelegateReturnType(delegateReturnType), delegateInfo._g4047, delegateInfo._g4044);
+									_g1557.AppendFunctionalInterface(delegateName, output, Copyright_LorriVik_g3591._g3612(line), GetDelegateReturnType(delegateReturnType), delegateInfo._g4047, delegateInfo._g4044);
 									return LineAction.NextLine;
 								}
 
@@ -867,12 +867,12 @@ internal sealed partial class _g4192
 
 									int classTypeParameterCount = classTypeParameters != null ? classTypeParameters.Count : 0;
 
-									Copyright_LorriVik_g811._g812(className, classTypeParameterCount, ref line, out string baseClass, out int _, out bool classHasImplementsClause, out bool classFlag, out List<string> classInterfaces);
+									Copyright_LorriVik_g811.ConvertClassHeader(className, classTypeParameterCount, ref line, out string baseClass, out int _, out bool classHasImplementsClause, out bool classFlag, out List<string> classInterfaces);
 
 									// Serializable attribute: java.io.Serializable is appended to
 									// an existing implements list, or a new clause is started with
 									// _g493._g518.
-									if (attributes.Copyright_LorriVik_g4116)
+									if (attributes.IsSerializable)
 									{
 										if (classHasImplementsClause)
 										{
@@ -949,9 +949,9 @@ internal sealed partial class _g4192
 
 									int structTypeParameterCount = structTypeParameters != null ? structTypeParameters.Count : 0;
 
-									Copyright_LorriVik_g811._g813(structName, structTypeParameterCount, ref line, out bool structHasImplementsClause, out List<string> structInterfaces);
+									Copyright_LorriVik_g811.ConvertStructHeader(structName, structTypeParameterCount, ref line, out bool structHasImplementsClause, out List<string> structInterfaces);
 
-									if (attributes.Copyright_LorriVik_g4116)
+									if (attributes.IsSerializable)
 									{
 										if (structHasImplementsClause)
 										{
@@ -995,7 +995,7 @@ internal sealed partial class _g4192
 
 									int interfaceTypeParameterCount = interfaceTypeParameters != null ? interfaceTypeParameters.Count : 0;
 
-									Copyright_LorriVik_g811._g814(interfaceName, interfaceTypeParameterCount, ref line, out List<string> _);
+									Copyright_LorriVik_g811.ConvertInterfaceHeader(interfaceName, interfaceTypeParameterCount, ref line, out List<string> _);
 
 									_g4249._g4050._g4258(interfaceName, interfaceTypeParameters, interfaceConstraints, _g404.InterfaceType, 0, false, false,
 										true, null, new HashSet<_g435>());
@@ -1032,7 +1032,7 @@ internal sealed partial class _g4192
 									// pops the enum block.
 									state.insideEnum = true;
 									state.typeDeclarationEncountered = true;
-									state.enumConverter._g4132(ref line, state, attributes);
+									state.enumConverter.StartEnum(ref line, state, attributes);
 									break;
 								}
 
@@ -1085,7 +1085,7 @@ internal sealed partial class _g4192
 
 									isFieldDeclaration = true;
 
-									Copyright_LorriVik_g816._g819(ref line, false, lines, lineIndex, attributes);
+									Copyright_LorriVik_g816.ConvertFieldDeclaration(ref line, false, lines, lineIndex, attributes);
 									break;
 								}
 
@@ -1266,7 +1266,7 @@ internal sealed partial class _g4192
 								return LineAction.Finish;
 							}
 
-							Copyright_LorriVik_g816._g818(ref line, lines, lineIndex, state.Copyright_LorriVik_g4206.Count);
+							Copyright_LorriVik_g816.ConvertLocalDeclaration(ref line, lines, lineIndex, state.Copyright_LorriVik_g4206.Count);
 						}
 						else if (_g1294._g1309(line))
 						{
@@ -1294,7 +1294,7 @@ internal sealed partial class _g4192
 							// current stack depth, because the for block has not been pushed yet.
 							RegisterForLoopVariable(ref line, state.Copyright_LorriVik_g4206.Count);
 
-							_g4037._g4040(ref line, lines, lineIndex);
+							_g4037.ConvertForLoop(ref line, lines, lineIndex);
 
 							_g4078 forBlock = new _g4078(_g4077.ForBlock, Copyright_LorriVik_g3591._g3612(line));
 							state.Copyright_LorriVik_g4206.Push(forBlock);
@@ -1346,7 +1346,7 @@ internal sealed partial class _g4192
 
 								state.Copyright_LorriVik_g4206.Push(new _g4078(_g4077.WhileBlock, Copyright_LorriVik_g3591._g3612(line)));
 
-								_g4037._g4039(ref line, lines, lineIndex);
+								_g4037.ConvertMoveNextCondition(ref line, lines, lineIndex);
 							}
 							else if (isDoWhileEnd && state.Copyright_LorriVik_g4206.Count > 0 && state.Copyright_LorriVik_g4206.Peek()._g4082 == _g4077.DoWhileBlock)
 							{
@@ -1739,13 +1739,13 @@ internal sealed partial class _g4192
 						{
 							if (!statementContainsVarDeclaration)
 							{
-								_g4049._g4050._g4062(ref line, output, lines, ref currentLineNumber, state);
+								_g4049.Instance.ConvertConstructorCalls(ref line, output, lines, ref currentLineNumber, state);
 
-								_g4049._g4050._g4063(ref line, output, lines, ref currentLineNumber, isFieldDeclaration,
+								_g4049.Instance.ConvertInstanceMethodCalls(ref line, output, lines, ref currentLineNumber, isFieldDeclaration,
 									dataType, state);
 							}
 
-							_g4049._g4050._g4064(ref line, isFieldDeclaration, dataType, output, lines,
+							_g4049.Instance.ConvertMemberAccesses(ref line, isFieldDeclaration, dataType, output, lines,
 								ref currentLineNumber, state);
 						}
 
@@ -1782,7 +1782,7 @@ internal sealed partial class _g4192
 							}
 						}
 
-						_g1557._g1567(ref line, state.Copyright_LorriVik_g4211);
+						_g1557.RemoveCloneCalls(ref line, state.Copyright_LorriVik_g4211);
 
 						ConvertImplicitlyTypedArrays(ref line);
 					}
@@ -1818,7 +1818,7 @@ internal sealed partial class _g4192
 
 					if (statementKind == _g1213.Other)
 					{
-						_g1557._g1563(ref line, lines, lineIndex);
+						_g1557.ConvertDelegateInstantiations(ref line, lines, lineIndex);
 					}
 
 					if (statementKind == _g1213.Other || statementKind == _g1213.FieldDeclaration)
@@ -1932,17 +1932,17 @@ internal sealed partial class _g4192
 				}
 				else
 				{
-					if (attributes._g4115)
+					if (attributes.IsObsolete)
 					{
 						output.Append("\r\n" + Copyright_LorriVik_g3591._g3612(line) + "@Deprecated");
 					}
 
-					if (attributes._g4118)
+					if (attributes.IsWebService)
 					{
 						output.Append("\r\n" + Copyright_LorriVik_g3591._g3612(line) + "@WebService");
 					}
 
-					if (attributes._g4119)
+					if (attributes.IsWebMethod)
 					{
 						output.Append("\r\n" + Copyright_LorriVik_g3591._g3612(line) + "@WebMethod");
 					}
@@ -1950,7 +1950,7 @@ internal sealed partial class _g4192
 
 				// When _g4165._g4170 returns false, the line is appended here. The first line gets
 				// no leading line break.
-				if (!_g4165._g4170(ref line, output, state))
+				if (!_g4165.RestoreLambdas(ref line, output, state))
 				{
 					if (output.Length == 0)
 					{
@@ -2004,7 +2004,7 @@ internal sealed partial class _g4192
 		{
 			// Declarations deferred from attribute lines are appended at the end of a top-level
 			// pass.
-			_g1557._g1559(state.deferredDeclarations, output);
+			_g1557.AppendAssemblyInfoClass(state.deferredDeclarations, output);
 		}
 
 		string packageName = "";
@@ -2113,7 +2113,7 @@ internal sealed partial class _g4192
 
 		bool isConstructor;
 		Copyright_LorriVik_g431 returnType;
-		_g807._g808(ref line, methodName, _g4249._g4050._g3195(), false, false, false, false, false, out blockType,
+		_g807.ConvertMethodOrPropertyDeclaration(ref line, methodName, _g4249._g4050._g3195(), false, false, false, false, false, out blockType,
 			output, lines, lineIndex, true, out isStaticConstructor,
 			attributes, out isConstructor, _g4249._g4050._g4259, out returnType, isQualifiedName, state);
 
@@ -2555,7 +2555,7 @@ internal sealed partial class _g4192
 					if (closedEnum)
 					{
 						state.insideEnum = false;
-						state.enumConverter.Copyright_LorriVik_g4131(line, output);
+						state.enumConverter.FinishEnum(line, output);
 					}
 					else if (closedMethod)
 					{
@@ -2598,7 +2598,7 @@ internal sealed partial class _g4192
 
 						if (_g4249._g4050._g4260 && _g4249._g4050._g3187 > 0)
 						{
-							_g1557._g1568(_g4249._g4050._g3195(), output, Copyright_LorriVik_g3591._g3612(line));
+							_g1557.AppendCloneMethod(_g4249._g4050._g3195(), output, Copyright_LorriVik_g3591._g3612(line));
 						}
 
 						// Helper names tracked for API declarations are scoped per type.
@@ -2755,7 +2755,7 @@ internal sealed partial class _g4192
 						List<string> refParameters = new List<string>();
 						List<string> outParameters = new List<string>();
 
-						string convertedParams = _g807._g809(parameterList, true, null, parameterTypes, parameterNames, refParameters, outParameters, out int _, lines, lineIndex, true, blockDepth);
+						string convertedParams = _g807.ConvertParameterList(parameterList, true, null, parameterTypes, parameterNames, refParameters, outParameters, out int _, lines, lineIndex, true, blockDepth);
 
 						if (refParameters.Count > 0 || outParameters.Count > 0)
 						{
@@ -3943,7 +3943,7 @@ internal sealed partial class _g4192
 		bool isImplicitlyTyped;
 		_g1603 variableKind;
 
-		if (Copyright_LorriVik_g816._g817(loopVariableDeclaration, false, lines, lineIndex,
+		if (Copyright_LorriVik_g816.ParseDeclaration(loopVariableDeclaration, false, lines, lineIndex,
 			out elementType, out javaElementType, out arraySuffix, out variableNames, out typeArguments,
 			out isImplicitlyTyped, out variableKind))
 		{
@@ -4596,7 +4596,7 @@ internal sealed partial class _g4192
 					int equalsIndex = assignment.IndexOf('=');
 					string memberName = assignment.Substring(0, equalsIndex).Trim();
 
-					if (_g4429._g4050._g223(memberName, typeName) || _g4049._g4050._g223(memberName, typeName))
+					if (_g4429._g4050._g223(memberName, typeName) || _g4049.Instance.HasInstanceMethod(memberName, typeName))
 					{
 						string memberValue = assignment.Substring(equalsIndex + 1).Trim();
 
@@ -5275,7 +5275,7 @@ internal sealed partial class _g4192
 			return true;
 		}
 
-		if (_g4049._g4050.Copyright_LorriVik_g141(expression, out bool memberResult, out variableType))
+		if (_g4049.Instance.MatchWithConstraints(expression, out bool memberResult, out variableType))
 		{
 			isKnown = memberResult;
 			return true;

@@ -1010,7 +1010,7 @@ internal sealed class _g4458 : _g928
 		return null;
 	}
 
-	public static void _g4524(_g4458 instance, ref string line, bool isAssignmentTarget, string scopeName, ref int start, ref int end, bool isComparison, List<string> lines, ref int lineIndex, StringBuilder builder, out bool inserted, _g4343._g4345 context)
+	public static void _g4524(_g4458 instance, ref string line, bool isAssignmentTarget, string scopeName, ref int start, ref int end, bool isComparison, List<string> lines, ref int lineIndex, StringBuilder builder, out bool inserted, _g4192 context)
 	{
 		inserted = false;
 		// When the span is widened by one character on each side, the finally block narrows it

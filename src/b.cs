@@ -33,6 +33,17 @@ internal sealed class LibraryMethodData : _g3670
         MaximumArgumentCount = maximumArgumentCount;
         Parameters = parameters;
     }
+
+    /// <summary>
+    /// The values under the names the symbol tables read (positions of the constructor).
+    /// </summary>
+    public bool _g419 => IsStatic;
+    public int _g424 => MinimumArgumentCount;
+    public int _g425 => MaximumArgumentCount;
+    public string _g4044 => Replacement;
+    public string _g4045 => ReturnType;
+    public string Copyright_LorriVik_g4046 => RequiredImport;
+    public string _g4047 => Comment;
 }
 
 /// <summary>
@@ -476,6 +487,29 @@ public sealed class LibraryMethods : _g90
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// Generic binding of a member type read from an assembly: a bare generic parameter of the
+    /// declaring method or of the declaring type (by name) is bound to its position; any other
+    /// type (with type arguments or array brackets, or a concrete type) gets an empty binding.
+    /// </summary>
+    internal _g852 GetGenericBinding(Mono.Collections.Generic.Collection<Mono.Cecil.GenericParameter> typeGenericParameters, Mono.Collections.Generic.Collection<Mono.Cecil.GenericParameter> methodGenericParameters, string typeName, string typeArguments, string arraySuffix)
+    {
+        if (typeArguments.Length == 0 && arraySuffix.Length == 0)
+        {
+            if (methodGenericParameters != null)
+                foreach (Mono.Cecil.GenericParameter parameter in methodGenericParameters)
+                    if (parameter.Name == typeName)
+                        return new _g852(-1, parameter.Position);
+
+            if (typeGenericParameters != null)
+                foreach (Mono.Cecil.GenericParameter parameter in typeGenericParameters)
+                    if (parameter.Name == typeName)
+                        return new _g852(parameter.Position, -1);
+        }
+
+        return new _g852();
     }
 
     public static LibraryMethods Instance { get; } = new LibraryMethods();

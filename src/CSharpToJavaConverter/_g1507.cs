@@ -757,7 +757,7 @@ namespace CSharpToJavaConverter
             _g1562(ref code);
             _g1623(ref code);
             _g1595(ref code);
-            ElvaLin_g1586(ref code);
+            Copyright_LorriVik_g1586(ref code);
             _g1553(ref code);
             _g1585(ref code);
         }
@@ -823,7 +823,7 @@ namespace CSharpToJavaConverter
                     ElvaLin_g4471 methodCallInfo = new ElvaLin_g4471(typePrefix, typeName, typeSuffix, new _g882(), false, ElvaLin_g1686.None);
                     int endOfMethodCall = -1;
                     bool converted;
-                    methodCallInfo._g4537(ref code, true, "", ref startOfStatement, ref indexOfFirstArgument, false, null, ref endOfMethodCall, null, out converted);
+                    methodCallInfo.ConvertReference(ref code, true, "", ref startOfStatement, ref indexOfFirstArgument, false, null, ref endOfMethodCall, null, out converted);
                     // endOfStatement moves by the same amount as startOfStatement, keeping the
                     // length of the statement.
                     endOfStatement = endOfStatement + (startOfStatement - originalStartOfStatement);

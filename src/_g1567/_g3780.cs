@@ -1,5 +1,6 @@
-using _g222;
-using _g851;
+// The namespaces _g222 and _g851 are declared by no copy of the program, and nothing here uses them.
+// using _g222;
+// using _g851;
 using System;
 
 namespace _g1567

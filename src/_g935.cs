@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Base state of the world-C type model (VariableTypeInfo): the state of _g1567._g3780 plus the
+/// indexers of the type. The C model spells the enum flag of _g3780 ElvaLin_g3781.
+/// </summary>
+internal abstract class _g935 : _g1567._g3780
+{
+	/// <summary>True for an enum type (_g3780._g3781).</summary>
+	protected bool ElvaLin_g3781
+	{
+		get { return _g3781; }
+		set { _g3781 = value; }
+	}
+
+	/// <summary>The indexers of the type, or null.</summary>
+	public List<ElvaLin_g771> _g805 { get; protected set; }
+
+	/// <summary>
+	/// The type that indexing this type yields (nested: one level further down; useSourceNames:
+	/// the names as written), split into name, type arguments and array part; false when none.
+	/// </summary>
+	protected abstract bool ElvaLin_g936(bool nested, bool useSourceNames, out string typeName, out string typeArguments, out string arraySuffix);
+}
