@@ -90,8 +90,14 @@ namespace Options
 		/// </summary>
 		public static string getLocalizationPath(string solutionFile)
 		{
-			return CurrentOptionSetForConversion.HelperClassFolderInConversionGroupLocationIfNoProject(solutionFile);
+			LastPath = CurrentOptionSetForConversion.HelperClassFolderInConversionGroupLocationIfNoProject(solutionFile);
+			return LastPath;
 		}
+
+		/// <summary>
+		/// The folder getLocalizationPath last gave, for the group conversion that asked.
+		/// </summary>
+		public static string LastPath { get; private set; } = "";
 	}
 
 	/// <summary>Settings of the converted project.</summary>
