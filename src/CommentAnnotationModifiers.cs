@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class CommentAnnotationModifiers
+internal sealed partial class CommentAnnotationModifiers
 {
 	public bool IsObsolete { get; private set; }
 	public bool IsSerializable { get; private set; }

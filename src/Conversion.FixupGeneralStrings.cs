@@ -421,7 +421,7 @@ internal static partial class StringProcessor
     /// each receiver through SubscriptOrSliceString. Every scan stops if App.HaltConversion is set,
     /// or at the first call with no matching ')'.
     /// </summary>
-    static void ConvertChars(ref string convertedText)
+    internal static void ConvertChars(ref string convertedText)
     {
         foreach (string charMethod in Conversion.CharMethods)
         {
@@ -743,7 +743,7 @@ internal static partial class StringProcessor
     /// True when the character at index 1 of the expression is one of the D, E, F, G or X letters,
     /// in either case. Any expression that is not recognised gives false.
     /// </summary>
-    static bool IsStringFormatType(string format)
+    internal static bool IsStringFormatType(string format)
     {
         if (Utilities.IsExpression(format))
             switch (format[1])

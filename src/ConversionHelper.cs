@@ -8,103 +8,27 @@ using System.Collections.Generic;
 internal static partial class ConversionHelper
 {
 	/// <summary>
-	/// Replaces ".oldMember" at index (the '.' may be preceded by spaces) with ".newMember". A name
-	/// that ends in a word character must end there, so "Replace" does not match "ReplaceAll".
-	/// Returns true when the text was changed.
+	/// Replaces ".oldMember" at index (index is the '.') with ".newMember"; a name ending in a word
+	/// character must end a word there. Returns true when the text changed.
 	/// </summary>
-	public static bool ConvertElement(ref string text, int index, string oldMember, string newMember)
-	{
-		int dot = MemberDotAt(text, index);
-		if (dot == -1 || !CodeText.MatchesAt(text, dot + 1, oldMember, false, MemberEndsInWord(oldMember), true))
-			return false;
-
-		text = CodeText.ReplaceAt(text, dot + 1, oldMember.Length, newMember);
-		return true;
-	}
+	public static bool ConvertElement(ref string text, int index, string oldMember, string newMember) => _g3063._g3065(ref text, index, oldMember, newMember);
 
 	/// <summary>
-	/// Converts the property read or write at index (index points at the member name). An
-	/// assignment "Name = value" becomes "setterName(value)"; a read becomes "getterName()". An
-	/// empty setter name leaves assignments alone.
+	/// Converts the property reference at index (the member name): an assignment becomes
+	/// setterName(value), a read getterName().
 	/// </summary>
-	public static void ConvertProperty(ref string text, string propertyName, string setterName, string getterName, int index)
-	{
-		if (index < 0 || !CodeText.MatchesAt(text, index, propertyName, false, true, true))
-			return;
-
-		int afterName = index + propertyName.Length;
-		if (setterName.Length > 0 && CodeText.NextNonSpaceChar(text, afterName) == '=' && CodeText.NextNonSpaceChar(text, text.IndexOf('=', afterName) + 1) != '=')
-		{
-			int equals = text.IndexOf('=', afterName);
-			string value = ExpressionParser.GetExpressionAfter(text, equals, OperatorPrecedence.None).Trim();
-			if (value.Length > 0)
-			{
-				int valueEnd = CodeText.IndexOfOrdinal(text, value, equals) + value.Length;
-				text = CodeText.ReplaceAt(text, index, valueEnd - index, setterName + "(" + value + ")");
-				return;
-			}
-		}
-
-		text = CodeText.ReplaceAt(text, index, propertyName.Length, getterName + "()");
-	}
+	public static void ConvertProperty(ref string text, string propertyName, string setterName, string getterName, int index) => _g3063._g3070(ref text, propertyName, getterName, setterName, index);
 
 	/// <summary>
-	/// Renames every ".memberName" (not followed by '(') on the given receiver, or on any receiver
-	/// when receiver is "&lt;any&gt;", to ".newName", adding "()" when asCall is set. An assignment
-	/// to the member becomes "setterName(value)" when a setter name is given.
+	/// Renames every ".memberName" on the receiver ("&lt;any&gt;" for every receiver, qualifiedReceiver
+	/// its qualified spelling) to newName, with "()" added when asCall is set.
 	/// </summary>
-	public static void RefactorExpressions(ref string text, string receiver, string memberName, string setterName, string newName, bool asCall)
-	{
-		int position = -1;
-		while ((position = CodeText.IndexOfCode(text, "." + memberName, position + 1, true, true)) > -1)
-		{
-			if (App.HaltConversion)
-				return;
-
-			int afterName = position + 1 + memberName.Length;
-			if (CodeText.NextNonSpaceChar(text, afterName) == '(')
-				continue;
-			if (receiver != "<any>" && ExpressionParser.FindPreviousExpression(text, position - 1, OperatorPrecedence.None).Trim() != receiver)
-				continue;
-
-			if (setterName.Length > 0)
-			{
-				int before = text.Length;
-				ConvertProperty(ref text, memberName, setterName, newName, position + 1);
-				if (text.Length != before)
-					continue;
-			}
-
-			text = CodeText.ReplaceAt(text, position + 1, memberName.Length, asCall ? newName + "()" : newName);
-		}
-	}
+	public static void RefactorExpressions(ref string text, string receiver, string memberName, string qualifiedReceiver, string newName, bool asCall) => _g3165.ElvaLin_g3171(ref text, receiver, memberName, qualifiedReceiver, newName, asCall);
 
 	/// <summary>
-	/// Renames ".oldName(" at index to ".newName(" when the call has exactly argumentCount
-	/// arguments. Returns true when renamed.
+	/// Renames ".oldName" at index to newName when the call has exactly argumentCount arguments.
 	/// </summary>
-	public static bool RefactorMethodMisalignment(ref string text, int index, string oldName, string newName, int argumentCount)
-	{
-		int dot = MemberDotAt(text, index);
-		if (dot == -1 || !CodeText.MatchesAt(text, dot + 1, oldName, false, true, true))
-			return false;
-
-		int open = dot + 1 + oldName.Length;
-		if (CodeText.NextNonSpaceChar(text, open) != '(')
-			return false;
-		open = text.IndexOf('(', open);
-		int close = Brackets.FindClosing(text, open);
-		if (close == -1)
-			return false;
-
-		string arguments = Brackets.GetContents(text, open, close);
-		int count = arguments.Trim().Length == 0 ? 0 : CodeText.SplitTopLevel(arguments, ',', false).Length;
-		if (count != argumentCount)
-			return false;
-
-		text = CodeText.ReplaceAt(text, dot + 1, oldName.Length, newName);
-		return true;
-	}
+	public static bool RefactorMethodMisalignment(ref string text, int index, string oldName, string newName, int argumentCount) => _g3063.Copyright_LorriVik_g3066(ref text, index, oldName, newName, argumentCount);
 
 	/// <summary>
 	/// Adjusts a numeric literal for a Java target of the given kind: the C# unsigned suffixes are
@@ -144,20 +68,4 @@ internal static partial class ConversionHelper
 		if (lastDot > -1 && lastDot < name.Length - 1)
 			names.Add(new Conversion.TypeNameKey(name.Substring(lastDot + 1), arity));
 	}
-
-	/// <summary>
-	/// The index of the '.' that starts a member access at index, skipping spaces, or -1.
-	/// </summary>
-	private static int MemberDotAt(string text, int index)
-	{
-		if (index < 0 || index >= text.Length)
-			return -1;
-
-		int position = index;
-		while (position < text.Length && char.IsWhiteSpace(text[position]))
-			position++;
-		return position < text.Length && text[position] == '.' ? position : -1;
-	}
-
-	private static bool MemberEndsInWord(string member) => member.Length > 0 && CodeText.IsWordChar(member[member.Length - 1]);
 }

@@ -1,3 +1,5 @@
+using Java_Converter_Lib;
+
 internal static class EnumeratorLoopConverter
 {
     private const string CurrentVariableName = "current";

@@ -1,3 +1,5 @@
+using Java_Converter_Lib;
+
 internal static class JavaConversionHelpers
 {
     public const string CloneMethodName = "clone";
@@ -278,7 +280,7 @@ internal static class JavaConversionHelpers
                     typeArguments = line.Substring(openParenIndex, 1 + closeParenIndex - openParenIndex);
             }
 
-            int typeArgumentCount = ElvaLin_g2716._g2725(typeArguments);
+            int typeArgumentCount = Copyright_LorriVik_g2716._g2725(typeArguments);
             string typeParameters;
             bool returnsValue;
             string parameterList, parameterNames, argumentList;
@@ -286,7 +288,7 @@ internal static class JavaConversionHelpers
 
             // A name found in neither lookup is not a known delegate, so this "new" is left as it
             // is.
-            if (!(found = _g4429._g4050.ElvaLin_g4471(delegateName, typeArgumentCount, out typeParameters, out returnsValue, out parameterList, out parameterNames, out argumentList)))
+            if (!(found = _g4429._g4050.Copyright_LorriVik_g4471(delegateName, typeArgumentCount, out typeParameters, out returnsValue, out parameterList, out parameterNames, out argumentList)))
                 if (!(found = _g4049._g4050._g4060(delegateName, typeArgumentCount, out typeParameters, out returnsValue, out parameterList, out parameterNames, out argumentList)))
                     continue;
 
@@ -659,13 +661,13 @@ internal static class JavaConversionHelpers
     /// </summary>
     public static void AppendCloneMethod(string typeName, System.Text.StringBuilder result, string indentation)
     {
-        System.Collections.Generic.IReadOnlyList<ElvaLin_g4336> fields = _g4429._g4050.ElvaLin_g4461;
+        System.Collections.Generic.IReadOnlyList<Copyright_LorriVik_g4336> fields = _g4429._g4050.Copyright_LorriVik_g4461;
 
         if (fields != null)
         {
             bool hasInstanceFields = false;
 
-            foreach (ElvaLin_g4336 field in fields)
+            foreach (Copyright_LorriVik_g4336 field in fields)
             {
                 // Fields with _g422 set, and entries named this, base or super, are never copied.
                 if (!field._g422 && field._g418 != "this" && field._g418 != "base" && field._g418 != "super")
@@ -686,7 +688,7 @@ internal static class JavaConversionHelpers
             result.Append("\r\n" + bodyIndentation + typeName + " varCopy = new " + typeName + "();");
             result.Append("\r\n");
 
-            foreach (ElvaLin_g4336 field in fields)
+            foreach (Copyright_LorriVik_g4336 field in fields)
             {
                 // Fields flagged this way are cloned in turn. All other fields are copied by plain
                 // assignment.

@@ -62,7 +62,7 @@ internal static class MainConversionMethods
             }
             if (TextReplacement.IndexOfWordOutsideQuotations(inputString, Keywords.Private + " " + Keywords.Protected, 0, true) > -1)
             {
-                ProgramConverter.AddProgramCommentMessage(ConversionProblem.PrivateProtectedAccess);
+                ConversionNotes.Add(ConversionProblem.PrivateProtectedAccess);
                 inputString = TextReplacement.ReplaceAllOutsideQuotations(inputString, Keywords.Private + " " + Keywords.Protected, Keywords.Protected, false, true);
             }
         }
@@ -173,7 +173,7 @@ internal static class MainConversionMethods
                 if (originalNamespace == outNamespace)
                 {
                     inputString = CommentUtility.CommentOut(CurrentLineInfo.OriginalText);
-                    ProgramConverter.AddProgramCommentMessage(ConversionProblem.TypeAliases);
+                    ConversionNotes.Add(ConversionProblem.TypeAliases);
                     return;
                 }
                 foundTypeAlias = true;
@@ -192,10 +192,10 @@ internal static class MainConversionMethods
                 inputString = CommentUtility.CommentOut(CurrentLineInfo.OriginalText);
                 if (isNamespace)
                 {
-                    ProgramConverter.AddProgramCommentMessage(ConversionProblem.NamespaceAliases);
+                    ConversionNotes.Add(ConversionProblem.NamespaceAliases);
                     return;
                 }
-                ProgramConverter.AddProgramCommentMessage(ConversionProblem.CouldNotConfirmAliasAsNamespaceOrType);
+                ConversionNotes.Add(ConversionProblem.CouldNotConfirmAliasAsNamespaceOrType);
                 return;
             }
             // A plain namespace import becomes a wildcard import in Java.
@@ -231,7 +231,7 @@ internal static class MainConversionMethods
         // the modifier use is removed and reported.
         if (indexOfNew > -1 && TextReplacement.PreviousNonWhitespaceChar(inputString, indexOfNew - 1) != ':' && TextReplacement.NextNonWhitespaceChar(inputString, indexOfNew + Keywords.New.Length) != '(')
         {
-            ProgramConverter.AddProgramCommentMessage(ConversionProblem.NoEquivalentToShadows);
+            ConversionNotes.Add(ConversionProblem.NoEquivalentToShadows);
             inputString = TextReplacement.ReplaceAllOutsideQuotations(inputString, Keywords.New + " ", "", false, true);
         }
     }
@@ -292,8 +292,8 @@ internal static class MainConversionMethods
                             {
                                 if (constraint == "new()" || constraint == "struct")
                                 {
-                                    ProgramConverter.AddProgramCommentMessage(CommentKind.Task, "The C# '" + constraint + "' constraint has no equivalent in Java:");
-                                    ProgramConverter.AddOriginalCodeToMessage();
+                                    ConversionNotes.Add(CommentKind.Task, "The C# '" + constraint + "' constraint has no equivalent in Java:");
+                                    ConversionNotes.KeepOriginalLine();
                                 }
                                 else
                                 {
@@ -744,7 +744,7 @@ internal static class MainConversionMethods
 
                 if (isRefArg)
                 {
-                    newArgName = GenerateTemporaryRefArgName(argument, isIdentifier, conversionContext.TempRefArgNames);
+                    newArgName = GenerateTemporaryRefArgName(argument, isIdentifier, conversionContext._g4213);
                     // When the argument was an out holder, the ref holder starts from that
                     // holder's value field rather than from the holder itself.
                     if (removedOutArgsFieldRef)
@@ -758,11 +758,11 @@ internal static class MainConversionMethods
                 }
                 else if (isOutArg)
                 {
-                    newArgName = GenerateTemporaryOutArgName(argument, isIdentifier, conversionContext.TempOutArgNames);
+                    newArgName = GenerateTemporaryOutArgName(argument, isIdentifier, conversionContext._g4214);
                     tempArgValue = HelperClasses.OutObjectClassNamePackageQualified + "<" + dataType + "> " + newArgName + " = new " + HelperClasses.OutObjectClassNamePackageQualified + "<" + dataType + ">();";
                 }
 
-                tempArgValue = ConversionContext.GetCommentedCodeStringForConversionMethodCall(tempArgValue, true, null, false);
+                tempArgValue = CodeMarkers.GetCommentedCodeStringForConversionMethodCall(tempArgValue, true, null, false);
 
                 ConversionHelper.AddStatementPrecedingCurrentLine(ref inputString, blockType, outerMethodCallBuilder, tempArgValue, arguments, argIndex, out strippedArgument, conversionContext, "", "");
 
@@ -896,7 +896,7 @@ internal static class MainConversionMethods
                     + TextReplacement.DetermineOccurrences(inputString, "--" + callingObject + componentName);
                 if (numberOfIncrementOrDecrementUses > 1)
                 {
-                    ProgramConverter.AddProgramCommentMessage(ConversionProblem.MultipleUsesOfIncrementOrDecrementOperatorsOnProperties);
+                    ConversionNotes.Add(ConversionProblem.MultipleUsesOfIncrementOrDecrementOperatorsOnProperties);
                     return;
                 }
                 CSharpStatementKind blockType = ConversionHelper.DetectCSharpStatementKind(inputString);
@@ -907,7 +907,7 @@ internal static class MainConversionMethods
                     || (blockType == CSharpStatementKind.SwitchBlock && (incrementAfter || decrementAfter))
                     || blockType == CSharpStatementKind.OtherBlock)
                 {
-                    ProgramConverter.AddProgramCommentMessage(ConversionProblem.IncrementOrDecrementOperatorsOnPropertiesWithinControlStatements);
+                    ConversionNotes.Add(ConversionProblem.IncrementOrDecrementOperatorsOnPropertiesWithinControlStatements);
                     return;
                 }
                 // Both operator forms are two characters long, which is why the removal length is
@@ -943,7 +943,7 @@ internal static class MainConversionMethods
                 if (incrementBefore || decrementBefore)
                 {
                     int indexOfOpenParen = inputString.IndexOf('(');
-                    result = ConversionContext.GetCommentedCodeStringForConversionMethodCall(result, true, null, false);
+                    result = CodeMarkers.GetCommentedCodeStringForConversionMethodCall(result, true, null, false);
                     bool statementAdded;
                     ConversionHelper.AddStatementPrecedingCurrentLine(ref inputString, blockType, outerMethodCallBuilder, result, arguments, argIndex, out statementAdded, conversionContext, result, "");
                     if (statementAdded)
@@ -1092,7 +1092,7 @@ internal static class MainConversionMethods
                 {
                     inputLines.Insert(lastCommentedLineIndex + 1, TextReplacement.GetLeadingWhitespace(inputLines[lastCommentedLineIndex].Substring(CommentUtility.LineCommentDelimiter.Length)) + ";");
                 }
-                ProgramConverter.AddProgramCommentMessage(ConversionProblem.SwitchExpressionNotConverted);
+                ConversionNotes.Add(ConversionProblem.SwitchExpressionNotConverted);
             }
             return true;
         }

@@ -36,3 +36,14 @@ internal static class MessageBoxes
 		MsgBox.ShowWarning(owner, text);
 	}
 }
+
+/// <summary>
+/// The prompts' name for the program's message box.
+/// </summary>
+internal static class ThisForm
+{
+	public static void MsgBox(IWin32Window owner, string text)
+	{
+		global::MsgBox.Show(owner, text);
+	}
+}

@@ -284,7 +284,7 @@ internal sealed partial class PersistableInfo
                 // at the same position was not renamed, so it goes on to class-level processing.
                 if (qualifier.Length == 0 && scope == Scope.ClassLevel && position < code.Length && TextSearch.IsWordAt(code, position, name, false, true))
                 {
-                    ConversionContext.Instance.ProcessClassLevelReference(ref code, position, scopeName, insideSetter, output, lines, startLine, ref lineIndex, allowShadowed, context);
+                    _g4429._g4050._g4454(ref code, position, scopeName, insideSetter, output, lines, startLine, ref lineIndex, allowShadowed, context);
                 }
             }
         }
@@ -376,7 +376,7 @@ internal sealed partial class PersistableInfo
                     }
                 }
             }
-            else if (ConvertedText.IsPrimitive)
+            else if (ConvertedText._g4398)
             {
                 PropertyConverter.ConvertSetterArgument(ref code, setterName, ConvertedText._g432);
             }
@@ -429,7 +429,7 @@ internal sealed partial class PersistableInfo
                     {
                         var paramsParameter = BaseListTypes[Declaration.ParamsIndex];
                         var paramsConverter = new ArgumentConverter(paramsParameter._g432, paramsParameter._g752, "");
-                        paramsConverter._g4285(ref parts[index], typeArguments, true, false);
+                        paramsConverter.TryApply(ref parts[index], typeArguments, true, false);
                     }
                     result += parts[index];
                     continue;
@@ -491,14 +491,14 @@ internal sealed partial class PersistableInfo
                         {
                             statementIndex = context.Copyright_LorriVik_g4206.Count;
                         }
-                        var localVariable = ConversionContext.Instance.DeclareLocalVariable(variableName, declaredTypeArguments, declaredTypeSuffix, false, declaredTypeName, false, statementIndex, false, TypeFlags.None);
+                        var localVariable = _g4429._g4050._g4448(variableName, declaredTypeArguments, declaredTypeSuffix, false, declaredTypeName, false, statementIndex, false, TypeFlags.None);
                         string convertedName = localVariable._g4307.Length > 0 ? localVariable._g4307 : variableName;
                         parts[index] = Keywords.Out + " " + convertedName;
                         var insertionPoint = ExpressionHelper.GetInsertionPoint(code);
                         // The lifted declaration uses the source name; only the argument takes the
                         // converted name.
                         string declaration = declaredType + " " + variableName + ";";
-                        declaration = StatementContext.FormatStatement(declaration, true, null, false);
+                        declaration = StatementContext.Copyright_LorriVik_g4216(declaration, true, null, false);
                         bool inserted;
                         ExpressionHelper.InsertStatement(ref code, insertionPoint, output, declaration, lines, lineIndex, out inserted, context, "", "");
                         if (inserted)
@@ -542,7 +542,7 @@ internal sealed partial class PersistableInfo
             }
             if (converter != null)
             {
-                converter._g4285(ref parts[index], typeArguments, true, false);
+                converter.TryApply(ref parts[index], typeArguments, true, false);
             }
             result += parts[index];
         }
@@ -693,12 +693,12 @@ internal sealed partial class PersistableInfo
             if (HasSetter)
             {
                 string fullTypeName = ConvertedText._g432 + ConvertedText._g752 + ConvertedText._g434;
-                RefArgumentConverter.ConvertPropertyAccess(ref code, name, ref start, ref position, ref end, qualifier, ConvertedText.FirstTypeArgument, ConvertedText.SecondTypeArgument, lines, ref lineIndex, output, fullTypeName, context);
+                RefArgumentConverter.ConvertPropertyAccess(ref code, name, ref start, ref position, ref end, qualifier, ConvertedText._g4413, ConvertedText._g4414, lines, ref lineIndex, output, fullTypeName, context);
             }
             if (!ConvertedText.IsNullable || Options.Nullables.ConvertAccessors)
             {
                 // Primitive properties become accessors only where they are assigned.
-                if (!ConvertedText.IsPrimitive || AssignmentHelper.IsAssignedAt(code, name, position))
+                if (!ConvertedText._g4398 || AssignmentHelper.IsAssignedAt(code, name, position))
                 {
                     string getterName;
                     if (IsDestructor)
@@ -763,7 +763,7 @@ internal sealed partial class PersistableInfo
             string requiredQualifier = "";
             if (qualifier.Length == 0)
             {
-                if (ConversionContext.Instance.IsNameInUse(EventDelegateType) || ConversionContext.Instance.IsHiddenByLocal(Declaration.Name, EventDelegateType))
+                if (_g4429._g4050._g3262(EventDelegateType) || _g4429._g4050._g3264(Declaration.Name, EventDelegateType))
                 {
                     if (Declaration.IsStatic)
                     {

@@ -11,7 +11,7 @@ internal static class StatementConverter
     /// assigned before any return.
     /// </summary>
     public static void ConvertMethodOrPropertyDeclaration(ref string tempLine, string methodName, string CurrentType, bool isInterfaceMember, bool isAbstract,
-        bool isAutoProperty, bool isExtern, bool suppressOverloads, out Modifiers.Phase ModifierPhase, StringBuilder OverloadedMethods, List<string> ConvertedLines,
+        bool isAutoProperty, bool isExtern, bool suppressOverloads, out _g4077 ModifierPhase, StringBuilder OverloadedMethods, List<string> ConvertedLines,
         int AutomaticPropertyIndex, bool registerParameterNames, out bool isStaticConstructor, AttributeInfo attributes, out bool isConstructorDefinition,
         bool overloadModifierFlag, out TypeParts returnTypeParts, bool forcePublicAccess, ByRefParameterInfo byRefParameters)
     {
@@ -19,8 +19,8 @@ internal static class StatementConverter
         // previous header are dropped before any parameter is parsed.
         if (byRefParameters != null)
         {
-            byRefParameters.RefParameterNames.Clear();
-            byRefParameters.OutParameterNames.Clear();
+            byRefParameters.Copyright_LorriVik_g4211.Clear();
+            byRefParameters._g4212.Clear();
         }
 
         isStaticConstructor = false;
@@ -61,7 +61,7 @@ internal static class StatementConverter
         // MethodBlock.
         if (isStaticConstructor)
         {
-            ModifierPhase = Modifiers.Phase.MethodBlock;
+            ModifierPhase = _g4077.MethodBlock;
             return;
         }
 
@@ -216,7 +216,7 @@ internal static class StatementConverter
         string lineIndentation = CodeConverter.GetIndentation(tempLine);
         if (isProperty)
         {
-            ModifierPhase = Modifiers.Phase.PropertyBlock;
+            ModifierPhase = _g4077.PropertyBlock;
             CharHelperClass.NormalizePropertyLine(ref tempLine);
             bool treatAsMethod = false;
             // Single-line form: the accessor braces are on this line. Otherwise the accessors are
@@ -510,11 +510,11 @@ internal static class StatementConverter
             {
                 return;
             }
-            ModifierPhase = Modifiers.Phase.MethodBlock;
+            ModifierPhase = _g4077.MethodBlock;
         }
         else if (isOperatorOverload)
         {
-            ModifierPhase = Modifiers.Phase.OperatorBlock;
+            ModifierPhase = _g4077.OperatorBlock;
             string operatorName = methodName;
             // Java cannot express the true and false operators, so these are only recorded as not
             // converted.
@@ -530,7 +530,7 @@ internal static class StatementConverter
         }
         else
         {
-            ModifierPhase = Modifiers.Phase.MethodBlock;
+            ModifierPhase = _g4077.MethodBlock;
         }
 
         CommonInitialConversions.ConvertMethodModifiers(ref tempLine);
@@ -634,17 +634,17 @@ internal static class StatementConverter
                 else
                 {
                     convertedParameters = ConvertParameterList(parameters, registerParameterNames, methodTypeParameters, parameterNames, defaultValues,
-                        byRefParameters.RefParameterNames, byRefParameters.OutParameterNames, out optionalParameterCount, ConvertedLines, AutomaticPropertyIndex, false, -1);
+                        byRefParameters.Copyright_LorriVik_g4211, byRefParameters._g4212, out optionalParameterCount, ConvertedLines, AutomaticPropertyIndex, false, -1);
                 }
             }
             if (isConstructorDefinition)
             {
-                ModifierPhase = Modifiers.Phase.MethodBlock;
+                ModifierPhase = _g4077.MethodBlock;
                 tempLine = lineIndentation + (modifiers.Length > 0 ? modifiers + " " : "") + methodName + "(" + convertedParameters + ")";
             }
             else if (returnType == ConversionKeywords.VoidKeyword)
             {
-                ModifierPhase = Modifiers.Phase.MethodBlock;
+                ModifierPhase = _g4077.MethodBlock;
                 tempLine = lineIndentation + (modifiers.Length > 0 ? modifiers + " " : "") + ConversionKeywords.VoidKeyword + " " + methodName + "(" +
                     convertedParameters + ")";
                 // Method type parameters go directly before the return type, for example "public
@@ -664,7 +664,7 @@ internal static class StatementConverter
                 TypeSplitter.SplitType(returnType, out baseType, out genericArguments, out arraySuffix);
                 returnTypeParts = new TypeParts(baseType, genericArguments, arraySuffix);
                 string convertedReturnType = TypeMapper.ToJavaType(baseType) + genericArguments + arraySuffix;
-                ModifierPhase = Modifiers.Phase.MethodBlock;
+                ModifierPhase = _g4077.MethodBlock;
                 tempLine = lineIndentation + (modifiers.Length > 0 ? modifiers + " " : "") + convertedReturnType + " " + methodName + "(" + convertedParameters + ")";
                 if (genericTypeParameters.Length > 0)
                 {
@@ -703,7 +703,7 @@ internal static class StatementConverter
                 string calledMethodName;
                 // Only ordinary methods can have been renamed in scope. Constructors and operators
                 // call through their own name.
-                if (!isConstructorDefinition && ModifierPhase != Modifiers.Phase.PropertyBlock && ModifierPhase != Modifiers.Phase.OperatorBlock)
+                if (!isConstructorDefinition && ModifierPhase != _g4077.PropertyBlock && ModifierPhase != _g4077.OperatorBlock)
                 {
                     string renamedMethodName;
                     RenamedMethodInfo renamedMethod;

@@ -127,6 +127,23 @@ internal sealed class ObjectType
 
 	/// <summary>The java.io kind decided for a stream variable, or None.</summary>
 	public StreamType StreamKind { get; }
+
+	/// <summary>The declared type of a world-D type model value.</summary>
+	public static implicit operator ObjectType(_g4458 model) => model == null ? null : new ObjectType(model._g3779, model.Copyright_LorriVik_g3781, model._g364, model._g4510);
+
+	/// <summary>The declared type of a world-C type model value.</summary>
+	public static implicit operator ObjectType(VariableTypeInfo variable) => variable == null ? null : new ObjectType(variable._g3787, variable._g3789, variable._g368, variable.StreamType);
+
+	/// <summary>
+	/// The stream kind whose Java class name (as JavaStreamConversion.GetJavaStreamClassName gives
+	/// it, the converted name of a stream variable) is javaName; None for any other name.
+	/// </summary>
+	public static StreamType StreamKindOf(string javaName)
+	{
+		if (javaName == null || !javaName.StartsWith("java.io."))
+			return StreamType.None;
+		return System.Enum.TryParse(javaName.Substring("java.io.".Length), out StreamType kind) ? kind : StreamType.None;
+	}
 }
 
 /// <summary>A variable of the symbol table (a <see cref="Copyright_LorriVik_g4336"/> record) with readable members.</summary>
@@ -136,7 +153,7 @@ internal sealed class VariableInfo
 	{
 		Symbol = symbol;
 		if (symbol._g4304 != null)
-			DeclaredType = new ObjectType(symbol._g4304._g3779, symbol._g4304.Copyright_LorriVik_g3781, symbol._g4304._g364, symbol._g4304._g4510);
+			DeclaredType = new ObjectType(symbol._g4304._g4407, symbol._g4304._g4408, symbol._g4304._g434, ObjectType.StreamKindOf(symbol._g4304._g432));
 	}
 
 	/// <summary>Wraps a record; null stays null.</summary>

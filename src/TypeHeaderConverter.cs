@@ -1,3 +1,4 @@
+using Java_Converter_Lib;
 using System.Collections.Generic;
 
 internal static class TypeHeaderConverter

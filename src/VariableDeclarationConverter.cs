@@ -1,3 +1,4 @@
+using Java_Converter_Lib;
 using System.Collections.Generic;
 
 internal static class VariableDeclarationConverter
@@ -357,12 +358,12 @@ internal static class VariableDeclarationConverter
 				// being registered.
 				modifierToReplace = _g493._g529;
 
-				if (typeContext._g4117 && !registerField)
+				if (typeContext.IsNonSerialized && !registerField)
 				{
 					line = Copyright_LorriVik_g3591._g3612(line) + "transient " + line.TrimStart(); //This is used with serialization.
 				}
 			}
-			else if (typeContext._g4117 && !registerField)
+			else if (typeContext.IsNonSerialized && !registerField)
 			{
 				line = Copyright_LorriVik_g3591.Copyright_LorriVik_g3636(line, modifierToReplace, modifierToReplace + " transient", false, true);
 			}

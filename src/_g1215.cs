@@ -410,7 +410,7 @@ internal static class _g1215
 		isChecked = keywords && text == "checked";
 		isUnchecked = keywords && text == "unchecked";
 		isUnsafe = keywords && text == "unsafe";
-		isGetAccessor = keywords && text == _g493.Get;
+		isGetAccessor = keywords && text == Keywords.Get;
 		isSetAccessor = keywords && text == _g493._g535;
 		isBlockLine = isOpeningBrace || isClosingBrace || isTry || isCatch || isFinally || isElse || isDo || isChecked || isUnchecked || isUnsafe || isGetAccessor || isSetAccessor;
 	}
@@ -583,6 +583,14 @@ internal static class _g1215
 	}
 
 	/// <summary>
+	/// Forgets the recorded local variables (at the start of a file and of each type).
+	/// </summary>
+	internal static void ClearLocals()
+	{
+		localTypes.Clear();
+	}
+
+	/// <summary>
 	/// Records the local variables declared by the statement, so _g1285 can give their types.
 	/// </summary>
 	public static void _g1243(string line)
@@ -645,7 +653,7 @@ internal static class _g1215
 	/// <summary>
 	/// True for an operator declaration ("operator" in the header).
 	/// </summary>
-	public static bool _g1247(string declaration) => Words(Head(StripAttributes(declaration))).Contains(_g493._g525) || CodeText.IndexOfWord(Head(StripAttributes(declaration)), _g493._g525, 0, true) > -1;
+	public static bool _g1247(string declaration) => Words(Head(StripAttributes(declaration))).Contains(_g493._g525);
 
 	/// <summary>
 	/// The access modifier of a declaration ("public", "protected internal" …), or "".
@@ -801,7 +809,7 @@ internal static class _g1215
 			}
 		}
 
-		hasGetter = HasWord(topLevel, _g493.Get);
+		hasGetter = HasWord(topLevel, Keywords.Get);
 		hasSetter = HasWord(topLevel, _g493._g535) || HasWord(topLevel, "init");
 	}
 

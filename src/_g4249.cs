@@ -33,15 +33,67 @@ internal sealed class _g4249
 		public bool DefaultConstructorAdded;
 		public HashSet<StandardInterface> ImplementedInterfaces = new HashSet<StandardInterface>();
 		public HashSet<string> PropertyFields = new HashSet<string>();
+
+		public OpenType Clone()
+		{
+			OpenType copy = (OpenType)MemberwiseClone();
+			copy.BaseTypeArguments = new List<string>(BaseTypeArguments);
+			copy.ImplementedInterfaces = new HashSet<StandardInterface>(ImplementedInterfaces);
+			copy.PropertyFields = new HashSet<string>(PropertyFields);
+			return copy;
+		}
 	}
 
 	private readonly Stack<OpenType> types = new Stack<OpenType>();
 	private readonly List<string> namespaces = new List<string>();
 	private readonly HashSet<string> structTypes = new HashSet<string>();
+	private readonly HashSet<string> typePaths = new HashSet<string>();
 	private readonly HashSet<string> emptyFields = new HashSet<string>();
 	private string memberHeader = "";
 
 	private _g4249() {}
+
+	/// <summary>
+	/// A copy of the open namespaces and types, to go back to at a conditional directive.
+	/// </summary>
+	public _g4249 Copyright_LorriVik_g856
+	{
+		get
+		{
+			_g4249 copy = new _g4249();
+			copy.RestoreFrom(this);
+			return copy;
+		}
+	}
+
+	/// <summary>
+	/// Takes over the open namespaces and types of a copy.
+	/// </summary>
+	internal void RestoreFrom(_g4249 snapshot)
+	{
+		types.Clear();
+		foreach (OpenType type in snapshot.types.Reverse())
+		{
+			types.Push(type.Clone());
+		}
+
+		namespaces.Clear();
+		namespaces.AddRange(snapshot.namespaces);
+		memberHeader = snapshot.memberHeader;
+		Copyright_LorriVik_g3191 = snapshot.Copyright_LorriVik_g3191;
+		_g4264 = snapshot._g4264;
+	}
+
+	/// <summary>
+	/// Simple names of the types of this file nested directly in the type at outerPath, except
+	/// the current type.
+	/// </summary>
+	internal IEnumerable<string> NestedTypeNames(string outerPath)
+	{
+		string current = _g3204;
+		return typePaths.Where(p => p != current && p.StartsWith(outerPath + ".") && p.IndexOf('.', outerPath.Length + 1) == -1)
+			.Select(p => p.Substring(outerPath.Length + 1)).ToList();
+	}
 
 	/// <summary>
 	/// Starts a new file: closes every type and namespace and forgets the member. With
@@ -51,6 +103,7 @@ internal sealed class _g4249
 	{
 		types.Clear();
 		namespaces.Clear();
+		typePaths.Clear();
 		memberHeader = "";
 		Copyright_LorriVik_g3191 = 0;
 		_g4264 = null;
@@ -215,6 +268,7 @@ internal sealed class _g4249
 			InheritedMembers = inheritedMembers
 		});
 
+		typePaths.Add(path);
 		if (isStruct)
 		{
 			structTypes.Add(name);

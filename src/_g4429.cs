@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using Java_Converter_Lib;
 
 sealed class _g4429 : _g710
 {
@@ -542,7 +543,7 @@ sealed class _g4429 : _g710
             originalGenericTypesValue = "";
         }
 
-        _g807._g808(ref signature, delegateName, "", true, false,
+        _g807.ConvertMethodOrPropertyDeclaration(ref signature, delegateName, "", true, false,
           false, false, true, out _, null, lines, lineIndex,
           false, out _, new _g4114(), out _, false,
           out _, false, null);
@@ -623,15 +624,15 @@ sealed class _g4429 : _g710
             delegateList = new List<_g4043>();
             delegateList.Add(simpleDelegate);
 
-            type = simpleDelegate._g4044;
-            originalGenericTypesValue = simpleDelegate._g4045;
-            parameters = simpleDelegate.Copyright_LorriVik_g4046;
-            hasDefaultValue = simpleDelegate._g419;
+            type = simpleDelegate.ReturnType;
+            originalGenericTypesValue = simpleDelegate.Replacement;
+            parameters = simpleDelegate.RequiredImport;
+            hasDefaultValue = simpleDelegate.IsStatic;
 
             // This _g417 copies the delegate's value-return flag and its _g424 and _g425. Every
             // other flag is false except the event's own static flag.
-            typeToFalsify = new _g417(eventName, simpleDelegate._g419,
-              false, false, simpleDelegate._g424, simpleDelegate._g425,
+            typeToFalsify = new _g417(eventName, simpleDelegate.IsStatic,
+              false, false, simpleDelegate.MinimumArgumentCount, simpleDelegate.MaximumArgumentCount,
               false, isStatic, false);
         }
         else
@@ -639,16 +640,16 @@ sealed class _g4429 : _g710
             var externalDelegate = _g4049._g4050.Copyright_LorriVik_g226(typeNameValue, numGenTypesUnused);
             if (externalDelegate != null)
             {
-                type = externalDelegate._g4044;
-                originalGenericTypesValue = externalDelegate._g4045;
-                parameters = externalDelegate.Copyright_LorriVik_g4046;
-                hasDefaultValue = externalDelegate._g419;
+                type = externalDelegate.ReturnType;
+                originalGenericTypesValue = externalDelegate.Replacement;
+                parameters = externalDelegate.RequiredImport;
+                hasDefaultValue = externalDelegate.IsStatic;
 
                 delegateList = new List<_g4043>();
                 delegateList.Add(externalDelegate);
 
-                typeToFalsify = new _g417(eventName, externalDelegate._g419,
-                  false, false, externalDelegate._g424, externalDelegate._g425,
+                typeToFalsify = new _g417(eventName, externalDelegate.IsStatic,
+                  false, false, externalDelegate.MinimumArgumentCount, externalDelegate.MaximumArgumentCount,
                   false, isStatic, false);
             }
             else
@@ -975,7 +976,7 @@ sealed class _g4429 : _g710
 
         string valueForPropertyAssignment = _g2747._g2789(name, isStatic);
 
-        _g704._g707(name, valueForPropertyAssignment, out var interprocessInventiveUse, out var completing);
+        NameConflicts.AdjustLocalName(name, valueForPropertyAssignment, out var interprocessInventiveUse, out var completing);
         // When completing is set, the assignment value is dropped, so the Options hook receives an
         // empty string.
         if (completing)
@@ -1020,7 +1021,7 @@ sealed class _g4429 : _g710
 
         string valueForPropertyAssignment = _g2747._g2790(name, isStatic, isEvent);
 
-        _g704._g709(name, valueForPropertyAssignment, isEvent, out var interprocessInventiveUse, out var completing);
+        NameConflicts.AdjustFieldName(name, valueForPropertyAssignment, isEvent, out var interprocessInventiveUse, out var completing);
         if (completing)
         {
             valueForPropertyAssignment = "";
@@ -1261,7 +1262,7 @@ sealed class _g4429 : _g710
         bool forceStaticNoAllInlineConstructorsAvailable = !falsifyAccess && !shouldCheckSupercoollySafehouse && !forceVoidReturnType && !forceStaticNoConstructorAvailable && Copyright_LorriVik_g3591._g3642(declaration, _g493._g494, 0, true) > -1;
         bool forceNeverStaticBecauseItIsArray = !forceVoidReturnType && !forceStaticNoConstructorAvailable && !forceStaticNoAllInlineConstructorsAvailable && Copyright_LorriVik_g3591._g3642(declaration, _g493._g522, 0, true) > -1;
 
-        bool interfaceForcingNotStatic = !falsifyAccess && !isInAimaMethod && !forceStaticNoConstructorAvailable && _g704.Copyright_LorriVik_g706(nameValue, paramsList, genericTypes.Length > 0, forceVoidReturnType, forceNeverStaticBecauseItIsArray);
+        bool interfaceForcingNotStatic = !falsifyAccess && !isInAimaMethod && !forceStaticNoConstructorAvailable && NameConflicts.ImplementsStandardInterface(nameValue, paramsList, genericTypes.Length > 0, forceVoidReturnType, forceNeverStaticBecauseItIsArray);
 
         string returnVal;
         _g4428 interprocessInventiveUse;
@@ -1276,7 +1277,7 @@ sealed class _g4429 : _g710
         {
             returnVal = _g2747._g2792(nameValue, falsifyAccess);
 
-            _g704._g708(nameValue, returnVal, falsifyAccess, interfaceForcingNotStatic, forceStaticNoConstructorAvailable, forceStaticNoAllInlineConstructorsAvailable, useScopeName, paramsList, out interprocessInventiveUse, out var completing);
+            NameConflicts.AdjustMethodName(nameValue, returnVal, falsifyAccess, interfaceForcingNotStatic, forceStaticNoConstructorAvailable, forceStaticNoAllInlineConstructorsAvailable, useScopeName, paramsList, out interprocessInventiveUse, out var completing);
             if (completing)
             {
                 returnVal = "";
@@ -1997,11 +1998,11 @@ sealed class _g4429 : _g710
         var delegat = _g4468(name, genericCount);
         if (delegat != null)
         {
-            returnType = delegat._g4044;
-            hasReturnValue = delegat._g419;
-            genericTypes = delegat._g4045;
-            declaration = delegat._g4047;
-            parameters = delegat.Copyright_LorriVik_g4046;
+            returnType = delegat.ReturnType;
+            hasReturnValue = delegat.IsStatic;
+            genericTypes = delegat.Replacement;
+            declaration = delegat.Comment;
+            parameters = delegat.RequiredImport;
             return true;
         }
         returnType = "";

@@ -173,14 +173,14 @@ internal abstract class _g710
 				baseTypes.UnionWith(part.BaseTypes);
 			}
 		}
-		parts.Add(new BaseTypeSet(typeParameterCount, _g4249._g4050.Copyright_LorriVik_g3186, baseTypes));
+		parts.Add(new BaseTypeSet(typeParameterCount, baseTypes));
 	}
 
 	/// <summary>
-	/// Base types recorded for a class: the part declared at position when there is one, else the
-	/// last part recorded. Null when the class has none.
+	/// Base types recorded for a class with the given number of type parameters (the last part
+	/// recorded under the name when none has that count). Null when the class has none.
 	/// </summary>
-	public IReadOnlyList<_g435> Copyright_LorriVik_g3246(string typeName, int position)
+	public IReadOnlyList<_g435> Copyright_LorriVik_g3246(string typeName, int typeParameterCount)
 	{
 		if (!baseTypeSets.TryGetValue(typeName, out var parts) || parts.Count == 0)
 		{
@@ -189,7 +189,7 @@ internal abstract class _g710
 		BaseTypeSet chosen = parts[parts.Count - 1];
 		foreach (var part in parts)
 		{
-			if (part.Position == position)
+			if (part.TypeParameterCount == typeParameterCount)
 			{
 				chosen = part;
 			}
@@ -655,7 +655,7 @@ internal abstract class _g710
 			}
 			if (receiverType.Length > 0)
 			{
-				if (IsSameType(receiverType, method.NameOfParentClass) && receiverArrayPart == declaration._g423)
+				if ((IsSameType(receiverType, method.NameOfParentClass) || CalnoTia.ConverterCsToJava.TypeResolution.IsTypeMatch(receiverType, method.NameOfParentClass)) && receiverArrayPart == declaration._g423)
 				{
 					return method;
 				}
@@ -685,13 +685,11 @@ internal abstract class _g710
 	private sealed class BaseTypeSet
 	{
 		public readonly int TypeParameterCount;
-		public readonly int Position;
 		public readonly HashSet<_g435> BaseTypes;
 
-		public BaseTypeSet(int typeParameterCount, int position, HashSet<_g435> baseTypes)
+		public BaseTypeSet(int typeParameterCount, HashSet<_g435> baseTypes)
 		{
 			TypeParameterCount = typeParameterCount;
-			Position = position;
 			BaseTypes = baseTypes;
 		}
 	}

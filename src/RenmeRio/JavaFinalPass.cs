@@ -110,7 +110,7 @@ internal static class JavaFinalPass
                                 }
                                 CommentTokens.SeparateTailComment(ref line, out commentTail);
                                 ConversionState.CurrentLine = line;
-                                Expressions.LambdaInExpressions(ref line);
+                                Options.Expressions.LambdaInExpressions(ref line);
                                 line = StringHelpers.ReplaceWord(line, "java.util.ArrayList_readonly".Replace("java.util.", ""), "List", true, true);
                                 line = StringHelpers.ReplaceWord(line, "java.util.HashMap_readonly".Replace("java.util.", ""), "Map", true, true);
                                 // Annotation and package lines are only finished, with no further

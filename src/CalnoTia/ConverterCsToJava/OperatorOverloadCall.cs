@@ -541,7 +541,7 @@ namespace CalnoTia.ConverterCsToJava
                             // Inside a condition there is no later statement where the update
                             // could go without changing when it runs. The expression is left
                             // unchanged and a conversion note is recorded.
-                            ConversionNotes.Add(NoteKind.CallsToPostIncrementAndPostIncrementInControlStatements);
+                            ConversionNotes.Add(Conversion_Exception_Kind.CallsToPostIncrementAndPostIncrementInControlStatements);
                             return;
                         }
 

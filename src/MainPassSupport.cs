@@ -1,0 +1,920 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
+using Java_Converter_Lib;
+
+/// <summary>
+/// The parts of a member's declared type: base type, type arguments and array suffix.
+/// </summary>
+internal sealed class Copyright_LorriVik_g431
+{
+	public string _g432 { get; }
+	public string _g433 { get; }
+	public string _g434 { get; }
+
+	public Copyright_LorriVik_g431(string baseType, string typeArguments, string arraySuffix)
+	{
+		_g432 = baseType ?? "";
+		_g433 = typeArguments ?? "";
+		_g434 = arraySuffix ?? "";
+	}
+}
+
+/// <summary>
+/// One base type of a declared type: its name and type arguments. Equal entries are the same
+/// base, so a set holds each once.
+/// </summary>
+internal sealed class _g435
+{
+	public string _g437 { get; }
+	public string _g439 { get; }
+
+	public _g435(string name, string typeArguments)
+	{
+		_g437 = name ?? "";
+		_g439 = typeArguments ?? "";
+	}
+
+	public override bool Equals(object obj) => obj is _g435 other && other._g437 == _g437 && other._g439 == _g439;
+
+	public override int GetHashCode() => (_g437 + "<" + _g439).GetHashCode();
+}
+
+/// <summary>
+/// A whole-word replacement applied to every statement of a type.
+/// </summary>
+internal sealed class _g733
+{
+	private readonly string word;
+	private readonly string replacement;
+
+	public _g733(string word, string replacement)
+	{
+		this.word = word;
+		this.replacement = replacement;
+	}
+
+	/// <summary>
+	/// Replaces the word in the line; member accesses (".word") are replaced only with
+	/// includeMemberAccess.
+	/// </summary>
+	public void Copyright_LorriVik_g741(ref string line, bool includeMemberAccess)
+	{
+		if (CodeText.IndexOfWord(line, word, 0, true) > -1)
+		{
+			line = CodeText.ReplaceWord(line, word, replacement, !includeMemberAccess, true);
+		}
+	}
+}
+
+/// <summary>
+/// The line the main pass is converting and the kind of conversion running.
+/// </summary>
+internal static class _g83
+{
+	/// <summary>
+	/// The original text of the line being converted, shown with its notes.
+	/// </summary>
+	public static string _g84
+	{
+		get => ConversionNotes.CurrentLine;
+		set => ConversionNotes.CurrentLine = value ?? "";
+	}
+
+	/// <summary>
+	/// Set when a line is read, so notes of lines that end early show their own text too.
+	/// </summary>
+	public static string _g85
+	{
+		get => ConversionNotes.CurrentLine;
+		set => ConversionNotes.CurrentLine = value ?? "";
+	}
+
+	/// <summary>
+	/// True while a whole project or folder is converted (not a snippet); the pass driver sets it.
+	/// </summary>
+	public static bool _g87 { get; set; }
+}
+
+/// <summary>
+/// Resets of the tables the main pass keeps: per file, per type, per method and per line.
+/// </summary>
+internal static class _g1023
+{
+	/// <summary>
+	/// A new file: temporary and anonymous-class names start again and renames are forgotten.
+	/// </summary>
+	public static void _g1024()
+	{
+		Formatting.Reset();
+		_g229.Reset();
+		_g2747.ClearRenames();
+		_g447.ClearImports();
+	}
+
+	/// <summary>
+	/// A type begins or ends: the locals recorded for the previous type are dropped.
+	/// </summary>
+	public static void _g105()
+	{
+		_g1215.ClearLocals();
+	}
+
+	/// <summary>
+	/// A method ends: its locals are dropped.
+	/// </summary>
+	public static void Copyright_LorriVik_g1026()
+	{
+		_g1215.ClearLocals();
+	}
+
+	/// <summary>
+	/// A line begins: the member replacements of the previous line are forgotten.
+	/// </summary>
+	public static void Copyright_LorriVik_g106()
+	{
+		_g2993.BeginLine();
+	}
+}
+
+/// <summary>
+/// Per-file preparation of the source lines.
+/// </summary>
+internal static class _g242
+{
+	/// <summary>
+	/// Counts the block namespaces that enclose the file's code (namespace lines followed by a
+	/// brace before any other code), whose indentation the Java file drops.
+	/// </summary>
+	public static void _g247(List<string> lines)
+	{
+		int levels = 0;
+		int i = _g3309._g3359(lines, 0, true);
+		while (i > -1)
+		{
+			string text = lines[i].Trim();
+			if (CodeText.StartsWith(text, _g493._g544 + " ") && text.EndsWith(";"))
+			{
+				i = _g3309._g3359(lines, i + 1, true);
+				continue;
+			}
+
+			if (!CodeText.StartsWith(text, _g493.Copyright_LorriVik_g521 + " ") || text.EndsWith(";"))
+			{
+				break;
+			}
+
+			int brace = text.EndsWith("{") ? i : _g3309._g3359(lines, i + 1, true);
+			if (brace == -1 || !lines[brace].Trim().EndsWith("{"))
+			{
+				break;
+			}
+
+			levels++;
+			i = _g3309._g3359(lines, brace + 1, true);
+		}
+
+		_g4249._g4050.Copyright_LorriVik_g3191 = levels;
+	}
+}
+
+/// <summary>
+/// Copies of collections whose elements can be copied too, for states that must not share them.
+/// </summary>
+internal static class _g1030
+{
+	public static List<T> Copyright_LorriVik_g856<T>(List<T> list, Func<T, T> copyElement = null)
+	{
+		return list == null ? null : list.Select(e => copyElement == null ? e : copyElement(e)).ToList();
+	}
+
+	public static HashSet<T> Copyright_LorriVik_g856<T>(HashSet<T> set, Func<T, T> copyElement = null)
+	{
+		return set == null ? null : new HashSet<T>(set.Select(e => copyElement == null ? e : copyElement(e)), set.Comparer);
+	}
+
+	/// <summary>
+	/// The copy keeps the order: its top is the original's top.
+	/// </summary>
+	public static Stack<T> Copyright_LorriVik_g856<T>(Stack<T> stack, Func<T, T> copyElement = null)
+	{
+		return stack == null ? null : new Stack<T>(stack.Reverse().Select(e => copyElement == null ? e : copyElement(e)));
+	}
+
+	public static Dictionary<TKey, TValue> Copyright_LorriVik_g856<TKey, TValue>(Dictionary<TKey, TValue> dictionary)
+	{
+		return dictionary == null ? null : new Dictionary<TKey, TValue>(dictionary, dictionary.Comparer);
+	}
+}
+
+/// <summary>
+/// The Java functional interfaces generated for System.Action and System.Func: one interface per
+/// number of type arguments, written to the helper package.
+/// </summary>
+internal static class _g867
+{
+	private static readonly SortedSet<int> actionArities = new SortedSet<int>();
+	private static readonly SortedSet<int> funcArities = new SortedSet<int>();
+
+	/// <summary>
+	/// Records that an Action with the given number of type arguments is used.
+	/// </summary>
+	public static void _g870(int typeArgumentCount) => actionArities.Add(typeArgumentCount);
+
+	/// <summary>
+	/// Records that a Func with the given number of type arguments (result included) is used.
+	/// </summary>
+	public static void Copyright_LorriVik_g871(int typeArgumentCount) => funcArities.Add(typeArgumentCount);
+
+	public static string _g873(int typeArgumentCount) => typeArgumentCount == 0 ? "Action" : "Action" + typeArgumentCount;
+
+	public static string _g874(int typeArgumentCount) => "Func" + typeArgumentCount;
+
+	/// <summary>
+	/// File name and Java text of every interface recorded so far, for the helper writer.
+	/// </summary>
+	public static IEnumerable<KeyValuePair<string, string>> RequiredInterfaces
+	{
+		get
+		{
+			foreach (int count in actionArities)
+			{
+				IEnumerable<int> numbers = Enumerable.Range(1, count);
+				string typeParameters = count == 0 ? "" : "<" + string.Join(", ", numbers.Select(n => "T" + n)) + ">";
+				string parameters = string.Join(", ", numbers.Select(n => "T" + n + " t" + n));
+				yield return new KeyValuePair<string, string>(_g873(count) + ".java", InterfaceText(_g873(count) + typeParameters, "void invoke(" + parameters + ");"));
+			}
+
+			foreach (int count in funcArities)
+			{
+				IEnumerable<int> numbers = Enumerable.Range(1, Math.Max(0, count - 1));
+				string typeParameters = "<" + string.Join(", ", numbers.Select(n => "T" + n).Concat(new[] { "TResult" })) + ">";
+				string parameters = string.Join(", ", numbers.Select(n => "T" + n + " t" + n));
+				yield return new KeyValuePair<string, string>(_g874(count) + ".java", InterfaceText(_g874(count) + typeParameters, "TResult invoke(" + parameters + ");"));
+			}
+		}
+	}
+
+	private static string InterfaceText(string header, string method)
+	{
+		return "package " + App.HelperClassPackageName + ";\r\n\r\n@FunctionalInterface\r\npublic interface " + header + "\r\n{\r\n\t" + method + "\r\n}";
+	}
+}
+
+/// <summary>
+/// The packages of the converted types, for the parent-package imports of each file.
+/// </summary>
+internal static class _g447
+{
+	private static readonly Dictionary<string, HashSet<string>> typesByPackage = new Dictionary<string, HashSet<string>>();
+	private static readonly HashSet<string> importedPackages = new HashSet<string>();
+
+	private static readonly string[][] QualifiedBuiltInTypes =
+	{
+		new[] { "System.String", "String" }, new[] { "System.Object", "Object" }, new[] { "System.Boolean", "boolean" },
+		new[] { "System.Int32", "int" }, new[] { "System.Int64", "long" }, new[] { "System.Int16", "short" },
+		new[] { "System.Byte", "byte" }, new[] { "System.SByte", "byte" }, new[] { "System.Double", "double" },
+		new[] { "System.Single", "float" }, new[] { "System.Char", "char" }, new[] { "System.Decimal", "java.math.BigDecimal" },
+	};
+
+	internal static void ClearImports()
+	{
+		importedPackages.Clear();
+	}
+
+	/// <summary>
+	/// Records a type declared in a package.
+	/// </summary>
+	public static void _g468(string packageName, string typeName, string nestedIn)
+	{
+		if (!typesByPackage.TryGetValue(packageName, out HashSet<string> types))
+		{
+			types = new HashSet<string>();
+			typesByPackage.Add(packageName, types);
+		}
+
+		types.Add(nestedIn.Length > 0 ? nestedIn + "." + typeName : typeName);
+	}
+
+	/// <summary>
+	/// True for a package that holds converted types and is not imported in this file yet.
+	/// </summary>
+	public static bool _g467(string packageName) => typesByPackage.ContainsKey(packageName) && !importedPackages.Contains(packageName);
+
+	/// <summary>
+	/// Records that the file imports the package.
+	/// </summary>
+	public static void _g459(string packageName) => importedPackages.Add(packageName);
+
+	/// <summary>
+	/// Qualified names of built-in types become their Java names, and "global::" goes.
+	/// </summary>
+	public static void _g463(ref string line, bool isDeclaration)
+	{
+		if (line.IndexOf("global::", StringComparison.Ordinal) > -1)
+		{
+			line = CodeText.ReplaceCode(line, "global::", "", true, false, true);
+		}
+
+		if (line.IndexOf("System.", StringComparison.Ordinal) == -1)
+		{
+			return;
+		}
+
+		foreach (string[] type in QualifiedBuiltInTypes)
+		{
+			if (CodeText.IndexOfWord(line, type[0], 0, true) > -1)
+			{
+				line = CodeText.ReplaceWord(line, type[0], type[1], true, true);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Parameter lists of a header: "params T[] x" becomes "T... x", and the modifiers Java lacks
+	/// ("this" of an extension method, "in", "scoped") go.
+	/// </summary>
+	public static void _g464(ref string line)
+	{
+		int open = CodeText.IndexOfCode(line, '(', 0);
+		int close = open > -1 ? Brackets.FindClosing(line, open) : -1;
+		if (close == -1)
+		{
+			return;
+		}
+
+		string[] parameters = CodeText.SplitTopLevel(line.Substring(open + 1, close - open - 1), ',', false);
+		bool changed = false;
+		for (int i = 0; i < parameters.Length; i++)
+		{
+			string parameter = parameters[i];
+			string trimmed = parameter.TrimStart();
+			foreach (string modifier in new[] { "params ", "this ", "in ", "scoped " })
+			{
+				if (CodeText.StartsWith(trimmed, modifier))
+				{
+					trimmed = trimmed.Substring(modifier.Length).TrimStart();
+					if (modifier == "params ")
+					{
+						int brackets = trimmed.IndexOf("[]", StringComparison.Ordinal);
+						if (brackets > -1)
+						{
+							trimmed = trimmed.Remove(brackets, 2).Insert(brackets, "...");
+						}
+					}
+					changed = true;
+				}
+			}
+			parameters[i] = (i > 0 ? " " : "") + trimmed;
+		}
+
+		if (changed)
+		{
+			line = line.Substring(0, open + 1) + string.Join(",", parameters) + line.Substring(close);
+		}
+	}
+
+	/// <summary>
+	/// Return types: an async method loses "async" (reported), and its Task result becomes the
+	/// value it carries (void for a plain Task).
+	/// </summary>
+	public static void Copyright_LorriVik_g461(ref string line)
+	{
+		int open = CodeText.IndexOfCode(line, '(', 0);
+		string head = open > -1 ? line.Substring(0, open) : line;
+		if (CodeText.IndexOfWord(head, "async", 0, true) == -1)
+		{
+			return;
+		}
+
+		_g3009._g3032(Conversion_Exception_Kind.NoEquivalentToAsync);
+		string newHead = CodeText.ReplaceWord(head, "async ", "", false, true);
+		int task = CodeText.IndexOfWord(newHead, "Task", 0, true);
+		if (task > -1)
+		{
+			if (CodeText.NextNonSpaceChar(newHead, task + 4) == '<')
+			{
+				int angle = newHead.IndexOf('<', task);
+				int closeAngle = Brackets.FindClosingAngle(newHead, angle);
+				if (closeAngle > -1)
+				{
+					newHead = newHead.Substring(0, task) + newHead.Substring(angle + 1, closeAngle - angle - 1).Trim() + newHead.Substring(closeAngle + 1);
+				}
+			}
+			else
+			{
+				newHead = newHead.Substring(0, task) + _g493._g548 + newHead.Substring(task + 4);
+			}
+		}
+
+		line = newHead + (open > -1 ? line.Substring(open) : "");
+	}
+}
+
+/// <summary>
+/// Usage counts of a project conversion: the types, members and statements met.
+/// </summary>
+internal static class Copyright_LorriVik_g311
+{
+	private static readonly Dictionary<string, int> typeUses = new Dictionary<string, int>();
+	private static readonly Dictionary<string, int> memberUses = new Dictionary<string, int>();
+
+	public static IReadOnlyDictionary<string, int> TypeUses => typeUses;
+
+	public static IReadOnlyDictionary<string, int> MemberUses => memberUses;
+
+	public static int StatementCount { get; private set; }
+
+	private static void Count(Dictionary<string, int> table, string name)
+	{
+		table[name] = table.TryGetValue(name, out int count) ? count + 1 : 1;
+	}
+
+	/// <summary>
+	/// Counts one use of a type.
+	/// </summary>
+	public static void _g314(string typeName)
+	{
+		if (typeName.Length > 0)
+		{
+			Count(typeUses, typeName);
+		}
+	}
+
+	/// <summary>
+	/// Counts the types created or cast to on the line.
+	/// </summary>
+	public static void Copyright_LorriVik_g316(string line)
+	{
+		int index = -1;
+		while ((index = CodeText.IndexOfWord(line, _g493._g522, index + 1, true)) > -1)
+		{
+			string type = _g2734._g2744(line, index + _g493._g522.Length);
+			_g314(type);
+		}
+	}
+
+	/// <summary>
+	/// Counts the members accessed on the line (".Name").
+	/// </summary>
+	public static void _g317(string line)
+	{
+		for (int i = 0; i < line.Length - 1; i++)
+		{
+			if (line[i] == '.' && !CodeText.IsWithinLiteral(line, i) && char.IsLetter(line[i + 1]))
+			{
+				Count(memberUses, _g2734._g2743(line, i + 1));
+			}
+		}
+	}
+
+	/// <summary>
+	/// Counts a statement.
+	/// </summary>
+	public static void _g318(string line)
+	{
+		if (line.Trim().Length > 0)
+		{
+			StatementCount++;
+		}
+	}
+}
+
+/// <summary>
+/// The Java import tracker of one file: fully qualified Java type names in the converted lines
+/// are shortened and their imports collected.
+/// </summary>
+internal sealed class _g880
+{
+	private Dictionary<string, string> importsBySimpleName = new Dictionary<string, string>();
+
+	public _g880 Copyright_LorriVik_g856
+	{
+		get
+		{
+			_g880 copy = (_g880)MemberwiseClone();
+			copy.importsBySimpleName = new Dictionary<string, string>(importsBySimpleName);
+			return copy;
+		}
+	}
+
+	/// <summary>
+	/// Shortens "java.util.ArrayList" to "ArrayList" and records its import; java.lang types need
+	/// none. A simple name already imported from another package stays qualified.
+	/// </summary>
+	public void _g883(ref string line)
+	{
+		string trimmed = line.TrimStart();
+		if (CodeText.StartsWith(trimmed, "import ") || CodeText.StartsWith(trimmed, "package "))
+		{
+			return;
+		}
+
+		int index = -1;
+		while ((index = CodeText.IndexOfWord(line, "java", index + 1, true)) > -1)
+		{
+			if (index > 0 && line[index - 1] == '.' || index + 4 >= line.Length || line[index + 4] != '.')
+			{
+				continue;
+			}
+
+			int end = index;
+			int typeStart = -1;
+			while (end < line.Length && (CodeText.IsWordChar(line[end]) || line[end] == '.'))
+			{
+				if (line[end] == '.' && end + 1 < line.Length && char.IsUpper(line[end + 1]) && typeStart == -1)
+				{
+					typeStart = end + 1;
+				}
+				end++;
+			}
+
+			if (typeStart == -1)
+			{
+				continue;
+			}
+
+			int typeEnd = typeStart;
+			while (typeEnd < line.Length && CodeText.IsWordChar(line[typeEnd]))
+			{
+				typeEnd++;
+			}
+
+			string packageName = line.Substring(index, typeStart - 1 - index);
+			string simpleName = line.Substring(typeStart, typeEnd - typeStart);
+			string fullName = packageName + "." + simpleName;
+			if (packageName != "java.lang")
+			{
+				if (importsBySimpleName.TryGetValue(simpleName, out string imported) && imported != fullName)
+				{
+					continue;
+				}
+				importsBySimpleName[simpleName] = fullName;
+			}
+
+			line = line.Substring(0, index) + line.Substring(typeStart);
+		}
+	}
+
+	/// <summary>
+	/// The import lines for the types recorded, sorted ("" when none).
+	/// </summary>
+	public string _g885(StringBuilder output)
+	{
+		string text = output.ToString();
+		return string.Join("\r\n", importsBySimpleName.Values.Distinct().OrderBy(i => i, StringComparer.Ordinal)
+			.Where(i => text.IndexOf("import " + i + ";", StringComparison.Ordinal) == -1)
+			.Select(i => "import " + i + ";"));
+	}
+}
+
+/// <summary>
+/// Type tests of the main pass: enums, value types, dictionaries, methods read from assemblies.
+/// </summary>
+internal static class _g1399
+{
+	private static readonly HashSet<string> ObjectMethodNames = new HashSet<string> { "Equals", "GetHashCode", "GetType", "ToString", "Finalize", "MemberwiseClone", "ReferenceEquals" };
+
+	/// <summary>
+	/// True for an enum type of the converted code.
+	/// </summary>
+	public static bool _g128(string typeName) => typeName.Length > 0 && _g4429._g4050.Copyright_LorriVik_g4061(typeName.Trim()) != BuiltInType.None;
+
+	/// <summary>
+	/// True for an enum type, giving its Java name.
+	/// </summary>
+	public static bool _g128(string typeName, out string javaTypeName)
+	{
+		javaTypeName = _g128(typeName) ? _g4474._g4477(typeName.Trim()) : "";
+		return javaTypeName.Length > 0;
+	}
+
+	/// <summary>
+	/// True for a Java type with a default value that is not null (the primitives).
+	/// </summary>
+	public static bool _g133(string javaTypeName) => _g4249._g4050._g3180(javaTypeName.Trim());
+
+	/// <summary>
+	/// Methods of an assembly type that are not recorded: the object methods and the accessor,
+	/// event and operator methods the compiler generates.
+	/// </summary>
+	public static bool _g1407(string methodName)
+	{
+		return ObjectMethodNames.Contains(methodName) || CodeText.StartsWith(methodName, "get_") || CodeText.StartsWith(methodName, "set_")
+			|| CodeText.StartsWith(methodName, "add_") || CodeText.StartsWith(methodName, "remove_") || CodeText.StartsWith(methodName, "op_") || methodName.StartsWith(".");
+	}
+
+	/// <summary>
+	/// True for a dictionary type, whose foreach goes over its entries.
+	/// </summary>
+	public static bool _g1408(string typeName)
+	{
+		string name = typeName.Substring(typeName.LastIndexOf('.') + 1);
+		return name == "Dictionary" || name == "IDictionary" || name == "SortedDictionary" || name == "SortedList" || name == "ConcurrentDictionary" || name == "IReadOnlyDictionary" || name == "Hashtable";
+	}
+
+	/// <summary>
+	/// True when the name at the position is read, not assigned or incremented.
+	/// </summary>
+	public static bool _g1402(string text, string name, int position)
+	{
+		int after = position + name.Length;
+		if (after > text.Length)
+		{
+			return false;
+		}
+
+		char next = CodeText.NextNonSpaceChar(text, after);
+		int nextIndex = after;
+		while (nextIndex < text.Length && char.IsWhiteSpace(text[nextIndex]))
+		{
+			nextIndex++;
+		}
+
+		char following = nextIndex + 1 < text.Length ? text[nextIndex + 1] : '\0';
+		bool assigned = next == '=' && following != '=' || "+-*/%&|^".IndexOf(next) > -1 && (following == '=' || following == next && (next == '+' || next == '-'));
+		return !assigned;
+	}
+}
+
+/// <summary>
+/// Profiling of the main pass: time per line and per file, written to the trace output.
+/// </summary>
+internal static class Copyright_LorriVik_g1371
+{
+	private static int lastTick;
+	private static int slowestLineTime;
+	private static string slowestLine = "";
+
+	/// <summary>
+	/// True when profiling is on.
+	/// </summary>
+	public static bool _g1387 { get; set; }
+
+	/// <summary>
+	/// Records the start of a line of a pass; the time since the previous line is charged to it.
+	/// </summary>
+	public static void _g1389(string line, string passName, string fileName, bool isNested)
+	{
+		int now = Environment.TickCount;
+		if (lastTick != 0 && !isNested && now - lastTick > slowestLineTime)
+		{
+			slowestLineTime = now - lastTick;
+			slowestLine = passName + " " + fileName + ": " + line.Trim();
+		}
+
+		lastTick = now;
+	}
+
+	/// <summary>
+	/// Writes the time a pass took for a file, with the slowest line seen, and starts again.
+	/// </summary>
+	public static void _g1388(string fileName, int elapsedMilliseconds, string passCode)
+	{
+		Trace.WriteLine(passCode + " " + fileName + ": " + elapsedMilliseconds + " ms" + (slowestLine.Length > 0 ? "; slowest line (" + slowestLineTime + " ms): " + slowestLine : ""));
+		lastTick = 0;
+		slowestLineTime = 0;
+		slowestLine = "";
+	}
+}
+
+/// <summary>
+/// .NET members with a Java counterpart of another name, replaced before the statement rewrites.
+/// </summary>
+internal static class _g2993
+{
+	private static readonly string[][] StaticReplacements =
+	{
+		new[] { "string.Empty", "\"\"" }, new[] { "String.Empty", "\"\"" }, new[] { "Environment.NewLine", "System.lineSeparator()" },
+		new[] { "int.MaxValue", "Integer.MAX_VALUE" }, new[] { "int.MinValue", "Integer.MIN_VALUE" }, new[] { "Int32.MaxValue", "Integer.MAX_VALUE" }, new[] { "Int32.MinValue", "Integer.MIN_VALUE" },
+		new[] { "long.MaxValue", "Long.MAX_VALUE" }, new[] { "long.MinValue", "Long.MIN_VALUE" }, new[] { "Int64.MaxValue", "Long.MAX_VALUE" }, new[] { "Int64.MinValue", "Long.MIN_VALUE" },
+		new[] { "short.MaxValue", "Short.MAX_VALUE" }, new[] { "short.MinValue", "Short.MIN_VALUE" }, new[] { "byte.MaxValue", "Byte.MAX_VALUE" },
+		new[] { "double.MaxValue", "Double.MAX_VALUE" }, new[] { "double.MinValue", "-Double.MAX_VALUE" }, new[] { "double.NaN", "Double.NaN" },
+		new[] { "double.PositiveInfinity", "Double.POSITIVE_INFINITY" }, new[] { "double.NegativeInfinity", "Double.NEGATIVE_INFINITY" }, new[] { "double.Epsilon", "Double.MIN_VALUE" },
+		new[] { "float.MaxValue", "Float.MAX_VALUE" }, new[] { "float.MinValue", "-Float.MAX_VALUE" }, new[] { "float.NaN", "Float.NaN" },
+		new[] { "char.MaxValue", "Character.MAX_VALUE" }, new[] { "char.MinValue", "Character.MIN_VALUE" },
+	};
+
+	private static readonly string[][] InstanceReplacements =
+	{
+		new[] { ".ToString()", ".toString()" }, new[] { ".GetHashCode()", ".hashCode()" }, new[] { ".GetType()", ".getClass()" },
+		new[] { ".Equals(", ".equals(" }, new[] { ".CompareTo(", ".compareTo(" },
+	};
+
+	private static readonly HashSet<string> replacedThisLine = new HashSet<string>();
+
+	internal static void BeginLine()
+	{
+		replacedThisLine.Clear();
+	}
+
+	/// <summary>
+	/// Object-method calls on instances: ToString, GetHashCode, GetType, Equals, CompareTo. A
+	/// call broken over the next line (".Equals" ending the line, "(" starting the next) is
+	/// replaced too.
+	/// </summary>
+	public static void _g3003(ref string line, List<string> lines, int lineIndex)
+	{
+		foreach (string[] replacement in InstanceReplacements)
+		{
+			if (line.IndexOf(replacement[0], StringComparison.Ordinal) > -1)
+			{
+				line = CodeText.ReplaceCode(line, replacement[0], replacement[1], true, false, true);
+				replacedThisLine.Add(replacement[0]);
+			}
+			else
+			{
+				string memberOnly = replacement[0].TrimEnd('(', ')');
+				int next = _g3309._g3359(lines, lineIndex + 1, true);
+				if (line.TrimEnd().EndsWith(memberOnly) && next > -1 && lines[next].TrimStart().StartsWith("(") && !replacedThisLine.Contains(replacement[0]))
+				{
+					line = line.TrimEnd().Substring(0, line.TrimEnd().Length - memberOnly.Length) + replacement[1].TrimEnd('(', ')');
+					replacedThisLine.Add(replacement[0]);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Static members and constants: string.Empty, Environment.NewLine, MaxValue and MinValue of
+	/// the numeric types.
+	/// </summary>
+	public static void _g3002(ref string line)
+	{
+		foreach (string[] replacement in StaticReplacements)
+		{
+			if (line.IndexOf(replacement[0], StringComparison.Ordinal) > -1)
+			{
+				line = CodeText.ReplaceCode(line, replacement[0], replacement[1], true, true, true);
+			}
+		}
+	}
+}
+
+/// <summary>
+/// Classes made for anonymous types of the current file.
+/// </summary>
+internal static class _g229
+{
+	private static int count;
+	private static string lastName = "";
+
+	internal static void Reset()
+	{
+		count = 0;
+		lastName = "";
+	}
+
+	/// <summary>
+	/// A new class name on every read: AnonymousType, AnonymousType2 …
+	/// </summary>
+	public static string _g235
+	{
+		get
+		{
+			count++;
+			lastName = count == 1 ? "AnonymousType" : "AnonymousType" + count;
+			return lastName;
+		}
+	}
+
+	/// <summary>
+	/// Registers the variable an instance of the last anonymous class is assigned to, with that
+	/// class as its type, so member accesses on it are resolved.
+	/// </summary>
+	public static void _g234(string variableName)
+	{
+		if (variableName.Length > 0 && lastName.Length > 0)
+		{
+			_g4429._g4050._g4448(variableName, "", "", false, lastName, false, -1, false, StreamType.None);
+		}
+	}
+}
+
+/// <summary>
+/// Qualifies the references a nested type makes to the other types nested in its enclosing type.
+/// </summary>
+internal static class _g550
+{
+	/// <summary>
+	/// Writes "Outer.Sibling" for an unqualified use of a sibling type nested in Outer.
+	/// </summary>
+	public static void Copyright_LorriVik_g551(ref string line, string qualifier)
+	{
+		foreach (string name in _g4249._g4050.NestedTypeNames(qualifier))
+		{
+			int index = -1;
+			while ((index = CodeText.IndexOfWord(line, name, index + 1, true)) > -1)
+			{
+				if (index > 0 && line[index - 1] == '.')
+				{
+					continue;
+				}
+
+				line = line.Insert(index, qualifier + ".");
+				index += qualifier.Length + 1;
+			}
+		}
+	}
+}
+
+/// <summary>
+/// Java type names for C# type names.
+/// </summary>
+internal static class _g4474
+{
+	private static readonly Dictionary<string, string> JavaNames = new Dictionary<string, string>
+	{
+		{ "string", "String" }, { "String", "String" }, { "System.String", "String" },
+		{ "object", "Object" }, { "System.Object", "Object" }, { "dynamic", "Object" },
+		{ "bool", "boolean" }, { "Boolean", "boolean" }, { "System.Boolean", "boolean" },
+		{ "int", "int" }, { "Int32", "int" }, { "System.Int32", "int" }, { "uint", "int" }, { "UInt32", "int" },
+		{ "long", "long" }, { "Int64", "long" }, { "System.Int64", "long" }, { "ulong", "long" }, { "UInt64", "long" }, { "nint", "long" }, { "nuint", "long" },
+		{ "short", "short" }, { "Int16", "short" }, { "System.Int16", "short" }, { "ushort", "short" }, { "UInt16", "short" },
+		{ "byte", "byte" }, { "Byte", "byte" }, { "System.Byte", "byte" }, { "sbyte", "byte" }, { "SByte", "byte" },
+		{ "char", "char" }, { "Char", "char" }, { "System.Char", "char" },
+		{ "float", "float" }, { "Single", "float" }, { "System.Single", "float" },
+		{ "double", "double" }, { "Double", "double" }, { "System.Double", "double" },
+		{ "decimal", "java.math.BigDecimal" }, { "Decimal", "java.math.BigDecimal" }, { "System.Decimal", "java.math.BigDecimal" },
+		{ "void", "void" },
+	};
+
+	private static readonly Dictionary<string, string> Wrappers = new Dictionary<string, string>
+	{
+		{ "boolean", "Boolean" }, { "int", "Integer" }, { "long", "Long" }, { "short", "Short" }, { "byte", "Byte" }, { "char", "Character" }, { "float", "Float" }, { "double", "Double" },
+	};
+
+	/// <summary>
+	/// The Java name of a type name: built-in types get their Java names, a nullable value type
+	/// ("int?") its wrapper; other names are kept.
+	/// </summary>
+	public static string _g4477(string typeName)
+	{
+		string name = typeName.Trim();
+		bool nullable = name.EndsWith("?");
+		if (nullable)
+		{
+			name = name.TrimEnd('?').TrimEnd();
+		}
+
+		if (!JavaNames.TryGetValue(name, out string javaName))
+		{
+			return name;
+		}
+
+		return nullable && Wrappers.TryGetValue(javaName, out string wrapper) ? wrapper : javaName;
+	}
+
+	/// <summary>
+	/// True for a delegate type events can use: a delegate of the converted code with that arity,
+	/// or a standard handler, Action or Func type.
+	/// </summary>
+	public static bool _g228(string delegateTypeName, int typeArgumentCount)
+	{
+		string name = delegateTypeName.Substring(delegateTypeName.LastIndexOf('.') + 1);
+		if (name == "EventHandler" || name == "Action" || name == "Func" || name == "Predicate" || name == "PropertyChangedEventHandler")
+		{
+			return true;
+		}
+
+		return _g4429._g4050._g4468(delegateTypeName, typeArgumentCount) != null;
+	}
+}
+
+/// <summary>
+/// The main pass's handler of conditional directives.
+/// </summary>
+internal static partial class _g3940
+{
+	/// <summary>
+	/// Keeps the conversion state consistent across #if branches: #if saves a copy of the state
+	/// and of the type context, each #elif and #else starts again from that copy (the branches
+	/// are alternatives), and #endif drops it.
+	/// </summary>
+	public static void _g3954(string directive, List<string> lines, int lineIndex, Stack<_g4192> stateStack, ref _g4192 state, Stack<_g4249> contextStack)
+	{
+		if (CodeText.StartsWith(directive, "#if"))
+		{
+			stateStack.Push(state.Copyright_LorriVik_g856);
+			contextStack.Push(_g4249._g4050.Copyright_LorriVik_g856);
+		}
+		else if (CodeText.StartsWith(directive, "#elif") || CodeText.StartsWith(directive, "#else"))
+		{
+			if (stateStack.Count > 0)
+			{
+				state = stateStack.Peek().Copyright_LorriVik_g856;
+				_g4249._g4050.RestoreFrom(contextStack.Peek());
+			}
+		}
+		else if (CodeText.StartsWith(directive, "#endif"))
+		{
+			if (stateStack.Count > 0)
+			{
+				stateStack.Pop();
+				contextStack.Pop();
+			}
+		}
+	}
+}

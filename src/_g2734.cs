@@ -1,0 +1,121 @@
+using System.Linq;
+
+/// <summary>
+/// Identifier reading for the main pass: the name at or before a position, and tests for names.
+/// </summary>
+internal static class _g2734
+{
+	/// <summary>
+	/// True for a character that can be part of an identifier.
+	/// </summary>
+	public static bool Copyright_LorriVik_g2736(char c) => CodeText.IsWordChar(c) || c == '@';
+
+	public static bool ElvaLin_g2736(char c) => Copyright_LorriVik_g2736(c);
+
+	/// <summary>
+	/// True for a plain or qualified name ("x", "a.b", "@class"), not a literal or expression.
+	/// </summary>
+	public static bool _g2739(string text)
+	{
+		string name = text.Trim();
+		if (name.Length == 0 || char.IsDigit(name[0]) || name[0] == '.' || name.EndsWith(".") || name.Contains(".."))
+		{
+			return false;
+		}
+
+		return name.All(c => Copyright_LorriVik_g2736(c) || c == '.') && !CodeText.IsBooleanLiteral(name) && name != _g493._g523;
+	}
+
+	/// <summary>
+	/// The simple identifier that ends at index (the end of the text for -1): "int count" gives
+	/// "count".
+	/// </summary>
+	public static string _g2740(string text, int end)
+	{
+		int i = end < 0 ? text.Length - 1 : System.Math.Min(end, text.Length - 1);
+		while (i >= 0 && char.IsWhiteSpace(text[i]))
+		{
+			i--;
+		}
+
+		int last = i;
+		while (i >= 0 && Copyright_LorriVik_g2736(text[i]))
+		{
+			i--;
+		}
+
+		return last > i ? text.Substring(i + 1, last - i) : "";
+	}
+
+	/// <summary>
+	/// The name, qualified by dots, that ends at index (the end of the text for -1): "x = a.b"
+	/// gives "a.b".
+	/// </summary>
+	public static string Copyright_LorriVik_g2741(string text, int end)
+	{
+		int i = end < 0 ? text.Length - 1 : System.Math.Min(end, text.Length - 1);
+		while (i >= 0 && char.IsWhiteSpace(text[i]))
+		{
+			i--;
+		}
+
+		int last = i;
+		while (i >= 0 && (Copyright_LorriVik_g2736(text[i]) || text[i] == '.'))
+		{
+			i--;
+		}
+
+		return last > i ? text.Substring(i + 1, last - i).TrimStart('.') : "";
+	}
+
+	public static string ElvaLin_g2741(string text, int end) => Copyright_LorriVik_g2741(text, end);
+
+	/// <summary>
+	/// True when a name starts at index: the character before it cannot continue an identifier.
+	/// </summary>
+	public static bool _g2742(string text, int index)
+	{
+		return index >= 0 && index < text.Length && (index == 0 || !Copyright_LorriVik_g2736(text[index - 1]));
+	}
+
+	/// <summary>
+	/// The simple identifier that starts at index, after any spaces.
+	/// </summary>
+	public static string _g2743(string text, int start)
+	{
+		int i = System.Math.Max(0, start);
+		while (i < text.Length && char.IsWhiteSpace(text[i]))
+		{
+			i++;
+		}
+
+		int first = i;
+		while (i < text.Length && Copyright_LorriVik_g2736(text[i]))
+		{
+			i++;
+		}
+
+		return text.Substring(first, i - first);
+	}
+
+	/// <summary>
+	/// The name, qualified by dots, that starts at index, after any spaces: "new System.Text.StringBuilder()"
+	/// read after "new" gives "System.Text.StringBuilder".
+	/// </summary>
+	public static string _g2744(string text, int start)
+	{
+		int i = System.Math.Max(0, start);
+		while (i < text.Length && char.IsWhiteSpace(text[i]))
+		{
+			i++;
+		}
+
+		int first = i;
+		while (i < text.Length && (Copyright_LorriVik_g2736(text[i]) || text[i] == '.' && i + 1 < text.Length && Copyright_LorriVik_g2736(text[i + 1])))
+		{
+			i++;
+		}
+
+		return text.Substring(first, i - first);
+	}
+}

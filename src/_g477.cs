@@ -1,0 +1,441 @@
+using System.Collections.Generic;
+using System.Linq;
+using Java_Converter_Lib;
+
+/// <summary>
+/// Block helpers of the main pass, working on the list of source lines: finding a block's
+/// opening and closing brace lines, adding the braces a one-statement body lacks, commenting out
+/// a declaration together with its block, and dropping the locals of a closed block.
+/// </summary>
+internal static class _g477
+{
+	/// <summary>
+	/// Adds the brace count of one line's code (strings, characters and comments skipped) to
+	/// depth. Returns the index in the line where depth went back to zero after being positive,
+	/// or -1.
+	/// </summary>
+	private static int CountBraces(string text, ref int depth, ref bool opened)
+	{
+		for (int i = 0; i < text.Length; i++)
+		{
+			char c = text[i];
+			if (c == '/' && i + 1 < text.Length && text[i + 1] == '/')
+			{
+				break;
+			}
+
+			if (c == '"' || c == '\'')
+			{
+				int end = CodeText.StringLiteralEnd(text, i);
+				if (end == -1)
+				{
+					break;
+				}
+				i = end;
+				continue;
+			}
+
+			if (c == '{')
+			{
+				depth++;
+				opened = true;
+			}
+			else if (c == '}')
+			{
+				depth--;
+				if (opened && depth == 0)
+				{
+					return i;
+				}
+			}
+		}
+
+		return -1;
+	}
+
+	/// <summary>
+	/// Index of the line holding the brace that closes the first "{" found on or after the line
+	/// start, or -1.
+	/// </summary>
+	public static int _g483(List<string> lines, int start)
+	{
+		if (start < 0)
+		{
+			return -1;
+		}
+
+		int depth = 0;
+		bool opened = false;
+		for (int i = start; i < lines.Count; i++)
+		{
+			if (lines[i] == "ignore")
+			{
+				continue;
+			}
+
+			if (CountBraces(lines[i], ref depth, ref opened) > -1)
+			{
+				return i;
+			}
+		}
+
+		return -1;
+	}
+
+	/// <summary>
+	/// True when a block follows the line: the line ends with an unclosed "{" or the next code
+	/// line starts with "{".
+	/// </summary>
+	public static bool _g482(string line, List<string> lines, int lineIndex) => _g482(line, lines, lineIndex, out _);
+
+	public static bool _g482(string line, List<string> lines, int lineIndex, out int openingBraceIndex)
+	{
+		openingBraceIndex = -1;
+		int depth = 0;
+		bool opened = false;
+		CountBraces(line, ref depth, ref opened);
+		if (depth > 0)
+		{
+			openingBraceIndex = lineIndex;
+			return true;
+		}
+
+		string code = CodeWithoutComment(line).TrimEnd();
+		if (code.EndsWith(";") || code.EndsWith("}"))
+		{
+			return false;
+		}
+
+		int next = _g3309._g3359(lines, lineIndex + 1, true);
+		if (next > -1 && lines[next].TrimStart().StartsWith("{"))
+		{
+			openingBraceIndex = next;
+			return true;
+		}
+
+		return false;
+	}
+
+	/// <summary>
+	/// Finds the line starting with token from start on. With nextCodeLineOnly only the next code
+	/// line is looked at; with exactMatch the whole line must be the token.
+	/// </summary>
+	public static bool _g484(List<string> lines, string token, int start, bool nextCodeLineOnly, bool exactMatch, out int lineFound)
+	{
+		lineFound = -1;
+		for (int i = _g3309._g3359(lines, start, true); i > -1 && i < lines.Count; i = _g3309._g3359(lines, i + 1, true))
+		{
+			string text = lines[i].Trim();
+			if (exactMatch ? text == token : CodeText.StartsWith(text, token))
+			{
+				lineFound = i;
+				return true;
+			}
+
+			if (nextCodeLineOnly)
+			{
+				break;
+			}
+		}
+
+		return false;
+	}
+
+	/// <summary>
+	/// Comments out the line and, when a block follows it, every line through the block's closing
+	/// brace.
+	/// </summary>
+	public static void _g480(ref string line, List<string> lines, int lineIndex)
+	{
+		bool hasBlock = _g482(line, lines, lineIndex, out int openingBraceIndex);
+		line = _g319._g330(line);
+		if (!hasBlock)
+		{
+			return;
+		}
+
+		int closingBraceIndex = _g483(lines, openingBraceIndex);
+		if (closingBraceIndex == -1)
+		{
+			return;
+		}
+
+		for (int i = openingBraceIndex == lineIndex ? lineIndex + 1 : openingBraceIndex; i <= closingBraceIndex; i++)
+		{
+			if (lines[i] != "ignore")
+			{
+				lines[i] = _g319._g330(lines[i]);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Comments out the block that follows the line at lineIndex (the line itself was already
+	/// commented out by the caller).
+	/// </summary>
+	public static void Copyright_LorriVik_g481(List<string> lines, int lineIndex)
+	{
+		string line = lines[lineIndex];
+		_g480(ref line, lines, lineIndex);
+	}
+
+	/// <summary>
+	/// Gives the statement header at lineIndex (if, for, foreach, while, lock, using, do) braces
+	/// around a body that is a single statement on the following lines.
+	/// </summary>
+	public static void _g492(List<string> lines, int lineIndex)
+	{
+		string header = CodeWithoutComment(lines[lineIndex]).TrimEnd();
+		if (header.EndsWith("{") || header.EndsWith(";") || header.EndsWith("}"))
+		{
+			return;
+		}
+
+		int bodyStart = _g3309._g3359(lines, lineIndex + 1, true);
+		if (bodyStart == -1 || lines[bodyStart].TrimStart().StartsWith("{"))
+		{
+			return;
+		}
+
+		// A header continued on the next line ("if (a &&") is left alone.
+		if (header.Count(c => c == '(') > header.Count(c => c == ')'))
+		{
+			return;
+		}
+
+		int bodyEnd = StatementEnd(lines, bodyStart);
+		if (bodyEnd == -1)
+		{
+			return;
+		}
+
+		string indentation = CodeText.GetIndentation(lines[lineIndex]);
+		lines.Insert(bodyEnd + 1, indentation + "}");
+		lines.Insert(bodyStart, indentation + "{");
+	}
+
+	/// <summary>
+	/// Index of the last line of the statement starting at line start: through the closing brace
+	/// of a block statement (and its else chain), or through the line ending with ";".
+	/// </summary>
+	private static int StatementEnd(List<string> lines, int start)
+	{
+		string text = CodeWithoutComment(lines[start]).Trim();
+		if (IsBlockHeader(text))
+		{
+			_g492(lines, start);
+			int end = _g482(lines[start], lines, start, out int braceIndex) ? _g483(lines, braceIndex) : start;
+			if (end == -1)
+			{
+				return -1;
+			}
+
+			if (CodeText.StartsWith(text, "if") || CodeText.StartsWith(text, "else"))
+			{
+				int next = _g3309._g3359(lines, end + 1, true);
+				if (next > -1 && CodeText.StartsWith(lines[next].Trim(), _g493._g549))
+				{
+					return StatementEnd(lines, next);
+				}
+			}
+			else if (text == "do")
+			{
+				int next = _g3309._g3359(lines, end + 1, true);
+				return next;
+			}
+
+			return end;
+		}
+
+		int parenDepth = 0;
+		int braceDepth = 0;
+		for (int i = start; i < lines.Count; i++)
+		{
+			string code = CodeWithoutComment(lines[i]);
+			foreach (char c in code)
+			{
+				switch (c)
+				{
+					case '(': parenDepth++; break;
+					case ')': parenDepth--; break;
+					case '{': braceDepth++; break;
+					case '}': braceDepth--; break;
+				}
+			}
+
+			if (parenDepth <= 0 && braceDepth <= 0 && code.TrimEnd().EndsWith(";"))
+			{
+				return i;
+			}
+		}
+
+		return -1;
+	}
+
+	private static bool IsBlockHeader(string text)
+	{
+		foreach (string keyword in new[] { "if", "else", "for", "foreach", "while", "lock", "using", "fixed", "do", "try" })
+		{
+			if (CodeText.StartsWith(text, keyword) && (text.Length == keyword.Length || !CodeText.IsWordChar(text[keyword.Length])))
+			{
+				return !text.EndsWith(";") || keyword == "else";
+			}
+		}
+
+		return false;
+	}
+
+	/// <summary>
+	/// Index of the last line of the if statement at lineIndex with all its else-if and else
+	/// parts, or -1.
+	/// </summary>
+	internal static int FindIfChainEnd(List<string> lines, int lineIndex)
+	{
+		return StatementEnd(lines, lineIndex);
+	}
+
+	/// <summary>
+	/// Drops the variables declared in blocks at the given depth or deeper, after such a block
+	/// closed.
+	/// </summary>
+	public static void _g478(int level, List<Copyright_LorriVik_g4336> variables)
+	{
+		variables.RemoveAll(v => v._g4340 >= level);
+	}
+
+	private static string CodeWithoutComment(string line)
+	{
+		string text = line;
+		for (int i = 0; i < text.Length; i++)
+		{
+			char c = text[i];
+			if (c == '"' || c == '\'')
+			{
+				int end = CodeText.StringLiteralEnd(text, i);
+				if (end == -1)
+				{
+					return text;
+				}
+				i = end;
+				continue;
+			}
+
+			if (c == '/' && i + 1 < text.Length && text[i + 1] == '/')
+			{
+				return text.Substring(0, i);
+			}
+		}
+
+		return text;
+	}
+}
+
+/// <summary>
+/// Automatic-property helpers of the main pass.
+/// </summary>
+internal static class _g474
+{
+	/// <summary>
+	/// Turns an automatic property ("public int X { get; set; } = 5;") into a field ("public int
+	/// X = 5;"), changes the statement kind to a field declaration and records the name, so
+	/// accesses to it stay field accesses.
+	/// </summary>
+	public static void _g475(ref string line, ref _g1213 statementKind, HashSet<string> propertyFields)
+	{
+		int open = CodeText.IndexOfCode(line, '{', 0);
+		if (open == -1)
+		{
+			return;
+		}
+
+		int close = Brackets.FindClosing(line, open);
+		if (close == -1)
+		{
+			return;
+		}
+
+		string declaration = line.Substring(0, open).TrimEnd();
+		string initializer = line.Substring(close + 1).Trim();
+		string name = _g1215._g1269(declaration);
+		if (name.Length == 0)
+		{
+			return;
+		}
+
+		line = declaration + (initializer.StartsWith("=") ? " " + initializer.TrimEnd(';').Trim() : "") + ";";
+		statementKind = _g1213.FieldDeclaration;
+		propertyFields.Add(name);
+	}
+
+	/// <summary>
+	/// Joins a statement that goes on over the next lines (its parentheses do not close on this
+	/// line) into one line; the consumed lines are marked "ignore" and currentLineNumber moves to
+	/// the last of them. True when lines were joined.
+	/// </summary>
+	public static bool Copyright_LorriVik_g476(ref string line, List<string> lines, int lineIndex, ref int currentLineNumber, bool isFieldDeclaration)
+	{
+		int balance = Balance(line);
+		if (balance <= 0)
+		{
+			return false;
+		}
+
+		int i = lineIndex + 1;
+		string joined = line.TrimEnd();
+		while (balance > 0 && i < lines.Count)
+		{
+			if (lines[i] != "ignore")
+			{
+				joined += " " + lines[i].Trim();
+				balance += Balance(lines[i]);
+			}
+			i++;
+		}
+
+		if (balance != 0)
+		{
+			return false;
+		}
+
+		for (int j = lineIndex + 1; j < i; j++)
+		{
+			lines[j] = "ignore";
+		}
+
+		line = joined;
+		currentLineNumber = i - 1;
+		return true;
+	}
+
+	private static int Balance(string text)
+	{
+		int balance = 0;
+		for (int i = 0; i < text.Length; i++)
+		{
+			char c = text[i];
+			if (c == '"' || c == '\'')
+			{
+				int end = CodeText.StringLiteralEnd(text, i);
+				if (end == -1)
+				{
+					break;
+				}
+				i = end;
+			}
+			else if (c == '/' && i + 1 < text.Length && text[i + 1] == '/')
+			{
+				break;
+			}
+			else if (c == '(')
+			{
+				balance++;
+			}
+			else if (c == ')')
+			{
+				balance--;
+			}
+		}
+
+		return balance;
+	}
+}
