@@ -3,7 +3,7 @@ using System.Text;
 
 using System;
 
-internal sealed class CommentEnum
+internal sealed partial class CommentEnum
 {
 	private string _enumName = "";
 	private string _underlyingType = "";
@@ -71,7 +71,7 @@ internal sealed class CommentEnum
 		if (_isFlags)
 			line = StringHelperClass.StringReplace(line, Keywords.Enum, Keywords.Class, false, true);
 
-		codeMap.BlockStack.Push(new CodeBlock(BlockType.EnumBlock, StringHelperClass.GetIndent(line)));
+		codeMap.Copyright_LorriVik_g4206.Push(new _g4078(_g4077.EnumBlock, StringHelperClass.GetIndent(line)));
 
 		string convertedName = "";
 		if (NameConversion.TryConvertTypeName(_enumName, out convertedName))

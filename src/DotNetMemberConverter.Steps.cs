@@ -3,13 +3,13 @@
 /// conversion of a member access that follows a rewritten expression.
 /// </summary>
 internal static partial class DotNetMemberConverter {
-    /// <summary>.NET type qualifiers of static members and constructors, with their Java types; DateTime and DayOfWeek depend on the date options.</summary>
+    /// <summary>
+    /// .NET type qualifiers of static members with their Java types (DateTime and DayOfWeek depend
+    /// on the date options). decimal is left to the Math step, which matches the .NET spellings.
+    /// </summary>
     private static readonly string[,] StaticTypeNames = {
         { "System.Guid.", "java.util.UUID." },
         { "Guid.", "java.util.UUID." },
-        { "System.Decimal.", "java.math.BigDecimal." },
-        { "Decimal.", "java.math.BigDecimal." },
-        { "decimal.", "java.math.BigDecimal." },
     };
 
     /// <summary>Static members of char and their Java forms.</summary>
@@ -86,7 +86,7 @@ internal static partial class DotNetMemberConverter {
     /// Maps the .NET type qualifiers of static members and constructors to their Java types, so the
     /// later steps can match the Java names: DateTime becomes java.time.LocalDateTime or
     /// java.util.Date by the date options (and DayOfWeek java.time.DayOfWeek), Guid
-    /// java.util.UUID and decimal java.math.BigDecimal.
+    /// java.util.UUID.
     /// </summary>
     private static void ConvertStaticTypeMembers(ref string code) {
         string dateType = Options.Current.UseJavaTime ? "java.time.LocalDateTime" : Options.Current.UseJavaUtilDate ? "java.util.Date" : "";
@@ -114,9 +114,10 @@ internal static partial class DotNetMemberConverter {
 
     /// <summary>
     /// Convert.ToString(x) becomes String.valueOf(x) and the Base64 members use java.util.Base64.
-    /// A Convert.ToX(x) call parses a string argument with the Java parse method, and casts any
-    /// other argument; ToBoolean of a number becomes a test against zero. A call with other
-    /// than one argument (as ToInt32(s, 16)) is left alone.
+    /// A Convert.ToX(x) call parses a string argument with the Java parse method and casts a
+    /// numeric one; ToBoolean of a number becomes a test against zero, a boolean becomes 1 or 0.
+    /// A call with an argument of unknown type, or with other than one argument (as
+    /// ToInt32(s, 16)), is left alone.
     /// </summary>
     private static void ConvertConvertClassMembers(ref string code) {
         code = CodeText.ReplaceWord(code, "System.Convert.", "Convert.", true, true);
@@ -143,6 +144,9 @@ internal static partial class DotNetMemberConverter {
                 string javaType = ConvertMethods[row, 1];
                 string parseMethod = ConvertMethods[row, 2];
                 ExpressionType argumentType = TypeInference.TypeOf(argument);
+                // An argument of unknown type could be a string or a number, so it is left alone.
+                if (argumentType == ExpressionType.None)
+                    continue;
                 string operand = ExpressionParser.NeedsParentheses(argument) ? "(" + argument + ")" : argument;
                 string replacement;
                 if (argumentType == ExpressionType.String && parseMethod.Length > 0)
@@ -151,6 +155,8 @@ internal static partial class DotNetMemberConverter {
                     replacement = operand + ".charAt(0)";
                 else if (javaType == "boolean")
                     replacement = argumentType == ExpressionType.Boolean ? argument : "(" + operand + " != 0)";
+                else if (argumentType == ExpressionType.Boolean)
+                    replacement = "(" + operand + " ? 1 : 0)";
                 else if (javaType == "java.math.BigDecimal")
                     replacement = "java.math.BigDecimal.valueOf(" + argument + ")";
                 else

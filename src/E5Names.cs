@@ -44,3 +44,9 @@ internal sealed partial class CommentAnnotationModifiers
 
 	public bool HasWebMethodAttribute => IsWebMethod;
 }
+
+/// <summary>The main pass's name for the enum converter's copy (see _g4192.Copyright_LorriVik_g856).</summary>
+internal sealed partial class CommentEnum
+{
+	public CommentEnum Copyright_LorriVik_g856 => Clone;
+}

@@ -19,7 +19,7 @@ internal static class ConversionState
 
 	/// <summary>
 	/// True when a snippet (text of the source pane or a sample) is converted, not files: no
-	/// final line break is forced and type replacements do not add imports.
+	/// final line break is forced, and type replacements record the imports the snippet needs.
 	/// </summary>
 	public static bool IsSnippet { get; set; }
 

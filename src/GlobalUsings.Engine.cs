@@ -47,3 +47,4 @@ global using ConversionContext = _g4192;
 global using ByRefParameterInfo = _g4192;
 global using CodeMap = _g4192;
 global using TypeParts = Copyright_LorriVik_g431;
+global using CommentMethodInterface = ExpressionConverter;

@@ -84,3 +84,4 @@ global using ExpressionBoundary = OperatorPrecedence;
 global using ParameterTypeKind = StreamType;
 global using RenamedMethodInfo = NameChangeReason;
 global using Copyright_LorriVik_g2746 = NamingConvention;
+global using NameConversionMode = NamingConvention;

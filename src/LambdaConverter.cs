@@ -44,7 +44,7 @@ internal static class LambdaConverter
     /// <param name="counter">Passed on to nested calls.</param>
     /// <param name="settings">The 'CodeBlockStatementsConverter' settings object (the fields to access are public).</param>
     /// <param name="output">Passed on to nested calls.</param>
-    public static void ExtractLambdas(ref string statement, List<string> lines, int lineIndex, ref int counter, CodeBlockStatementsConverter.Settings settings,
+    public static void ExtractLambdas(ref string statement, List<string> lines, int lineIndex, ref int counter, _g4192 settings,
         StringBuilder output)
     {
         // convert lambda methods
@@ -239,7 +239,7 @@ internal static class LambdaConverter
     /// <param name="output">The StringBuilder where the final statement(s) are written to.</param>
     /// <param name="settings">The 'CodeBlockStatementsConverter' settings object (the fields to access are public).</param>
     /// <returns>Whether any lambdas were placed back.</returns>
-    public static bool RestoreLambdas(ref string statement, StringBuilder output, CodeBlockStatementsConverter.Settings settings)
+    public static bool RestoreLambdas(ref string statement, StringBuilder output, _g4192 settings)
     {
         // the lambda lines, last token first
         Stack<List<string>> lambdaStack = null;
@@ -335,7 +335,7 @@ internal static class LambdaConverter
     /// </summary>
     /// <param name="lines">The lambda lines, which are replaced by the converted lines.</param>
     /// <param name="settings">The internal settings object (the fields to access are public).</param>
-    private static void ReconvertLambdaLines(List<string> lines, CodeBlockStatementsConverter.Settings settings)
+    private static void ReconvertLambdaLines(List<string> lines, _g4192 settings)
     {
         // Joins the stored lines with CRLF so the converter sees one block of text.
         string text = "";
@@ -351,7 +351,7 @@ internal static class LambdaConverter
         AnonymousTypeConverter.Reset();
 
         // convert
-        text = CodeBlockStatementsConverter.ConvertStatements(text, settings.InLambda, settings, true).TrimEnd();
+        text = _g4192.Copyright_LorriVik_g4216(text, settings.InLambda, settings, true).TrimEnd();
 
         lines.Clear();
         lines.AddRange(StringHelper.SplitLines(text));

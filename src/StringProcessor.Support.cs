@@ -19,11 +19,8 @@ internal static partial class StringProcessor
 		{ "ToUpper()", "toUpperCase()" },
 		{ "ToLower()", "toLowerCase()" },
 		{ "ToCharArray()", "toCharArray()" },
-		{ "Split(", "split(" },
 		{ "GetHashCode()", "hashCode()" },
 		{ "ToString()", "toString()" },
-		{ "Normalize()", "strip()" },
-		{ "Clone()", "toString()" },
 	};
 
 	/// <summary>

@@ -17,13 +17,10 @@ internal sealed class SymbolTable
 	/// <summary>Same as <see cref="Instance"/>.</summary>
 	public static SymbolTable Current => Instance;
 
-	/// <summary>
-	/// The project type of that name and generic arity, or null. The symbol carries the name as
-	/// written, since the table is keyed by it.
-	/// </summary>
+	/// <summary>The project type of that name and generic arity, with its full name, or null.</summary>
 	public TypeSymbol FindType(string name, int arity)
 	{
-		return _g4429._g4050._g3244(name, arity, out _) ? new TypeSymbol(name) : null;
+		return _g4429._g4050._g3244(name, arity, out _g4330 symbol) ? new TypeSymbol(symbol != null && !string.IsNullOrEmpty(symbol._g294) ? symbol._g294 : name) : null;
 	}
 
 	/// <summary>True when a project type of that name exists, with any arity.</summary>

@@ -61,7 +61,7 @@ internal static class TypeResolver
 	public static bool IsNonNullValue(string code)
 	{
 		string trimmed = ExpressionParser.StripParentheses(code);
-		return NumberHelper.IsNumericLiteral(trimmed) || CodeText.IsStringLiteral(trimmed) || CodeText.IsCharLiteral(trimmed) || CodeText.IsBooleanLiteral(trimmed) || (CodeText.MatchesAt(trimmed, 0, "new", false, true, true) && !ExpressionParser.NeedsParentheses("(" + trimmed + ")"));
+		return NumberHelper.IsNumericLiteral(trimmed) || CodeText.IsStringLiteral(trimmed) || CodeText.IsCharLiteral(trimmed) || CodeText.IsBooleanLiteral(trimmed) || (CodeText.MatchesAt(trimmed, 0, "new", false, true, true) && !ExpressionParser.NeedsParentheses(trimmed));
 	}
 
 	/// <summary>
@@ -203,23 +203,7 @@ internal static class TypeResolver
 	}
 
 	/// <summary>Splits a type name such as "List&lt;int&gt;[]" into name, type arguments and array part.</summary>
-	internal static void SplitTypeName(string type, out string typeName, out string typeArguments, out string arrayBrackets)
-	{
-		string rest = type.Trim();
-		int bracket = rest.Length;
-		while (bracket > 0 && rest[bracket - 1] == ']')
-		{
-			int open = rest.LastIndexOf('[', bracket - 1);
-			if (open == -1)
-				break;
-			bracket = open;
-		}
-		arrayBrackets = rest.Substring(bracket);
-		rest = rest.Substring(0, bracket);
-		int angle = rest.IndexOf('<');
-		typeArguments = angle > -1 ? rest.Substring(angle) : "";
-		typeName = angle > -1 ? rest.Substring(0, angle) : rest;
-	}
+	internal static void SplitTypeName(string type, out string typeName, out string typeArguments, out string arrayBrackets) => _g3309.Copyright_LorriVik_g3346(type.Trim(), out typeName, out typeArguments, out arrayBrackets);
 
 	private static bool IsCastType(string text)
 	{

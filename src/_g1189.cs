@@ -180,7 +180,7 @@ internal static class _g1189
 			char c = line[i];
 			if (c == '"' || c == '\'')
 			{
-				int end = CodeText.StringLiteralEnd(line, i);
+				int end = MainPassText.LiteralEnd(line, i);
 				if (end == -1)
 				{
 					result.Append(line.Substring(i));
@@ -328,7 +328,7 @@ internal static class _g1189
 				continue;
 			}
 
-			int end = CodeText.StringLiteralEnd(line, i);
+			int end = MainPassText.LiteralEnd(line, i);
 			if (end == -1 || i > 0 && line[i - 1] == '@')
 			{
 				result.Append(end == -1 ? line.Substring(i) : line.Substring(i, end - i + 1));

@@ -10,7 +10,7 @@ internal static class _g1215
 {
 	private static readonly string[] AccessModifiers = { "protected internal", "internal protected", "private protected", "public", "private", "protected", "internal" };
 
-	private static readonly string[] DeclarationModifiers = { "public", "private", "protected", "internal", "static", "readonly", "const", "volatile", "new", "abstract", "virtual", "override", "sealed", "extern", "unsafe", "partial", "async", "file", "required", "fixed" };
+	private static readonly string[] DeclarationModifiers = { "public", "private", "protected", "internal", "static", "readonly", "const", "volatile", "new", "abstract", "virtual", "override", "sealed", "extern", "unsafe", "partial", "async", "file", "required", "fixed", "implicit", "explicit" };
 
 	/// <summary>
 	/// Local variables declared in the statements seen so far (name to declared type), filled by
@@ -31,7 +31,7 @@ internal static class _g1215
 			char c = text[i];
 			if (c == '"' || c == '\'')
 			{
-				int end = CodeText.StringLiteralEnd(text, i);
+				int end = MainPassText.LiteralEnd(text, i);
 				if (end > i)
 				{
 					i = end;
@@ -189,6 +189,26 @@ internal static class _g1215
 		}
 
 		return rest.Substring(0, end);
+	}
+
+	/// <summary>
+	/// Index of the first character after the head that is not a space, or -1 at the end.
+	/// </summary>
+	private static int AfterHead(string text, string head)
+	{
+		int i = head.Length;
+		while (i < text.Length && char.IsWhiteSpace(text[i]))
+		{
+			i++;
+		}
+
+		return i < text.Length ? i : -1;
+	}
+
+	private static char CharAfterHead(string text, string head)
+	{
+		int i = AfterHead(text, head);
+		return i > -1 ? text[i] : '\0';
 	}
 
 	private static bool HasWord(string text, string word) => CodeText.IndexOfWord(text, word, 0, true) > -1;
@@ -470,7 +490,7 @@ internal static class _g1215
 			return _g1213.Other;
 		}
 
-		char next = text.Length > head.Length ? text[head.Length] : ';';
+		char next = CharAfterHead(text, head);
 		bool isMethod = next == '(' || next == '[' && CodeText.EndsWith(head, "this");
 		if (isMethod)
 		{
@@ -488,7 +508,7 @@ internal static class _g1215
 			return hasBody ? _g1213.MethodHeader : _g1213.AbstractMethodHeader;
 		}
 
-		if (next == '{' || hasOpeningBrace && next != '=' && next != ';')
+		if (next == '{' || hasOpeningBrace && next == '\0')
 		{
 			string body = text.Substring(head.Length);
 			if (CodeText.IndexOfCode(body, "get;", 0, false, true) > -1 || CodeText.IndexOfCode(body, "set;", 0, false, true) > -1 || CodeText.IndexOfCode(body, "init;", 0, false, true) > -1)
@@ -499,12 +519,12 @@ internal static class _g1215
 			return _g1213.MethodHeader;
 		}
 
-		if (next == '=' && CodeText.IndexOfCode(text, "=>", head.Length, false, true) == head.Length)
+		if (next == '=' && CodeText.IndexOfCode(text, "=>", head.Length, false, true) == AfterHead(text, head))
 		{
 			return _g1213.MethodHeader;
 		}
 
-		if ((next == '=' || next == ';') && rest.Count >= 2)
+		if ((next == '=' || next == ';' || next == ',' || next == '\0') && rest.Count >= 2)
 		{
 			isTupleField = rest[0].StartsWith("(");
 			return _g1213.FieldDeclaration;
@@ -549,7 +569,7 @@ internal static class _g1215
 	{
 		string text = line.Trim();
 		string head = Head(text);
-		if (head.Length == text.Length || text[head.Length] != '(')
+		if (CharAfterHead(text, head) != '(')
 		{
 			return false;
 		}
@@ -739,9 +759,9 @@ internal static class _g1215
 	{
 		string head = Head(declaration);
 		string text = declaration.Trim();
-		if (head.Length < text.Length && text[head.Length] == '(')
+		if (CharAfterHead(text, head) == '(')
 		{
-			return declaration.IndexOf(text, StringComparison.Ordinal) + head.Length;
+			return declaration.IndexOf(text, StringComparison.Ordinal) + AfterHead(text, head);
 		}
 
 		return -1;
@@ -829,6 +849,17 @@ internal static class _g1215
 			rest.RemoveAt(0);
 		}
 
+		// An operator returns the type before "operator"; a conversion operator its target type.
+		int operatorIndex = rest.IndexOf(_g493._g525);
+		if (operatorIndex == 0)
+		{
+			return rest.Count > 1 ? rest[1] : "";
+		}
+		if (operatorIndex > 0)
+		{
+			return string.Join(" ", rest.Take(operatorIndex));
+		}
+
 		return rest.Count >= 2 ? string.Join(" ", rest.Take(rest.Count - 1)) : "";
 	}
 
@@ -870,7 +901,7 @@ internal static class _g1215
 		int operatorIndex = rest.IndexOf(_g493._g525);
 		if (operatorIndex > -1)
 		{
-			if (rest.Contains("implicit") || rest.Contains("explicit") || operatorIndex == 0)
+			if (operatorIndex == 0)
 			{
 				return operatorIndex + 1 < rest.Count ? rest[operatorIndex + 1] : "";
 			}
@@ -972,7 +1003,7 @@ internal static class _g1215
 		}
 
 		string text = line.Trim();
-		string parameters = text.Length > head.Length && text[head.Length] == '(' ? Brackets.GetContents(text, head.Length) : "";
+		string parameters = CharAfterHead(text, head) == '(' ? Brackets.GetContents(text, AfterHead(text, head)) : "";
 		return Words(head).Any(w => w.EndsWith("*") || w.Contains("*>")) || CodeText.SplitTopLevel(parameters, ',', true).Any(p => Words(p.Trim()).Any(w => w.EndsWith("*")));
 	}
 

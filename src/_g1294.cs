@@ -67,7 +67,10 @@ internal static class _g1294
 		{
 			outsideParentheses = before.Substring(0, paren);
 		}
-		if (CodeText.IndexOfCode(outsideParentheses, '=', 0) > -1 || before.Trim().Length == 0)
+		// A member head has a type and a name ("int X", "int F(…)"); a switch arm ("_ =&gt; 0")
+		// or a lambda parameter does not.
+		string[] headWords = outsideParentheses.Trim().Split(new[] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
+		if (CodeText.IndexOfCode(outsideParentheses, '=', 0) > -1 || headWords.Length < 2 || !CodeText.IsWordChar(headWords[headWords.Length - 1].Last()))
 		{
 			return;
 		}
@@ -77,7 +80,13 @@ internal static class _g1294
 		string body;
 		if (before.EndsWith(")"))
 		{
-			string returnType = _g1215._g1267(before.Substring(0, CodeText.IndexOfCode(before, '(', 0)));
+			// The header of a member must be whole on the line.
+			if (paren == -1)
+			{
+				return;
+			}
+
+			string returnType = _g1215._g1267(before.Substring(0, paren));
 			bool returnsValue = returnType.Length > 0 && returnType != _g493._g548 && !CodeText.StartsWith(expression, _g493._g540 + " ");
 			body = returnsValue ? "{ " + _g493._g533 + " " + expression + "; }" : "{ " + expression + "; }";
 		}

@@ -119,3 +119,66 @@ internal static class _g2734
 		return text.Substring(first, i - first);
 	}
 }
+
+/// <summary>
+/// Literal bounds for the main-pass scanners, for string and character literals alike.
+/// </summary>
+internal static class MainPassText
+{
+	/// <summary>
+	/// Index of the closing quote of the string or character literal whose opening quote is at
+	/// index, or -1 when it is not closed.
+	/// </summary>
+	public static int LiteralEnd(string text, int index)
+	{
+		if (index < 0 || index >= text.Length)
+		{
+			return -1;
+		}
+
+		if (text[index] == '"')
+		{
+			return CodeText.StringLiteralEnd(text, index);
+		}
+
+		for (int i = index + 1; i < text.Length; i++)
+		{
+			if (text[i] == '\\')
+			{
+				i++;
+			}
+			else if (text[i] == '\'')
+			{
+				return i;
+			}
+		}
+
+		return -1;
+	}
+
+	/// <summary>
+	/// Index of the opening quote of the literal whose closing quote is at index, or -1.
+	/// </summary>
+	public static int LiteralStart(string text, int index)
+	{
+		if (index < 0 || index >= text.Length)
+		{
+			return -1;
+		}
+
+		if (text[index] == '"')
+		{
+			return CodeText.StringLiteralStart(text, index);
+		}
+
+		for (int i = index - 1; i >= 0; i--)
+		{
+			if (text[i] == '\'' && (i == 0 || text[i - 1] != '\\' || i >= 2 && text[i - 2] == '\\'))
+			{
+				return i;
+			}
+		}
+
+		return -1;
+	}
+}

@@ -785,7 +785,7 @@ internal static class _g2807
 			char c = line[i];
 			if (c == '"' || c == '\'')
 			{
-				int end = CodeText.StringLiteralEnd(line, i);
+				int end = MainPassText.LiteralEnd(line, i);
 				if (end == -1)
 				{
 					result.Append(line.Substring(i));

@@ -125,7 +125,7 @@ internal static class _g3309
 
 			if (c == '"' || c == '\'')
 			{
-				int open = CodeText.StringLiteralStart(text, i);
+				int open = MainPassText.LiteralStart(text, i);
 				if (open == -1)
 				{
 					break;
@@ -151,8 +151,9 @@ internal static class _g3309
 					break;
 				}
 				// Two words in a row ("return x", "new T") end the operand unless the first is new.
-				if (start < text.Length && start > wordEnd && CodeText.IsWordChar(text[start]) && text.Substring(i + 1, wordEnd - i - 1) != _g493._g522 && text.Substring(wordEnd, start - wordEnd).Trim().Length == 0)
+				if (start < end && start > wordEnd && CodeText.IsWordChar(text[start]) && text.Substring(i + 1, wordEnd - i - 1) != _g493._g522 && text.Substring(wordEnd, start - wordEnd).Trim().Length == 0)
 				{
+					i = wordEnd - 1;
 					break;
 				}
 				start = i + 1;
@@ -194,7 +195,7 @@ internal static class _g3309
 			break;
 		}
 
-		return start < end ? text.Substring(start, end - start) : "";
+		return start < end ? text.Substring(start, end - start).TrimEnd() : "";
 	}
 
 	/// <summary>
@@ -248,7 +249,7 @@ internal static class _g3309
 			if (c == '"' || c == '\'' || c == '@' && i + 1 < text.Length && text[i + 1] == '"' || c == '$' && i + 1 < text.Length && text[i + 1] == '"')
 			{
 				int quote = text.IndexOf(c == '\'' ? '\'' : '"', i);
-				int close = CodeText.StringLiteralEnd(text, quote);
+				int close = MainPassText.LiteralEnd(text, quote);
 				if (close == -1)
 				{
 					break;
@@ -331,7 +332,7 @@ internal static class _g3309
 			char c = text[i];
 			if (c == '"' || c == '\'')
 			{
-				int close = CodeText.StringLiteralEnd(text, i);
+				int close = MainPassText.LiteralEnd(text, i);
 				if (close == -1)
 				{
 					return true;

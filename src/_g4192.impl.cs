@@ -475,7 +475,7 @@ internal sealed partial class _g4192
 
 								if (_g1215._g1242(line))
 								{
-									_g3009._g3032(Copyright_LorriVik_g441._g1242);
+									_g3009._g3032(Copyright_LorriVik_g441.RefReturnLocalOrMethodCall);
 									line = _g319._g330(line);
 
 									return LineAction.Finish;
@@ -592,7 +592,7 @@ internal sealed partial class _g4192
 
 									if (_g1215._g1242(line))
 									{
-										_g3009._g3032(Copyright_LorriVik_g441._g1242);
+										_g3009._g3032(Copyright_LorriVik_g441.RefReturnLocalOrMethodCall);
 										line = _g319._g330(line);
 
 										return LineAction.Finish;
@@ -643,7 +643,7 @@ internal sealed partial class _g4192
 
 									if (_g1215._g1242(line))
 									{
-										_g3009._g3032(Copyright_LorriVik_g441._g1242);
+										_g3009._g3032(Copyright_LorriVik_g441.RefReturnLocalOrMethodCall);
 										line = _g319._g330(line);
 
 										return LineAction.Finish;
@@ -822,7 +822,7 @@ internal sealed partial class _g4192
 											line = _g319._g330(line);
 										}
 
-										_g3009._g3032(Copyright_LorriVik_g441._g1242);
+										_g3009._g3032(Copyright_LorriVik_g441.RefReturnLocalOrMethodCall);
 										return LineAction.Finish;
 									}
 
@@ -1364,7 +1364,7 @@ internal sealed partial class _g4192
 								{
 									string returnExpression = line.Substring(returnKeywordIndex + _g493._g533.Length).TrimStart().TrimEnd(';', ' ');
 
-									if (state.currentMethodReturnInfo._g4285(ref returnExpression, "", false, false))
+									if (state.currentMethodReturnInfo.TryApply(ref returnExpression, "", false, false))
 									{
 										line = Copyright_LorriVik_g3591._g3612(line) + _g493._g533 + " " + returnExpression + ";";
 									}
@@ -2135,7 +2135,7 @@ internal sealed partial class _g4192
 		List<_g820> overloads;
 		if (isQualifiedName && blockType == _g4077.MethodBlock && _g4429._g4050._g4465(methodName, parameters, out overloads))
 		{
-			_g820._g824(line, parameters, output, overloads);
+			_g820.WriteDispatchMethod(line, parameters, output, overloads);
 
 			// An explicit interface implementation is renamed with its qualifier prefixed.
 			// Example: qualifier "IFoo" and method "Bar" give "IFoo_Bar". The modifiers are then

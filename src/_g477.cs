@@ -26,7 +26,7 @@ internal static class _g477
 
 			if (c == '"' || c == '\'')
 			{
-				int end = CodeText.StringLiteralEnd(text, i);
+				int end = MainPassText.LiteralEnd(text, i);
 				if (end == -1)
 				{
 					break;
@@ -311,7 +311,7 @@ internal static class _g477
 			char c = text[i];
 			if (c == '"' || c == '\'')
 			{
-				int end = CodeText.StringLiteralEnd(text, i);
+				int end = MainPassText.LiteralEnd(text, i);
 				if (end == -1)
 				{
 					return text;
@@ -415,7 +415,7 @@ internal static class _g474
 			char c = text[i];
 			if (c == '"' || c == '\'')
 			{
-				int end = CodeText.StringLiteralEnd(text, i);
+				int end = MainPassText.LiteralEnd(text, i);
 				if (end == -1)
 				{
 					break;

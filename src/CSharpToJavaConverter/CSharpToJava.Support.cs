@@ -147,8 +147,8 @@ internal static class TypeConversions
 
     /// <summary>
     /// Turns "x op y" after the big-number object x (at startIndexOfCollectionObject) into the
-    /// method call "x.add(y)" and so on; the right operand stops at operators of the same or lower
-    /// precedence. With isCompound, "x op= y" becomes "x = x.add(y)". Decimal division uses
+    /// method call "x.add(y)" and so on; the right operand takes in the operators that bind
+    /// tighter. With isCompound, "x op= y" becomes "x = x.add(y)". Decimal division uses
     /// DECIMAL128 so a non-terminating quotient does not throw. Returns true when changed.
     /// </summary>
     public static bool ConvertBigNumberOperators(ref string line, string finalPart, BigNumberKind kind, bool isCompound, ref int startIndexOfCollectionObject, ref int startIndexOfFinalPart)
@@ -161,11 +161,11 @@ internal static class TypeConversions
         OperatorPrecedence operandBound;
         switch (op)
         {
-            case '+': method = "add"; operandBound = OperatorPrecedence.MultiplicativeOrHigher; break;
-            case '-': method = "subtract"; operandBound = OperatorPrecedence.MultiplicativeOrHigher; break;
-            case '*': method = "multiply"; operandBound = OperatorPrecedence.UnaryOps; break;
-            case '/': method = "divide"; operandBound = OperatorPrecedence.UnaryOps; break;
-            case '%': method = "remainder"; operandBound = OperatorPrecedence.UnaryOps; break;
+            case '+': method = "add"; operandBound = OperatorPrecedence.AdditiveOrHigher; break;
+            case '-': method = "subtract"; operandBound = OperatorPrecedence.AdditiveOrHigher; break;
+            case '*': method = "multiply"; operandBound = OperatorPrecedence.MultiplicativeOrHigher; break;
+            case '/': method = "divide"; operandBound = OperatorPrecedence.MultiplicativeOrHigher; break;
+            case '%': method = "remainder"; operandBound = OperatorPrecedence.MultiplicativeOrHigher; break;
             default: return false;
         }
         int operatorEnd = opIndex + 1;
@@ -175,11 +175,11 @@ internal static class TypeConversions
         if (compound)
             operatorEnd++;
 
-        string operand = ExpressionParser.GetExpressionAfter(line, operatorEnd - 1, operandBound);
-        string trimmed = operand.Trim();
-        if (trimmed.Length == 0)
+        string trimmed = ExpressionParser.GetExpressionAfter(line, operatorEnd - 1, operandBound).Trim();
+        int operandStart = trimmed.Length > 0 ? line.IndexOf(trimmed, operatorEnd, System.StringComparison.Ordinal) : -1;
+        if (operandStart == -1)
             return false;
-        int operandEnd = operatorEnd + operand.TrimEnd().Length;
+        int operandEnd = operandStart + trimmed.Length;
         string argument = method == "divide" && kind == BigNumberKind.Decimal ? trimmed + ", java.math.MathContext.DECIMAL128" : trimmed;
         string call = finalPart + "." + method + "(" + argument + ")";
         line = CodeText.ReplaceAt(line, startIndexOfCollectionObject, operandEnd - startIndexOfCollectionObject, compound ? finalPart + " = " + call : call);
@@ -206,11 +206,11 @@ internal static class TypeConversions
         if (op.Length == 0 || (op.Length == 1 && opIndex + 1 < line.Length && (line[opIndex + 1] == op[0] || line[opIndex + 1] == '=')))
             return;
 
-        string operand = ExpressionParser.GetExpressionAfter(line, opIndex + op.Length - 1, OperatorPrecedence.BitShiftsOrHigher);
-        string trimmed = operand.Trim();
-        if (trimmed.Length == 0 || trimmed == "null")
+        string trimmed = ExpressionParser.GetExpressionAfter(line, opIndex + op.Length - 1, OperatorPrecedence.RelationalOrHigher).Trim();
+        int operandStart = trimmed.Length > 0 && trimmed != "null" ? line.IndexOf(trimmed, opIndex + op.Length, System.StringComparison.Ordinal) : -1;
+        if (operandStart == -1)
             return;
-        int operandEnd = opIndex + op.Length + operand.TrimEnd().Length;
+        int operandEnd = operandStart + trimmed.Length;
         line = CodeText.ReplaceAt(line, startIndexOfCollectionObject, operandEnd - startIndexOfCollectionObject, finalPart + ".compareTo(" + trimmed + ") " + op + " 0");
     }
 
