@@ -254,7 +254,7 @@ internal static partial class Copyright_LorriVik_g1501
 							// If the value's type is already this enum, whether unqualified or
 							// prefixed, name() is called directly; otherwise the value is treated
 							// as the underlying number and passed through forValue.
-							if (valueType == enumName || valueType == Copyright_LorriVik_g4379._g4183._g3288 + "." + enumName)
+							if (valueType == enumName || valueType == _g4379._g4183._g3288 + "." + enumName)
 							{
 								// Enum.GetName(Enum1.class, value1) --> value1.name()
 								replacement = arguments[1].Trim() + ".name()";
@@ -316,7 +316,7 @@ internal static partial class Copyright_LorriVik_g1501
 							continue;
 
 						string typeName = Copyright_LorriVik_g382._g388(line, castStart, castEnd);
-						if (typeName == "Enum" || typeName == "System.Enum" || !Copyright_LorriVik_g1474._g133(typeName)) // skip if this is not a custom enum
+						if (typeName == "Enum" || typeName == "System.Enum" || !_g1474._g133(typeName)) // skip if this is not a custom enum
 							continue;
 
 						enumName = typeName;

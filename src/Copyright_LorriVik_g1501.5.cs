@@ -202,7 +202,7 @@ default:
 return false;
 }
 }
-static bool _g1613(string memberName)
+internal static bool _g1613(string memberName)
 {
 switch (memberName)
 {
@@ -218,7 +218,7 @@ default:
 return false;
 }
 }
-static bool _g1614(string memberName, string typeName)
+internal static bool _g1614(string memberName, string typeName)
 {
 switch (typeName)
 {

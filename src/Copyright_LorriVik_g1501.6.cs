@@ -15,13 +15,13 @@ internal static partial class Copyright_LorriVik_g1501
             // second check below.
             if (!code.Contains("Byte.SIZE"))
             {
-                _g3102._g3125(_g453.Copyright_LorriVik_g2926);
+                _g3102._g3125(_g453.UnsignedIntegerTypesUsed);
                 return;
             }
         }
         if (Copyright_LorriVik_g3686._g3740(code, "System.Byte", 0, true) > -1 || Copyright_LorriVik_g3686._g3740(code, "System.UInt16", 0, true) > -1 || Copyright_LorriVik_g3686._g3740(code, "System.UInt32", 0, true) > -1 || Copyright_LorriVik_g3686._g3740(code, "System.UInt64", 0, true) > -1 || Copyright_LorriVik_g3686._g3740(code, "UInt16", 0, true) > -1 || Copyright_LorriVik_g3686._g3740(code, "UInt32", 0, true) > -1 || Copyright_LorriVik_g3686._g3740(code, "UInt64", 0, true) > -1)
         {
-            _g3102._g3125(_g453.Copyright_LorriVik_g2926);
+            _g3102._g3125(_g453.UnsignedIntegerTypesUsed);
             return;
         }
     }

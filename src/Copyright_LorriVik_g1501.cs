@@ -81,7 +81,7 @@ static partial class Copyright_LorriVik_g1501
 		return false;
 	}
 
-	static bool _g1549(ref string code, string methodName, string stream)
+	internal static bool _g1549(ref string code, string methodName, string stream)
 	{
 		int startIndex = Copyright_LorriVik_g3686._g3740(code, methodName, 0, true);
 		if (startIndex > -1)
@@ -466,7 +466,7 @@ static partial class Copyright_LorriVik_g1501
 
 	#region _g1556
 
-	static void Copyright_LorriVik_g1556(ref string code)
+	internal static void Copyright_LorriVik_g1556(ref string code)
 	{
 		if (code.IndexOf('.') == -1)
 			return;

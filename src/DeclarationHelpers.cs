@@ -376,7 +376,8 @@ internal static class TypeParser
 
 	/// <summary>
 	/// Splits at spaces that are outside brackets (so "Dictionary&lt;string, int&gt;" and a tuple
-	/// type stay one word).
+	/// type stay one word); each word is the text as written, so the last one is a suffix of the
+	/// trimmed text.
 	/// </summary>
 	public static List<string> SplitWords(string text)
 	{
@@ -405,15 +406,14 @@ internal static class TypeParser
 				}
 				if (i > start)
 				{
-					words.Add(trimmed.Substring(start, i - start).Replace(" ", ""));
+					words.Add(trimmed.Substring(start, i - start));
 				}
 				start = i + 1;
 			}
 		}
 		if (start < trimmed.Length)
 		{
-			string last = trimmed.Substring(start);
-			words.Add(last.IndexOf('(') > -1 ? last.Trim() : last.Replace(" ", ""));
+			words.Add(trimmed.Substring(start));
 		}
 		return words;
 	}
@@ -649,4 +649,47 @@ internal static class ModifierHelper
 
 	/// <summary>The access modifier of a declaration, or "".</summary>
 	public static string GetAccessModifier(string line) => _g1215._g1248(line);
+}
+
+/// <summary>
+/// Converts a C# type as written in a type argument or declaration to Java. Global, so it is
+/// found before System.ComponentModel.TypeConverter in MainConversionMethods.
+/// </summary>
+internal static class TypeConverter
+{
+	/// <summary>
+	/// "Dictionary&lt;string, int&gt;" gives "java.util.HashMap&lt;String, Integer&gt;" (with the
+	/// .NET to Java type replacements): the type name is mapped, its type arguments are converted
+	/// and boxed, a nullable value type becomes its wrapper and "[,]" becomes "[][]".
+	/// </summary>
+	public static void ConvertType(ref string type)
+	{
+		string text = type.Trim();
+		if (text.Length == 0)
+		{
+			return;
+		}
+		bool isNullable = text.EndsWith("?");
+		TypeSplitter.SplitType(text.TrimEnd('?'), out string baseType, out string typeArguments, out string arraySuffix);
+		if (typeArguments.Length > 0)
+		{
+			string[] arguments = CodeText.SplitTopLevel(typeArguments.Substring(1, typeArguments.Length - 2), ',', false);
+			for (int i = 0; i < arguments.Length; i++)
+			{
+				string argument = arguments[i];
+				ConvertType(ref argument);
+				arguments[i] = BoxedTypes.ToBoxedType(argument);
+			}
+			typeArguments = "<" + string.Join(", ", arguments) + ">";
+		}
+		string javaBase = isNullable ? BoxedTypes.ToBoxedType(baseType) : baseType;
+		javaBase = TypeMapper.ToJavaType(javaBase);
+		string converted = javaBase + typeArguments;
+		if (javaBase == baseType)
+		{
+			IdentifierConversion.ConvertMethodInvocationOrTypeCastOrObjectCreationExpression(ref converted, false);
+		}
+		DeclarationConversions.ConvertArrayDeclarations(ref arraySuffix);
+		type = converted + arraySuffix;
+	}
 }

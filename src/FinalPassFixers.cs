@@ -169,7 +169,7 @@ internal static class Directives
 		}
 		if (isLast)
 		{
-			framed = framed + "\r\n" + indentation + CommentHelper.CommentStart + CommentMarker.DocEnd;
+			framed = framed + "\r\n" + indentation + " " + CommentHelper.CommentStart + CommentMarker.DocEnd;
 		}
 		lines.Insert(next, framed);
 		return true;
@@ -212,11 +212,11 @@ internal static class CommentMarker
 	/// <summary>True for a line MarkComments made into a documentation body line.</summary>
 	public static bool IsDocBody(string line) => CodeText.StartsWith(line.TrimStart(), CommentHelper.CommentStart + DocBody);
 
-	/// <summary>True for a documentation line, marked or not yet marked.</summary>
+	/// <summary>True for a documentation line: not yet marked, marked or already framed.</summary>
 	public static bool IsDocCommentLine(string line)
 	{
 		string text = line.TrimStart();
-		return (CodeText.StartsWith(text, "///") && !CodeText.StartsWith(text, "////")) || IsDocBody(line);
+		return (CodeText.StartsWith(text, "///") && !CodeText.StartsWith(text, "////")) || CodeText.StartsWith(text, CommentHelper.CommentStart + "Tangible_doc_comment_");
 	}
 }
 
@@ -390,7 +390,18 @@ internal static class LineFixer
 		}
 		line = CodeText.ReplaceCode(line, " is not null", " != null", true, true, true);
 		line = CodeText.ReplaceCode(line, " is null", " == null", true, true, true);
-		line = CodeText.ReplaceCode(line, "null!", "null", true, false, true);
+		int forgiving = CodeText.IndexOfWord(line, "null!", 0, true);
+		while (forgiving > -1)
+		{
+			int after = forgiving + "null!".Length;
+			if (after < line.Length && line[after] == '=')
+			{
+				forgiving = CodeText.IndexOfWord(line, "null!", after, true);
+				continue;
+			}
+			line = line.Remove(forgiving + "null".Length, 1);
+			forgiving = CodeText.IndexOfWord(line, "null!", forgiving + 1, true);
+		}
 	}
 }
 
@@ -481,9 +492,8 @@ internal static class StatementFixer
 	}
 
 	/// <summary>
-	/// A method group passed where a delegate is expected ("Run(this.OnTick)" has been made
-	/// "this::OnTick" by the main pass only for static ones) : "this.Name" given as a whole
-	/// argument of a ThreadStart/Action construction becomes the method reference "this::Name".
+	/// A delegate created from a method group, "new ThreadStart(Work)" or "new
+	/// Action(worker.Run)", becomes the method reference "this::Work" or "worker::Run".
 	/// </summary>
 	public static void MethodGroupRefToMethodCall(ref string line)
 	{

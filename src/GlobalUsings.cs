@@ -85,3 +85,5 @@ global using ParameterTypeKind = StreamType;
 global using RenamedMethodInfo = NameChangeReason;
 global using Copyright_LorriVik_g2746 = NamingConvention;
 global using NameConversionMode = NamingConvention;
+global using _g2838 = NamingConvention;
+global using Copyright_LorriVik_g3771 = IndexedTypeKind;

@@ -289,7 +289,7 @@ internal static class JavaConversionHelpers
             // A name found in neither lookup is not a known delegate, so this "new" is left as it
             // is.
             if (!(found = _g4429._g4050.Copyright_LorriVik_g4471(delegateName, typeArgumentCount, out typeParameters, out returnsValue, out parameterList, out parameterNames, out argumentList)))
-                if (!(found = _g4049._g4050._g4060(delegateName, typeArgumentCount, out typeParameters, out returnsValue, out parameterList, out parameterNames, out argumentList)))
+                if (!(found = _g4049.Instance.TryGetDelegate(delegateName, typeArgumentCount, out typeParameters, out returnsValue, out parameterList, out parameterNames, out argumentList)))
                     continue;
 
             if (found)

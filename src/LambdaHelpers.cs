@@ -280,34 +280,46 @@ internal static class BraceInserter
 			lines.Add(piece);
 			return;
 		}
-		if (CodeText.MatchesAt(piece, 0, Keywords.Else, false, true, true) && piece.Length > Keywords.Else.Length)
+		string prefix = "";
+		string statement = piece;
+		if (CodeText.MatchesAt(piece, 0, Keywords.Else, false, true, true))
 		{
-			string rest = piece.Substring(Keywords.Else.Length).Trim();
-			lines.Add(Keywords.Else);
-			AddEmbedded(lines, rest);
-			return;
+			prefix = Keywords.Else + " ";
+			statement = piece.Substring(Keywords.Else.Length).Trim();
+			if (statement.Length == 0)
+			{
+				lines.Add(piece);
+				return;
+			}
 		}
 		foreach (string keyword in ControlKeywords)
 		{
-			if (CodeText.MatchesAt(piece, 0, keyword, false, true, true) && CodeText.NextNonSpaceChar(piece, keyword.Length) == '(')
+			if (CodeText.MatchesAt(statement, 0, keyword, false, true, true) && CodeText.NextNonSpaceChar(statement, keyword.Length) == '(')
 			{
-				int open = piece.IndexOf('(');
-				int close = Brackets.FindClosing(piece, open);
-				if (close > -1 && close + 1 < piece.Length && piece.Substring(close + 1).Trim().Length > 0)
+				int open = statement.IndexOf('(');
+				int close = Brackets.FindClosing(statement, open);
+				if (close > -1 && statement.Substring(close + 1).Trim().Length > 0)
 				{
-					lines.Add(piece.Substring(0, close + 1));
-					AddEmbedded(lines, piece.Substring(close + 1).Trim());
+					// "else if (…) x;" stays an else-if chain: the header keeps its else.
+					lines.Add(prefix + statement.Substring(0, close + 1));
+					AddEmbedded(lines, statement.Substring(close + 1).Trim());
 					return;
 				}
-				break;
+				lines.Add(piece);
+				return;
 			}
+		}
+		if (prefix.Length > 0)
+		{
+			lines.Add(Keywords.Else);
+			AddEmbedded(lines, statement);
+			return;
 		}
 		lines.Add(piece);
 	}
 
 	private static void AddEmbedded(List<string> lines, string statement)
 	{
-		// "else if (…) x;" keeps if as the statement of else.
 		lines.Add("{");
 		AddPiece(lines, statement, true);
 		lines.Add("}");

@@ -77,7 +77,8 @@ internal static class DeclarationHelper
 		setLinesIndex = BlockHelper.FindClosingBraceLine(lines, switchStartIndex);
 		if (setLinesIndex == -1)
 		{
-			setLinesIndex = lines.Count - 1;
+			// Without a closing brace only the opening line is taken as the expression's.
+			setLinesIndex = switchStartIndex;
 			return false;
 		}
 

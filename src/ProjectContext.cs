@@ -192,7 +192,8 @@ internal sealed class ReferenceData
 }
 
 /// <summary>
-/// The main window's and the catalogue's names for the two assembly sets.
+/// The type context as the shell and the member-header converter name it: the two assembly sets
+/// of the library catalogue, and the types the main pass is in (_g4249._g4050).
 /// </summary>
 internal sealed class TypeContext
 {
@@ -200,6 +201,10 @@ internal sealed class TypeContext
 
 	public AssemblyTypeSet netFrameworkTypes => LibraryMethods.Copyright_LorriVik_g91;
 	public AssemblyTypeSet referenceTypes => LibraryMethods._g92;
+
+	public bool IsGenericType => _g4249._g4050.IsGenericType;
+	public bool SkipStaticTypeParameters => _g4249._g4050.SkipStaticTypeParameters;
+	public bool IsTypeParameter(string name) => _g4249._g4050.IsTypeParameter(name);
 }
 
 /// <summary>

@@ -264,17 +264,17 @@ internal sealed class _g4193
 	{
 	}
 
-	public _g4173 _g4198(string genericName, int typeArgumentCount) => _g4182._g4183._g4187(genericName, typeArgumentCount);
+	public _g4173 _g4198(string genericName, int typeArgumentCount) => ReferencedTypes.Instance._g4187(genericName, typeArgumentCount);
 
-	public _g4173 _g4199(string aliasName, int typeArgumentCount) => _g4182._g4183._g4188(aliasName, typeArgumentCount);
+	public _g4173 _g4199(string aliasName, int typeArgumentCount) => ReferencedTypes.Instance._g4188(aliasName, typeArgumentCount);
 
-	public System.Collections.Generic.List<ElvaLin_g771> _g134(string genericName, int typeArgumentCount) => _g4182._g4183._g130(genericName, typeArgumentCount);
+	public System.Collections.Generic.List<ElvaLin_g771> _g134(string genericName, int typeArgumentCount) => ReferencedTypes.Instance._g130(genericName, typeArgumentCount);
 
-	public System.Collections.Generic.List<ElvaLin_g771> _g135(string aliasName, int typeArgumentCount) => _g4182._g4183.Copyright_LorriVik_g131(aliasName, typeArgumentCount);
+	public System.Collections.Generic.List<ElvaLin_g771> _g135(string aliasName, int typeArgumentCount) => ReferencedTypes.Instance.Copyright_LorriVik_g131(aliasName, typeArgumentCount);
 
-	public System.Collections.Generic.HashSet<Copyright_LorriVik_g801> _g145(string typeName, int typeArgumentCount) => _g4182._g4183.Copyright_LorriVik_g141(typeName, typeArgumentCount);
+	public System.Collections.Generic.HashSet<Copyright_LorriVik_g801> _g145(string typeName, int typeArgumentCount) => ReferencedTypes.Instance.Copyright_LorriVik_g141(typeName, typeArgumentCount);
 
-	public bool _g4197(string typeName) => _g4182._g4183.Copyright_LorriVik_g4186(typeName);
+	public bool _g4197(string typeName) => ReferencedTypes.Instance.Copyright_LorriVik_g4186(typeName);
 }
 
 /// <summary>Current-file layout state under its world-C name (D: _g4379._g4183, C = D + 11 / + 9).</summary>
@@ -300,4 +300,12 @@ internal sealed class _g882
 	public bool _g888 { get; }
 
 	public bool _g889 { get; }
+}
+
+/// <summary>The string rewriter's name for the token tests.</summary>
+internal static class Characters
+{
+	public static bool MatchAt(string text, int index) => ElvaLin_g2836._g2844(text, index);
+
+	public static bool IsExternalText(char c) => ElvaLin_g2836._g2838(c);
 }

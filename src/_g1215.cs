@@ -485,7 +485,8 @@ internal static class _g1215
 		}
 
 		// Statements are not declarations.
-		if (words.Count == 0 || rest.Count == 1 && !words.Any(w => DeclarationModifiers.Contains(w)) && !(WithoutTypeArguments(rest[0]) == className || rest[0].StartsWith("~")))
+		string[] statementWords = { "else", "return", "new", "throw", "await", "yield", "case", "goto", "if", "while", "for", "foreach", "switch", "catch", "lock", "do", "base", "this" };
+		if (statementWords.Contains(rest[0]) || rest.Count == 1 && !words.Any(w => DeclarationModifiers.Contains(w)) && !(WithoutTypeArguments(rest[0]) == className || rest[0].StartsWith("~")))
 		{
 			return _g1213.Other;
 		}

@@ -281,7 +281,7 @@ internal static partial class _g1422
                     {
                         if (Options._g1573._g1597)
                         {
-                            if (!Options._g1573._g1595 || !_g2807._g2843(variableType))
+                            if (!Options._g1573._g1595 || !_g2899._g2935(variableType))
                             {
                                 if (isEqual)
                                 {

@@ -135,42 +135,11 @@ internal static partial class _g1422
 	}
 
 	/// <summary>
-	/// Converts a Console.WriteLine-style call to println or printf. An empty or one-argument call
-	/// becomes println; a call whose first argument is a format literal becomes printf with the
-	/// format converted and a line break appended. Returns false, leaving the line, when the call
-	/// does not start the line or follow a lambda arrow.
+	/// Converts a Console.WriteLine-style call to println or printf (g1501 _g1549): an empty or
+	/// one-argument call becomes println; a call whose first argument is a format literal becomes
+	/// printf with the format converted and a line break appended.
 	/// </summary>
-	private static bool _g1472(ref string line, string writeMethod, string javaStream)
-	{
-		int callIndex = Copyright_LorriVik_g3591._g3642(line, writeMethod, 0, true);
-		if (callIndex == -1)
-			return false;
-		if (!Copyright_LorriVik_g3591._g3619(line, 0, writeMethod, true, true) && !Copyright_LorriVik_g3591._g3620(line, callIndex - 1, "->", true, true) && !Copyright_LorriVik_g3591._g3620(line, callIndex - 1, "=>", true, true))
-			return false;
-		if (Copyright_LorriVik_g3591.Copyright_LorriVik_g3656(line, callIndex + writeMethod.Length) != '(')
-			return false;
-
-		int openParen = line.IndexOf('(', callIndex);
-		string arguments = Copyright_LorriVik_g366._g372(line, openParen);
-		// println() exists in Java, so an empty WriteLine maps directly.
-		if (arguments.Length == 0 || Copyright_LorriVik_g3591._g3637(arguments, ',', false).Length == 1)
-		{
-			line = _g937._g939(line, callIndex, writeMethod.Length, javaStream + ".println");
-			return true;
-		}
-
-		string formatString = Copyright_LorriVik_g3591._g3637(arguments, ',', false)[0].Trim();
-		if (!_g937._g942(formatString, "\"") || !_g937._g945(formatString, "\""))
-			return false;
-		if (Copyright_LorriVik_g366._g374(line, openParen) == -1)
-			return false;
-
-		// printf adds no line terminator, so the one WriteLine writes is appended to the format.
-		string javaFormatString = Copyright_LorriVik_g1476(formatString) + " + \"\\r\\n\"";
-		line = Copyright_LorriVik_g3591._g3634(line, formatString, javaFormatString, false, true);
-		line = _g937._g939(line, callIndex, writeMethod.Length, javaStream + ".printf");
-		return true;
-	}
+	private static bool _g1472(ref string line, string writeMethod, string javaStream) => Copyright_LorriVik_g1501._g1549(ref line, writeMethod, javaStream);
 
 	/// <summary>
 	/// Turns a quoted .NET composite format literal into a Java format literal ("{1,-5}" becomes
@@ -181,87 +150,11 @@ internal static partial class _g1422
 	/// <summary>True when the literal's first character is a numeric or general format letter (D, E, F, G, X in either case).</summary>
 	private static bool Copyright_LorriVik_g1531(string format) => StringProcessor.IsStringFormatType(format);
 
-	/// <summary>Members every .NET value type has and that need the Java wrapper type (CompareTo, Equals, ToString …).</summary>
-	private static bool Copyright_LorriVik_g1536(string memberName)
-	{
-		switch (memberName)
-		{
-			case "CompareTo":
-			case "Equals":
-			case "GetHashCode":
-			case "GetTypeCode":
-			case "GetType":
-			case "ToString":
-			case "MemberwiseClone":
-				return true;
-			default:
-				return false;
-		}
-	}
+	/// <summary>Members every .NET value type has and that need the Java wrapper type (g1501 _g1613).</summary>
+	private static bool Copyright_LorriVik_g1536(string memberName) => Copyright_LorriVik_g1501._g1613(memberName);
 
-	/// <summary>Static members of a .NET primitive type (Parse, MaxValue, Char.IsDigit …) that move to the Java wrapper type.</summary>
-	private static bool _g1537(string memberName, string dotNetType)
-	{
-		switch (dotNetType)
-		{
-			case "System.Boolean":
-				return memberName == "Parse" || memberName == "TryParse" || memberName == "TrueString" || memberName == "FalseString";
-			case "System.Byte":
-			case "System.SByte":
-			case "System.Int16":
-			case "System.Int32":
-			case "System.Int64":
-			case "System.UInt16":
-			case "System.UInt32":
-			case "System.UInt64":
-				return memberName == "Parse" || memberName == "TryParse" || memberName == "MaxValue" || memberName == "MinValue";
-			case "System.Double":
-			case "System.Single":
-				switch (memberName)
-				{
-					case "IsInfinity":
-					case "IsNaN":
-					case "Parse":
-					case "IsNegativeInfinity":
-					case "IsPositiveInfinity":
-					case "TryParse":
-					case "MaxValue":
-					case "MinValue":
-					case "Epsilon":
-					case "NaN":
-					case "NegativeInfinity":
-					case "PositiveInfinity":
-						return true;
-				}
-				return false;
-			case "System.Char":
-				switch (memberName)
-				{
-					case "GetNumericValue":
-					case "IsLetterOrDigit":
-					case "GetUnicodeCategory":
-					case "IsControl":
-					case "IsDigit":
-					case "IsLower":
-					case "ToLower":
-					case "IsUpper":
-					case "ToUpper":
-					case "IsLetter":
-					case "IsNumber":
-					case "IsSymbol":
-					case "MaxValue":
-					case "MinValue":
-					case "IsPunctuation":
-					case "IsSeparator":
-					case "IsSurrogate":
-					case "IsWhiteSpace":
-					case "Parse":
-						return true;
-				}
-				return false;
-		}
-		return false;
-	}
+	/// <summary>Static members of a .NET primitive type (Parse, MaxValue, Char.IsDigit …) that move to the Java wrapper type (g1501 _g1614).</summary>
+	private static bool _g1537(string memberName, string dotNetType) => Copyright_LorriVik_g1501._g1614(memberName, dotNetType);
 
 	/// <summary>
 	/// After an AddX call on a value of typeName was renamed, converts the members that follow

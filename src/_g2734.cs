@@ -182,3 +182,22 @@ internal static class MainPassText
 		return -1;
 	}
 }
+
+/// <summary>The member-header converter's name for the identifier reading.</summary>
+internal static class CommonConverter
+{
+	public static string GetWordBefore(string text, int end) => _g2734._g2740(text, end);
+
+	public static string GetWordAfter(string text, int start) => _g2734._g2743(text, start);
+
+	/// <summary>The last part of a qualified name: "a.b.c" gives "c".</summary>
+	public static string GetLastItem(string name, int end) => _g2734._g2740(name, end);
+}
+
+/// <summary>The attribute and enum converters' name for the identifier reading.</summary>
+internal static class WordHelper
+{
+	public static string GetWord(string text, int start) => _g2734._g2743(text, start);
+
+	public static string GetQualifiedWord(string text, int start) => _g2734._g2744(text, start);
+}

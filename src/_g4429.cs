@@ -6,7 +6,7 @@ using Java_Converter_Lib;
 sealed class _g4429 : _g710
 {
     private readonly Dictionary<string, List<_g4043>> delegatesByName = new Dictionary<string, List<_g4043>>();
-    private readonly Dictionary<string, List<_g4479>> listenersByType = new Dictionary<string, List<_g4479>>();
+    internal readonly Dictionary<string, List<_g4479>> listenersByType = new Dictionary<string, List<_g4479>>();
     private readonly Dictionary<string, List<_g4048>> usingDelegatesByName = new Dictionary<string, List<_g4048>>();
     private readonly Dictionary<string, Dictionary<string, List<_g820>>> genericOverloadsByType = new Dictionary<string, Dictionary<string, List<_g820>>>();
     private readonly Dictionary<string, List<_g4295>> extensionMethodsByName = new Dictionary<string, List<_g4295>>();
@@ -637,7 +637,7 @@ sealed class _g4429 : _g710
         }
         else
         {
-            var externalDelegate = _g4049._g4050.Copyright_LorriVik_g226(typeNameValue, numGenTypesUnused);
+            var externalDelegate = _g4049.Instance.FindMethodData(typeNameValue, numGenTypesUnused);
             if (externalDelegate != null)
             {
                 type = externalDelegate.ReturnType;

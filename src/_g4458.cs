@@ -276,12 +276,12 @@ internal sealed class _g4458 : _g928
 			{
 				if (genericName.Length > 0)
 				{
-					this.genericTypeInference = _g4182._g4183._g4187(genericName, this.Copyright_LorriVik_g296);
+					this.genericTypeInference = ReferencedTypes.Instance._g4187(genericName, this.Copyright_LorriVik_g296);
 					this.hasTypeInference = this.genericTypeInference is object;
 				}
 				else if (aliasName.Length > 0)
 				{
-					this.genericTypeInference = _g4182._g4183._g4188(aliasName, this.Copyright_LorriVik_g296);
+					this.genericTypeInference = ReferencedTypes.Instance._g4188(aliasName, this.Copyright_LorriVik_g296);
 					this.hasTypeInference = this.genericTypeInference is object;
 				}
 				else
@@ -295,11 +295,11 @@ internal sealed class _g4458 : _g928
 			{
 				if (genericName.Length > 0)
 				{
-					this._g799 = _g4182._g4183._g130(genericName, this.Copyright_LorriVik_g296);
+					this._g799 = ReferencedTypes.Instance._g130(genericName, this.Copyright_LorriVik_g296);
 				}
 				else if (aliasName.Length > 0)
 				{
-					this._g799 = _g4182._g4183.Copyright_LorriVik_g131(aliasName, this.Copyright_LorriVik_g296);
+					this._g799 = ReferencedTypes.Instance.Copyright_LorriVik_g131(aliasName, this.Copyright_LorriVik_g296);
 				}
 				else if (declaration is object)
 				{
@@ -449,7 +449,7 @@ internal sealed class _g4458 : _g928
 				}
 				else
 				{
-					HashSet<Copyright_LorriVik_g801> references = _g4182._g4183.Copyright_LorriVik_g141(member._g449, member.Copyright_LorriVik_g296);
+					HashSet<Copyright_LorriVik_g801> references = ReferencedTypes.Instance.Copyright_LorriVik_g141(member._g449, member.Copyright_LorriVik_g296);
 					if (references is object)
 					{
 						foreach (Copyright_LorriVik_g801 reference in references)
@@ -472,7 +472,7 @@ internal sealed class _g4458 : _g928
 				this.RegisterType(relatedTypeName, related.Copyright_LorriVik_g296);
 				if (!_g1003._g1009(relatedTypeName, "System.") && !_g1003._g1009(relatedTypeName, "java."))
 				{
-					HashSet<Copyright_LorriVik_g801> references = _g4182._g4183.Copyright_LorriVik_g141(relatedTypeName, related.Copyright_LorriVik_g296);
+					HashSet<Copyright_LorriVik_g801> references = ReferencedTypes.Instance.Copyright_LorriVik_g141(relatedTypeName, related.Copyright_LorriVik_g296);
 					if (references is object)
 					{
 						foreach (Copyright_LorriVik_g801 reference in references)
@@ -486,7 +486,7 @@ internal sealed class _g4458 : _g928
 		}
 		else if (!_g1003._g1009(typeName, "System.") && !_g1003._g1009(typeName, "java."))
 		{
-			HashSet<Copyright_LorriVik_g801> references = _g4182._g4183.Copyright_LorriVik_g141(typeName, position);
+			HashSet<Copyright_LorriVik_g801> references = ReferencedTypes.Instance.Copyright_LorriVik_g141(typeName, position);
 			if (references is object)
 			{
 				foreach (Copyright_LorriVik_g801 reference in references)
@@ -612,7 +612,7 @@ internal sealed class _g4458 : _g928
 		// and inequality only, and anything collected so far is dropped.
 		if (!operatorsComplete)
 		{
-			if (Copyright_LorriVik_g1501._g1622(typeName) || _g4182._g4183.Copyright_LorriVik_g4186(typeName))
+			if (Copyright_LorriVik_g1501._g1622(typeName) || ReferencedTypes.Instance.Copyright_LorriVik_g4186(typeName))
 			{
 				this.operators = new List<_g700>();
 				this.operators.Add(new _g700(_g692.OpEquality));
@@ -966,7 +966,7 @@ internal sealed class _g4458 : _g928
 					{
 						text += line.Substring(end, 1 + close - end);
 						end = close + 1;
-						kind = Copyright_LorriVik_g3771.Copyright_LorriVik_g3411;
+						kind = Copyright_LorriVik_g3771.GenericTypeWithIndexer;
 						return this.itemInstance;
 					}
 				}
@@ -978,7 +978,7 @@ internal sealed class _g4458 : _g928
 					{
 						text += line.Substring(end, 1 + close - end);
 						end = close + 1;
-						kind = Copyright_LorriVik_g3771.Copyright_LorriVik_g3411;
+						kind = Copyright_LorriVik_g3771.GenericTypeWithIndexer;
 						return this.itemInstance;
 					}
 				}
@@ -1078,7 +1078,7 @@ internal sealed class _g4458 : _g928
 						return;
 					}
 
-					if (kind == Copyright_LorriVik_g3771.Copyright_LorriVik_g3411)
+					if (kind == Copyright_LorriVik_g3771.GenericTypeWithIndexer)
 					{
 						if (Copyright_LorriVik_g1501._g1632(ref line, text, _g3783._g3858(instance._g363), instance.isNullable, ref start, ref end))
 						{

@@ -92,7 +92,7 @@ internal sealed class _g4479
 	public static _g4479 Copyright_LorriVik_g4486(_g757 declaration)
 	{
 		int typeParameterCount = declaration._g759.Length > 0 ? Copyright_LorriVik_g2716._g2725(declaration._g759) : 0;
-		var libraryDelegate = _g4049._g4050.Copyright_LorriVik_g226(declaration._g758, typeParameterCount);
+		var libraryDelegate = _g4049.Instance.FindMethodData(declaration._g758, typeParameterCount);
 		if (libraryDelegate == null)
 		{
 			return null;

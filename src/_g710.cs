@@ -28,12 +28,12 @@ internal abstract class _g710
 	/// <summary>
 	/// Methods, constructors and indexers keyed by declaring type.
 	/// </summary>
-	protected readonly Dictionary<string, List<_g4295>> _g3230 = new Dictionary<string, List<_g4295>>();
+	internal readonly Dictionary<string, List<_g4295>> _g3230 = new Dictionary<string, List<_g4295>>();
 
 	/// <summary>
 	/// The same records keyed by member name.
 	/// </summary>
-	protected readonly Dictionary<string, List<_g4295>> Copyright_LorriVik_g3231 = new Dictionary<string, List<_g4295>>();
+	internal readonly Dictionary<string, List<_g4295>> Copyright_LorriVik_g3231 = new Dictionary<string, List<_g4295>>();
 
 	private readonly Dictionary<string, List<_g4330>> typeSymbols = new Dictionary<string, List<_g4330>>();
 	private readonly Dictionary<string, List<BaseTypeSet>> baseTypeSets = new Dictionary<string, List<BaseTypeSet>>();

@@ -38,6 +38,114 @@ internal abstract class _g928
 	/// the names as written), split into name, type arguments and array part; false when none.
 	/// </summary>
 	protected abstract bool _g929(bool nested, bool useSourceNames, out string name, out string genericPart, out string arrayPart);
+
+	/// <summary>
+	/// Looks the written type (_g3779) up in the converted code and in the referenced assemblies.
+	/// A type the converted code declares gives its declaration, and _g3779 becomes its full name.
+	/// A .NET type gives its catalogue entry: systemName is the qualified name of a System (or
+	/// other library) type, structName that of a library struct. Names already written with
+	/// "System." and the types of created objects (isCreation) are always taken as system types.
+	/// </summary>
+	protected void _g932(bool isCreation, out _g4445 declaration, out _g290 libraryType, out string systemName, out string structName)
+	{
+		string writtenName = this._g3779;
+		Resolve(ref writtenName, this.Copyright_LorriVik_g296, isCreation, out declaration, out libraryType, out systemName, out structName);
+		this._g3779 = writtenName;
+	}
+
+	/// <summary>
+	/// The lookup of _g932 for a written type name with the given number of type arguments; the
+	/// world-C model (_g935) shares it. writtenName becomes the full name of a type the converted
+	/// code declares (unless isCreation).
+	/// </summary>
+	internal static void Resolve(ref string writtenName, int typeArgumentCount, bool isCreation, out _g4445 declaration, out _g290 libraryType, out string systemName, out string structName)
+	{
+		declaration = null;
+		libraryType = null;
+		systemName = "";
+		structName = "";
+		if (isCreation || _g1003._g1009(writtenName, "System."))
+		{
+			systemName = writtenName;
+			libraryType = ReferencedTypes.Instance.FindType(systemName, typeArgumentCount);
+		}
+		else
+		{
+			string qualifiedName = QualifiedSystemName(writtenName);
+			if (qualifiedName.Length > 0)
+			{
+				systemName = qualifiedName;
+				libraryType = ReferencedTypes.Instance.FindType(systemName, typeArgumentCount);
+			}
+			else if (!_g4527._g4183._g3330(writtenName, typeArgumentCount, out declaration))
+			{
+				libraryType = ReferencedTypes.Instance.FindStructType(writtenName, typeArgumentCount);
+				if (libraryType != null)
+				{
+					structName = libraryType._g297;
+				}
+				else
+				{
+					libraryType = ReferencedTypes.Instance.FindType(writtenName, typeArgumentCount);
+					if (libraryType != null)
+						systemName = libraryType._g297;
+				}
+			}
+		}
+
+		// A type of the converted code is known by its full name from here on.
+		if (!isCreation && declaration != null)
+			writtenName = declaration._g297;
+	}
+
+	/// <summary>
+	/// The qualified .NET name of a short type name the type table knows ("List" gives
+	/// "System.Collections.Generic.List"; "Nullable" gives "System.Nullable"), or "".
+	/// </summary>
+	private static string QualifiedSystemName(string typeName)
+	{
+		if (typeName == "Nullable")
+			return "System.Nullable";
+		return com.lorrivik.javaconversions.FirstPassMethods.TypeReplacementsByShortName.TryGetValue(typeName, out string qualifiedName) ? qualifiedName : "";
+	}
+
+	/// <summary>
+	/// The members that rewrites of a value of the type use: those the converted code declares for
+	/// the type (written name and type arguments) and for the base types above it.
+	/// </summary>
+	protected List<_g3058> _g933(string typeName, string typeArguments, Copyright_LorriVik_g446 baseType) => CollectMembers(typeName, typeArguments, baseType);
+
+	/// <summary>The member collection of _g933, shared with the world-C model (_g935).</summary>
+	internal static List<_g3058> CollectMembers(string typeName, string typeArguments, Copyright_LorriVik_g446 baseType)
+	{
+		List<_g3058> members = new List<_g3058>();
+		HashSet<string> visited = new HashSet<string>();
+		int typeArgumentCount = typeArguments.Length > 0 ? _g2798._g2807(typeArguments) : 0;
+		if (_g4527._g4183._g3330(typeName, typeArgumentCount, out _g4445 declaration))
+		{
+			AddMembers(declaration, members, visited);
+		}
+		else if (visited.Add(typeName))
+		{
+			members.AddRange(_g4527._g4183.Members(typeName));
+		}
+
+		while (baseType != null && !App._g58)
+		{
+			if (!_g4527._g4183._g3330(baseType._g449, baseType.Copyright_LorriVik_g296, out _g4445 baseDeclaration) || !AddMembers(baseDeclaration, members, visited))
+				break;
+			baseType = baseDeclaration._g295;
+		}
+		return members;
+	}
+
+	private static bool AddMembers(_g4445 declaration, List<_g3058> members, HashSet<string> visited)
+	{
+		if (!visited.Add(declaration._g297))
+			return false;
+		members.AddRange(_g4527._g4183.Members(declaration._g297));
+		return true;
+	}
 }
 
 /// <summary>

@@ -512,5 +512,21 @@ public sealed class LibraryMethods : _g90
         return new _g852();
     }
 
+    /// <summary>
+    /// A delegate type of the referenced assemblies, found as the user symbol table finds the
+    /// program's own delegates: its return type, whether it returns a value, its type parameters,
+    /// its declaration and its parameters.
+    /// </summary>
+    internal bool TryGetDelegate(string name, int genericCount, out string returnType, out bool hasReturnValue, out string genericTypes, out string declaration, out string parameters)
+    {
+        LibraryMethodData data = FindMethodData(name, genericCount);
+        returnType = data?.ReturnType ?? "";
+        hasReturnValue = data != null && data.IsStatic;
+        genericTypes = data?.Replacement ?? "";
+        declaration = data?.Comment ?? "";
+        parameters = data?.RequiredImport ?? "";
+        return data != null;
+    }
+
     public static LibraryMethods Instance { get; } = new LibraryMethods();
 }

@@ -62,14 +62,15 @@ namespace Options
 				{
 					break;
 				}
-				int leftStart = index;
-				while (leftStart > 0 && (CodeText.IsWordChar(line[leftStart - 1]) || line[leftStart - 1] == '.' || line[leftStart - 1] == ' '))
+				int leftEnd = index;
+				while (leftEnd > 0 && line[leftEnd - 1] == ' ')
+				{
+					leftEnd--;
+				}
+				int leftStart = leftEnd;
+				while (leftStart > 0 && (CodeText.IsWordChar(line[leftStart - 1]) || line[leftStart - 1] == '.'))
 				{
 					leftStart--;
-				}
-				while (leftStart < index && line[leftStart] == ' ')
-				{
-					leftStart++;
 				}
 				int rightEnd = index + 2;
 				while (rightEnd < line.Length && line[rightEnd] == ' ')
@@ -77,14 +78,27 @@ namespace Options
 					rightEnd++;
 				}
 				int rightStart = rightEnd;
-				while (rightEnd < line.Length && (CodeText.IsWordChar(line[rightEnd]) || line[rightEnd] == '.' || line[rightEnd] == '"'))
+				if (rightEnd < line.Length && (line[rightEnd] == '"' || line[rightEnd] == '\''))
 				{
-					rightEnd++;
+					rightEnd = CommentHelper.EndOfLiteral(line, rightEnd);
 				}
-				string left = line.Substring(leftStart, index - leftStart).Trim();
+				else
+				{
+					while (rightEnd < line.Length && (CodeText.IsWordChar(line[rightEnd]) || line[rightEnd] == '.'))
+					{
+						rightEnd++;
+					}
+					// A call ("GetDefault()") is taken with its argument list.
+					if (rightEnd < line.Length && line[rightEnd] == '(' && rightEnd > rightStart)
+					{
+						int close = Brackets.FindClosing(line, rightEnd);
+						rightEnd = close > -1 ? close + 1 : rightStart;
+					}
+				}
+				string left = line.Substring(leftStart, leftEnd - leftStart);
 				string right = line.Substring(rightStart, rightEnd - rightStart).Trim();
 				ConversionNotes.Add(Conversion_Exception_Kind.CoalesceOperator);
-				if (left.Length == 0 || right.Length == 0 || left.IndexOf(' ') > -1)
+				if (left.Length == 0 || right.Length == 0)
 				{
 					break;
 				}

@@ -26,7 +26,7 @@ internal static partial class FirstPassMethods
 	/// Only the first qualified name registered for a given short name is kept, so registration
 	/// order decides which mapping an unqualified name resolves to.
 	/// </summary>
-	private static readonly Dictionary<string, string> TypeReplacementsByShortName = new Dictionary<string, string>(); // Unqualified type names mapped to their qualified keys in TypeReplacements.
+	internal static readonly Dictionary<string, string> TypeReplacementsByShortName = new Dictionary<string, string>(); // Unqualified type names mapped to their qualified keys in TypeReplacements.
 
 	internal static readonly HashSet<string> LinqMethodNames = new HashSet<string>(new[] { "Aggregate", "All", "Any", "AsParallel", "Average", "Concat", "Count", "Distinct", "First", "ForEach", "Max", "Min", "OrderBy", "Select", "Sum", "Take", "ToArray", "ToDictionary", "ToList", "Where"});
 
