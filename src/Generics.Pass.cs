@@ -131,7 +131,7 @@ internal static partial class Generics
 			}
 			requiresChange = true;
 		}
-		else if (topLevelTypes.Count > 1 && OptionSetForJavaOutput.FilePerType)
+		else if (topLevelTypes.Count > 1 && Options.OptionSetForJavaOutput.FilePerType)
 		{
 			var names = new HashSet<string>();
 			foreach (var type in topLevelTypes)

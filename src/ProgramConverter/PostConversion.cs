@@ -1,0 +1,166 @@
+using System.Collections.Generic;
+using System.Text;
+
+namespace ProgramConverter {
+
+/// <summary>
+/// The sixth pass: the rewrites that need every file's declarations registered (passes 2 to 5).
+/// The first pass met calls to members of other files before they were known; here, with the
+/// type context following the file, each statement line goes again through the user symbol
+/// table's reference rewrites (method, constructor and member calls and property accesses of user
+/// types, events, extension methods), delegate declarations the first pass left become
+/// functional interfaces, and namespace references follow the packages renamed in any file.
+/// Changed lines are finished by the final pass in its namespace-fixer mode.
+/// </summary>
+internal static class PostConversion
+{
+	/// <summary>
+	/// Returns the rewritten code. isNested: the code is part of a file being converted, so no
+	/// notes are written for its lines; trackIndentation: the indentation of each line is made
+	/// the base of lines the rewrites insert (always so for a whole file). requiresCompilableCode:
+	/// the code is a compilation unit; otherwise statements outside any type (a snippet) are
+	/// rewritten too. path names the file.
+	/// </summary>
+	public static string Execute(string code, bool isNested, bool trackIndentation, bool requiresCompilableCode, string path)
+	{
+		var lines = new List<string>(CodeText.SplitLines(code));
+		var walker = new TypeWalker(lines, path);
+		var output = new StringBuilder();
+		for (int index = 0; index < lines.Count; index++)
+		{
+			if (App.Cancelled)
+			{
+				return "";
+			}
+			walker.Classify(index);
+			string line = lines[index].TrimEnd('\r');
+			if (line == "ignore")
+			{
+				walker.Advance(index);
+				continue;
+			}
+			if (!isNested)
+			{
+				ConversionNotes.Clear();
+				ConversionNotes.CurrentLine = line;
+			}
+			if (!isNested || trackIndentation)
+			{
+				Copyright_LorriVik_g3591._g3615 = Copyright_LorriVik_g3591._g3612(line);
+			}
+
+			var lineOutput = new StringBuilder();
+			int lastIndex = index;
+			bool changed = RewriteLine(ref line, walker, lines, ref lastIndex, lineOutput, requiresCompilableCode, out bool written);
+			if (!written)
+			{
+				lineOutput.Append("\r\n" + line);
+			}
+			string text = lineOutput.ToString();
+			if (changed)
+			{
+				// the final pass finishes the Java of the rewritten lines, without progress
+				text = "\r\n" + RenmeRio.JavaFinalPass.Execute(text.TrimStart('\r', '\n'), "", true).TrimEnd('\r', '\n');
+			}
+			if (!isNested)
+			{
+				ConversionNotes.WriteTo(output);
+			}
+			output.Append(text);
+
+			for (int consumed = index; consumed <= lastIndex && consumed < lines.Count; consumed++)
+			{
+				walker.Advance(consumed);
+			}
+			index = lastIndex;
+		}
+		walker.Finish(path);
+		return output.ToString().TrimStart('\r', '\n') + (code.EndsWith("\n") ? "\r\n" : "");
+	}
+
+	/// <summary>
+	/// Applies the rewrites to one line; true when it changed. written: a rewrite wrote the line
+	/// (with any statements it needs before it) to output itself. lastIndex is moved past lines a
+	/// rewrite consumed.
+	/// </summary>
+	private static bool RewriteLine(ref string line, TypeWalker walker, List<string> lines, ref int lastIndex, StringBuilder output, bool requiresCompilableCode, out bool written)
+	{
+		written = false;
+		string original = line;
+		string text = line.Trim();
+		if (text.Length == 0 || text.StartsWith("//") || text.StartsWith("/*") || text.StartsWith("*") || text.StartsWith("import "))
+		{
+			return false;
+		}
+
+		// references to namespaces written in lowercase in any file follow the package names
+		_g2747._g2805(ref line);
+		if (text.StartsWith("package "))
+		{
+			return line != original;
+		}
+
+		if (walker.Kind == _g1213.DelegateDeclaration)
+		{
+			written = ConvertDelegate(line, output);
+			return written;
+		}
+
+		bool inType = walker.CurrentType != null;
+		bool isField = walker.Kind == _g1213.FieldDeclaration && walker.AtMemberLevel;
+		bool isStatement = inType ? !walker.AtMemberLevel : !requiresCompilableCode && walker.Kind == _g1213.Other;
+		if (!isStatement && !isField)
+		{
+			return line != original;
+		}
+
+		string dataType = _g4249._g4050._g3195();
+		int lineIndex = lastIndex;
+		_g4429._g4050._g717(ref line, false);
+		_g4429._g4050._g4445(ref line, output);
+		_g4429._g4050._g4323(ref line, output, dataType, false, lines, lineIndex, ref lastIndex, isField, out written, null);
+		if (!written)
+		{
+			_g4429._g4050._g4324(ref line, output, dataType, false, lines, lineIndex, ref lastIndex, isField, out written, null);
+		}
+		if (!written)
+		{
+			_g4429._g4050._g4440(ref line, output, dataType, lines, ref lastIndex, isField, out written, null);
+		}
+		if (!written)
+		{
+			_g4429._g4050.Copyright_LorriVik_g4441(ref line, output, dataType, lines, ref lastIndex, isField, out written, null);
+		}
+		if (!written)
+		{
+			_g4429._g4050._g4455(ref line, false, dataType, output, lines, ref lastIndex, isField, out written, null);
+		}
+		return written || line != original || output.Length > 0;
+	}
+
+	/// <summary>
+	/// A delegate declaration the first pass left, because the delegate was not registered yet,
+	/// becomes the functional interface the first pass writes for registered ones.
+	/// </summary>
+	private static bool ConvertDelegate(string line, StringBuilder output)
+	{
+		string name = _g1215._g1257(line);
+		string typeParameters = _g1215._g1258(line);
+		_g4043 delegateData = name.Length > 0 ? _g4429._g4050._g4470(name, Copyright_LorriVik_g2716._g2725(typeParameters)) : null;
+		if (delegateData == null)
+		{
+			return false;
+		}
+		if (delegateData._g424 > delegateData._g425)
+		{
+			ConversionNotes.Add(Conversion_Exception_Kind.DelegateDefaultParameterValue);
+		}
+
+		// the access of the interface, as the first pass gives it
+		string access = _g1215._g1248(line);
+		string modifier = access == _g493._g530 || access == _g493._g520 ? _g493._g530 : access.StartsWith(_g493._g154) ? _g493._g154 : _g493._g529;
+		JavaConversionHelpers.AppendFunctionalInterface(name, output, Copyright_LorriVik_g3591._g3612(line), modifier, delegateData._g4047, delegateData._g4044);
+		return true;
+	}
+}
+}
