@@ -33,7 +33,8 @@ internal class Form1 : Form
 	public void convertPartOfForm()
 	{
 		ConversionHelper.startConversion();
-		ProgramConverter.ProjectConverter.BeginConversion(true);
+		_g83._g87 = false;
+		ProjectConverter.BeginConversion(true);
 		bool topLevelStatements = !isCompilationUnit && !IdentifierNames._RequiresCompilableCode(sourceText);
 		var processor = new ProgramConverter.SingleFileProcessor(sourceText, topLevelStatements, fileName);
 		processor.Process();

@@ -229,4 +229,145 @@ internal static class HelperClasses
 	{
 		HelperClassManager.HelperClassWasRequired((JavaHelperReference)System.Enum.Parse(typeof(JavaHelperReference), helperClass.ToString()));
 	}
+
+	/// <summary>
+	/// The eighth pass for one converted file, which it writes itself into outputFileDirectory
+	/// under the name of its first top-level type, as Java wants it. A further top-level type
+	/// whose file this pass already wrote to that folder (writtenFiles, shared by all files of the
+	/// run), or that is a helper class file in the helper folder, is a duplicate and is removed.
+	/// When this pass already wrote a file of the same name (a class split over several files),
+	/// that file is moved aside under outputPath, for FileUtilities.PerformRecovery. A text with no
+	/// type is not written: writeHere tells the caller to write it.
+	/// </summary>
+	public static void RemoveDuplicateClasses(string code, string outputFileDirectory, string outputPath, System.Collections.Generic.List<string> writtenFiles, System.Text.Encoding encoding, out bool writeHere)
+	{
+		var lines = new System.Collections.Generic.List<string>(CodeText.SplitLines(code));
+		var types = FindTopLevelTypes(lines);
+		writeHere = types.Count == 0;
+		if (writeHere)
+		{
+			return;
+		}
+
+		string helperDirectory = System.IO.Path.Combine(outputPath, DirectoryName);
+		for (int i = types.Count - 1; i > 0; i--)
+		{
+			string file = types[i].Name + App.OutputExtension;
+			if (writtenFiles.Contains(System.IO.Path.Combine(outputFileDirectory, file)) || System.IO.File.Exists(System.IO.Path.Combine(helperDirectory, file)))
+			{
+				lines.RemoveRange(types[i].Start, types[i].End - types[i].Start + 1);
+			}
+		}
+
+		string target = System.IO.Path.Combine(outputFileDirectory, types[0].Name + App.OutputExtension);
+		if (writtenFiles.Contains(target) && System.IO.File.Exists(target))
+		{
+			string moved = System.IO.Path.Combine(outputPath, FileUtilities.MovedFilesFolderName, FileUtilities.RelativePath(outputPath, target));
+			for (int count = 2; System.IO.File.Exists(moved); count++)
+			{
+				moved = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(moved), types[0].Name + " - " + count + App.OutputExtension);
+			}
+			System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(moved));
+			System.IO.File.Move(target, moved);
+		}
+		FileUtilities.WriteTextFile(target, string.Join("\r\n", lines).TrimStart('\n', '\r'), encoding);
+		if (!writtenFiles.Contains(target))
+		{
+			writtenFiles.Add(target);
+		}
+	}
+
+	private static readonly string[] TypeModifiers = { "public", "protected", "private", "static", "final", "abstract", "sealed", "non-sealed", "strictfp" };
+
+	/// <summary>
+	/// The top-level types of Java code: name, first line (with the annotation and comment lines
+	/// just above it) and last line.
+	/// </summary>
+	private static System.Collections.Generic.List<(string Name, int Start, int End)> FindTopLevelTypes(System.Collections.Generic.List<string> lines)
+	{
+		var types = new System.Collections.Generic.List<(string Name, int Start, int End)>();
+		int depth = 0;
+		int start = -1;
+		bool opened = false;
+		string name = "";
+		for (int index = 0; index < lines.Count; index++)
+		{
+			string line = lines[index];
+			if (depth == 0 && start == -1)
+			{
+				name = DeclaredTypeName(line);
+				if (name.Length > 0)
+				{
+					start = index;
+					opened = false;
+					while (start > 0 && (lines[start - 1].TrimStart().StartsWith("@") || lines[start - 1].TrimStart().StartsWith("//")))
+					{
+						start--;
+					}
+				}
+			}
+			bool[] code = CodeText.CodeMask(line);
+			for (int i = 0; i < line.Length; i++)
+			{
+				if (code[i] && line[i] == '{')
+				{
+					depth++;
+					opened = true;
+				}
+				else if (code[i] && line[i] == '}')
+				{
+					depth--;
+				}
+			}
+			if (start > -1 && opened && depth <= 0)
+			{
+				types.Add((name, start, index));
+				start = -1;
+				depth = 0;
+			}
+		}
+		return types;
+	}
+
+	/// <summary>
+	/// "public final class Foo&lt;T&gt; extends Bar {" gives "Foo"; a line that declares no type
+	/// gives "".
+	/// </summary>
+	private static string DeclaredTypeName(string line)
+	{
+		string text = line.Trim();
+		while (text.StartsWith("@") && !text.StartsWith("@interface"))
+		{
+			int end = 1;
+			while (end < text.Length && (CodeText.IsWordChar(text[end]) || text[end] == '.'))
+			{
+				end++;
+			}
+			if (end < text.Length && text[end] == '(')
+			{
+				int close = Brackets.FindClosing(text, end);
+				end = close == -1 ? text.Length : close + 1;
+			}
+			text = text.Substring(end).TrimStart();
+		}
+		string[] words = text.Split(new[] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
+		for (int i = 0; i < words.Length - 1; i++)
+		{
+			if (words[i] == "class" || words[i] == "interface" || words[i] == "@interface" || words[i] == "enum" || words[i] == "record")
+			{
+				string declared = words[i + 1];
+				int length = 0;
+				while (length < declared.Length && CodeText.IsWordChar(declared[length]))
+				{
+					length++;
+				}
+				return declared.Substring(0, length);
+			}
+			if (System.Array.IndexOf(TypeModifiers, words[i]) == -1)
+			{
+				return "";
+			}
+		}
+		return "";
+	}
 }

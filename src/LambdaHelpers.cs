@@ -19,6 +19,11 @@ internal sealed partial class _g4192
 	public IReadOnlyList<string> PrimaryKeywords => LambdaStatementKeywords;
 
 	public IReadOnlyList<string> SecondaryKeywords => LambdaExpressionKeywords;
+
+	/// <summary>
+	/// A fresh state for a pass over whole converted files, outside the main pass.
+	/// </summary>
+	internal static _g4192 NewFileState() => new _g4192();
 }
 
 /// <summary>Clean-up of statement lines.</summary>

@@ -162,7 +162,7 @@ internal static class _g4234
 /// <summary>Helper-class registry of library types (D: _g1474, C = D + 6, members + 4).</summary>
 internal static class _g1480
 {
-	/// <summary>True when the type name is one that Math.toIntExact narrows (a long-valued type).</summary>
+	/// <summary>True for an enum or struct the converted code declares (a nullable of it is used without ".Value").</summary>
 	public static bool _g137(string typeName) => _g1474._g133(typeName);
 
 	/// <summary>The indexers a library type of that name and arity has, or null.</summary>
@@ -214,14 +214,14 @@ internal static class _g1292
 	public static void _g1294(string line, int position, out string declarationType, out bool isArray, out int parameterPosition, out int bodyPosition, out bool hasArrow) => Copyright_LorriVik_g1286._g1288(line, position, out declarationType, out isArray, out parameterPosition, out bodyPosition, out hasArrow);
 }
 
-/// <summary>Functional-interface mapping (D: _g2839, C = D + 10).</summary>
+/// <summary>Identifier renaming (D: _g2839, C = D + 10).</summary>
 internal static class _g2849
 {
-	/// <summary>How delegate types are mapped to functional interfaces (None: not at all).</summary>
+	/// <summary>How identifiers are renamed (None: not at all).</summary>
 	public static _g2838 ElvaLin_g2861 => _g2839._g2853;
 
-	/// <summary>The functional interface a delegate type maps to; false when none.</summary>
-	public static bool _g2898(string delegateType, out string interfaceName) => _g2839._g2887(delegateType, false, out interfaceName);
+	/// <summary>The Java name of a method name when it has to change; false when it keeps its name.</summary>
+	public static bool _g2898(string methodName, out string javaName) => _g2839._g2887(methodName, false, out javaName);
 }
 
 /// <summary>

@@ -579,7 +579,7 @@ internal static class _g1189
 	/// put in parameter order and the indexes they moved from are returned in occurrences.
 	/// previouslyChanged is set when an argument already has the cast an earlier pass adds.
 	/// </summary>
-	public static void Copyright_LorriVik_g1206(ref string arguments, int minimumArgumentCount, List<_g4182> parameters, out List<int> occurrences, out bool previouslyChanged)
+	public static void Copyright_LorriVik_g1206(ref string arguments, int minimumArgumentCount, IReadOnlyList<_g4182> parameters, out List<int> occurrences, out bool previouslyChanged)
 	{
 		occurrences = new List<int>();
 		previouslyChanged = false;
@@ -597,7 +597,7 @@ internal static class _g1189
 			string part = parts[i].Trim();
 			int colon = CodeText.IndexOfCode(part, ':', 0);
 			string name = colon > 0 ? part.Substring(0, colon).Trim() : "";
-			int parameterIndex = name.Length > 0 && name.All(CodeText.IsWordChar) ? parameters.FindIndex(p => p._g418 == name) : -1;
+			int parameterIndex = name.Length > 0 && name.All(CodeText.IsWordChar) ? parameters.ToList().FindIndex(p => p._g418 == name) : -1;
 			if (parameterIndex > -1)
 			{
 				ordered[parameterIndex] = part.Substring(colon + 1).Trim();

@@ -137,6 +137,12 @@ internal abstract class _g168
 	/// <summary>
 	/// Last segment of a possibly qualified name, without type arguments.
 	/// </summary>
+	/// <summary>
+	/// The catalogued members of a type, given by short or qualified name; empty when unknown.
+	/// </summary>
+	public IReadOnlyList<_g4172> MembersOf(string typeName) =>
+		membersByType.TryGetValue(LastSegment(typeName), out var members) ? members : new List<_g4172>();
+
 	private static string LastSegment(string name)
 	{
 		int angle = name.IndexOf('<');

@@ -132,24 +132,14 @@ internal static class _g2899
 	}
 }
 
-/// <summary>Java imports the rewritten code of the current file needs, recorded by short class name.</summary>
+/// <summary>
+/// Java classes the rewritten code of the current file uses, recorded by short class name while
+/// usage tracking is on (the callers test App.Copyright_LorriVik_g6); the usage counter of the
+/// main pass (Copyright_LorriVik_g311) holds the counts. The code itself keeps qualified names,
+/// whose imports the per-file import tracker (_g880) collects.
+/// </summary>
 internal static class _g313
 {
-	private static readonly Dictionary<string, string> Packages = new Dictionary<string, string>
-	{
-		{"LocalDateTime", "java.time"}, {"DayOfWeek", "java.time"}, {"Date", "java.util"}, {"Optional", "java.util"},
-		{"File", "java.io"}, {"Files", "java.nio.file"}, {"Paths", "java.nio.file"}, {"Character", "java.lang"},
-	};
-
-	/// <summary>Qualified imports recorded for the current file, in the order first needed.</summary>
-	private static readonly List<string> imports = new List<string>();
-
-	/// <summary>Records that the file uses the Java class className (java.lang classes need no import).</summary>
-	public static void Copyright_LorriVik_g316(string className)
-	{
-		string package = Packages.TryGetValue(className, out string p) ? p : "java.util";
-		string import = package + "." + className;
-		if (package != "java.lang" && !imports.Contains(import))
-			imports.Add(import);
-	}
+	/// <summary>Counts one use of the Java class className.</summary>
+	public static void Copyright_LorriVik_g316(string className) => Copyright_LorriVik_g311._g314(className);
 }

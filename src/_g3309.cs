@@ -436,9 +436,13 @@ internal static class _g3309
 	/// </summary>
 	public static int _g3344(string text, int start, string methodName) => _g3344(text, start, methodName, out _);
 
-	public static int _g3344(string text, int start, string methodName, out int afterMethodName)
+	/// <summary>
+	/// As above; typeArguments is the type argument list written between the name and the
+	/// argument list ("&lt;int&gt;" in "Get&lt;int&gt;()"), or "".
+	/// </summary>
+	public static int _g3344(string text, int start, string methodName, out string typeArguments)
 	{
-		afterMethodName = -1;
+		typeArguments = "";
 		int index = System.Math.Max(0, start) - 1;
 		while ((index = CodeText.IndexOfWord(text, methodName, index + 1, true)) > -1)
 		{
@@ -448,15 +452,17 @@ internal static class _g3309
 				int close = Brackets.FindClosingAngle(text, text.IndexOf('<', after));
 				if (close > -1)
 				{
+					typeArguments = text.Substring(text.IndexOf('<', after), close + 1 - text.IndexOf('<', after));
 					after = close + 1;
 				}
 			}
 
 			if (CodeText.NextNonSpaceChar(text, after) == '(')
 			{
-				afterMethodName = after;
 				return index;
 			}
+
+			typeArguments = "";
 		}
 
 		return -1;

@@ -123,4 +123,44 @@ internal sealed class _g4350
 	{
 		_g4458._g4524(value.model, ref line, isAssignmentTarget, scopeName, ref start, ref end, isComparison, lines, ref lineIndex, builder, out inserted, context);
 	}
+
+	/// <summary>
+	/// True for an enumerator (java.util.Iterator), whose MoveNext/Current loops become
+	/// hasNext/next loops.
+	/// </summary>
+	public bool _g4403 => model._g4507;
+
+	/// <summary>
+	/// True for a value that is cloned when copied (a struct).
+	/// </summary>
+	public bool _g4404 => model._g4508;
+
+	/// <summary>
+	/// Records the name of a file-reader variable, which the reader-call conversions of this
+	/// type use.
+	/// </summary>
+	public void _g4415(string line, string name, System.Collections.Generic.List<string> lines, int lineIndex) => model._g4514(name);
+
+	/// <summary>
+	/// A property of this type is set by assignment, with its value copied (a struct).
+	/// </summary>
+	public bool UsesAssignment => model._g4508;
+
+	/// <summary>
+	/// A property of this type is set through the type's methods, as a compound assignment
+	/// (java.math.BigDecimal and BigInteger have no operators).
+	/// </summary>
+	public bool UsesCompoundAssignment => model._g4504 || model._g4505;
+
+	public bool IsNullable => _g3679._g3788(model._g3779);
+
+	/// <summary>
+	/// The Java default value of the type ("" for reference types).
+	/// </summary>
+	public string DefaultValue => _g2899._g2938(model._g363);
+
+	/// <summary>
+	/// True for a java.util.function.Predicate, whose Invoke is test.
+	/// </summary>
+	public bool IsPredicate => model.Copyright_LorriVik_g4506;
 }

@@ -226,8 +226,11 @@ internal sealed class _g767
 /// </summary>
 internal sealed class _g4162
 {
+	private readonly LibraryMethodData data;
+
 	public _g4162(LibraryMethodData data)
 	{
+		this.data = data;
 		// A delegate record keeps its type parameters as the replacement, whether it returns a
 		// value as the static flag, "(typed parameters)" as the return type and "(names)" as the
 		// required import (_g4429._g4443).
@@ -252,4 +255,19 @@ internal sealed class _g4162
 
 	/// <summary>The argument list a call passes on ("(a, b)").</summary>
 	public string _g4165 { get; }
+
+	/// <summary>True when the delegate returns a value (the record's name for _g169 in the main pass).</summary>
+	public bool _g419 => data._g419;
+
+	/// <summary>Number of parameters an invocation must pass.</summary>
+	public int _g424 => data._g424;
+
+	/// <summary>Number of parameters an invocation may pass.</summary>
+	public int _g425 => data._g425;
+
+	/// <summary>The delegate's parameters.</summary>
+	public IReadOnlyList<_g4182> _g158 => data.Parameters;
+
+	/// <summary>Number of type parameters of the delegate.</summary>
+	public int _g293 => data._g293;
 }

@@ -44,27 +44,28 @@ internal abstract class _g928
 	/// A type the converted code declares gives its declaration, and _g3779 becomes its full name.
 	/// A .NET type gives its catalogue entry: systemName is the qualified name of a System (or
 	/// other library) type, structName that of a library struct. Names already written with
-	/// "System." and the types of created objects (isCreation) are always taken as system types.
+	/// "System." and types the caller knows to be external (isExternal: a library value) are
+	/// always taken as system types.
 	/// </summary>
-	protected void _g932(bool isCreation, out _g4445 declaration, out _g290 libraryType, out string systemName, out string structName)
+	protected void _g932(bool isExternal, out _g4445 declaration, out _g290 libraryType, out string systemName, out string structName)
 	{
 		string writtenName = this._g3779;
-		Resolve(ref writtenName, this.Copyright_LorriVik_g296, isCreation, out declaration, out libraryType, out systemName, out structName);
+		Resolve(ref writtenName, this.Copyright_LorriVik_g296, isExternal, out declaration, out libraryType, out systemName, out structName);
 		this._g3779 = writtenName;
 	}
 
 	/// <summary>
 	/// The lookup of _g932 for a written type name with the given number of type arguments; the
 	/// world-C model (_g935) shares it. writtenName becomes the full name of a type the converted
-	/// code declares (unless isCreation).
+	/// code declares (unless isExternal).
 	/// </summary>
-	internal static void Resolve(ref string writtenName, int typeArgumentCount, bool isCreation, out _g4445 declaration, out _g290 libraryType, out string systemName, out string structName)
+	internal static void Resolve(ref string writtenName, int typeArgumentCount, bool isExternal, out _g4445 declaration, out _g290 libraryType, out string systemName, out string structName)
 	{
 		declaration = null;
 		libraryType = null;
 		systemName = "";
 		structName = "";
-		if (isCreation || _g1003._g1009(writtenName, "System."))
+		if (isExternal || _g1003._g1009(writtenName, "System."))
 		{
 			systemName = writtenName;
 			libraryType = ReferencedTypes.Instance.FindType(systemName, typeArgumentCount);
@@ -94,7 +95,7 @@ internal abstract class _g928
 		}
 
 		// A type of the converted code is known by its full name from here on.
-		if (!isCreation && declaration != null)
+		if (!isExternal && declaration != null)
 			writtenName = declaration._g297;
 	}
 

@@ -27,10 +27,10 @@ internal abstract class _g935 : _g1567._g3780
 	/// as _g928._g932 does for the world-D model; _g3787 becomes the full name of a type the
 	/// converted code declares.
 	/// </summary>
-	protected void _g939(bool isCreation, out _g4445 declaration, out _g294 libraryType, out string systemName, out string structName)
+	protected void _g939(bool isExternal, out _g4445 declaration, out _g294 libraryType, out string systemName, out string structName)
 	{
 		string writtenName = _g3787;
-		_g928.Resolve(ref writtenName, _g300, isCreation, out declaration, out libraryType, out systemName, out structName);
+		_g928.Resolve(ref writtenName, _g300, isExternal, out declaration, out libraryType, out systemName, out structName);
 		_g3787 = writtenName;
 	}
 

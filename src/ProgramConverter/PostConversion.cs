@@ -15,6 +15,11 @@ namespace ProgramConverter {
 internal static class PostConversion
 {
 	/// <summary>
+	/// The main-pass state the reference rewrites of the file being passed over work in.
+	/// </summary>
+	private static _g4192 fileState;
+
+	/// <summary>
 	/// Returns the rewritten code. isNested: the code is part of a file being converted, so no
 	/// notes are written for its lines; trackIndentation: the indentation of each line is made
 	/// the base of lines the rewrites insert (always so for a whole file). requiresCompilableCode:
@@ -25,6 +30,7 @@ internal static class PostConversion
 	{
 		var lines = new List<string>(CodeText.SplitLines(code));
 		var walker = new TypeWalker(lines, path);
+		fileState = _g4192.NewFileState();
 		var output = new StringBuilder();
 		for (int index = 0; index < lines.Count; index++)
 		{
@@ -75,7 +81,7 @@ internal static class PostConversion
 			index = lastIndex;
 		}
 		walker.Finish(path);
-		return output.ToString().TrimStart('\r', '\n') + (code.EndsWith("\n") ? "\r\n" : "");
+		return output.ToString().TrimStart('\r', '\n');
 	}
 
 	/// <summary>
@@ -118,22 +124,22 @@ internal static class PostConversion
 		int lineIndex = lastIndex;
 		_g4429._g4050._g717(ref line, false);
 		_g4429._g4050._g4445(ref line, output);
-		_g4429._g4050._g4323(ref line, output, dataType, false, lines, lineIndex, ref lastIndex, isField, out written, null);
+		_g4429._g4050._g4323(ref line, output, dataType, false, lines, lineIndex, ref lastIndex, isField, out written, fileState);
 		if (!written)
 		{
-			_g4429._g4050._g4324(ref line, output, dataType, false, lines, lineIndex, ref lastIndex, isField, out written, null);
+			_g4429._g4050._g4324(ref line, output, dataType, false, lines, lineIndex, ref lastIndex, isField, out written, fileState);
 		}
 		if (!written)
 		{
-			_g4429._g4050._g4440(ref line, output, dataType, lines, ref lastIndex, isField, out written, null);
+			_g4429._g4050._g4440(ref line, output, dataType, lines, ref lastIndex, isField, out written, fileState);
 		}
 		if (!written)
 		{
-			_g4429._g4050.Copyright_LorriVik_g4441(ref line, output, dataType, lines, ref lastIndex, isField, out written, null);
+			_g4429._g4050.Copyright_LorriVik_g4441(ref line, output, dataType, lines, ref lastIndex, isField, out written, fileState);
 		}
 		if (!written)
 		{
-			_g4429._g4050._g4455(ref line, false, dataType, output, lines, ref lastIndex, isField, out written, null);
+			_g4429._g4050._g4455(ref line, false, dataType, output, lines, ref lastIndex, isField, out written, fileState);
 		}
 		return written || line != original || output.Length > 0;
 	}

@@ -145,11 +145,6 @@ internal sealed class TypeWalker
 			{
 				continue;
 			}
-			if (line[i] == '/' && i + 1 < line.Length && line[i + 1] == '*' && line.IndexOf("*/", i + 2) == -1)
-			{
-				inBlockComment = true;
-				return;
-			}
 			if (line[i] == '{')
 			{
 				depth++;
@@ -175,6 +170,12 @@ internal sealed class TypeWalker
 				pendingType = null;
 			}
 		}
+
+		// a block comment left open runs on over the next lines
+		int commentStart = line.LastIndexOf("/*");
+		int lineComment = line.IndexOf("//");
+		bool startsComment = commentStart == 0 || commentStart > 0 && code[commentStart - 1] && line[commentStart - 1] != '"' && line[commentStart - 1] != '\'';
+		inBlockComment = commentStart > -1 && startsComment && line.IndexOf("*/", commentStart + 2) == -1 && (lineComment == -1 || lineComment > commentStart);
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-
-namespace ProgramConverter {
+using ProgramConverter;
 
 /// <summary>
 /// Passes 2 to 5: read the declarations of the first pass's output and register them in the user
@@ -100,6 +99,7 @@ internal static class IdentifierNames
 
 		var lines = new List<string>(CodeText.SplitLines(code));
 		var walker = new TypeWalker(lines, path);
+		TypeDeclaration awaitingBody = null;
 		for (int index = 0; index < lines.Count; index++)
 		{
 			if (App.Cancelled)
@@ -110,6 +110,7 @@ internal static class IdentifierNames
 			if (walker.Header != null)
 			{
 				RegisterType(walker.Header, scope);
+				awaitingBody = walker.Header;
 			}
 			else if (walker.Kind != _g1213.Other && (walker.AtMemberLevel || walker.CurrentType == null && (!requiresCompilableCode || walker.Kind == _g1213.DelegateDeclaration || walker.Kind == _g1213.UsingDirective)))
 			{
@@ -118,10 +119,10 @@ internal static class IdentifierNames
 			walker.Advance(index);
 			// The type is open once its body starts: members of library base classes and
 			// inherited members are filed under it.
-			TypeDeclaration opened = walker.CurrentType;
-			if (walker.Header != null && opened == walker.Header)
+			if (awaitingBody != null && walker.CurrentType == awaitingBody)
 			{
-				TypeOpened(opened, scope);
+				TypeOpened(awaitingBody, scope);
+				awaitingBody = null;
 			}
 		}
 		walker.Finish(path);
@@ -382,5 +383,4 @@ internal static class IdentifierNames
 			_g4429._g4050._g4447(alias, typeName, arguments.Count, delegateData.Comment, arguments.Count > 0 ? arguments : null);
 		}
 	}
-}
 }
