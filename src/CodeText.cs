@@ -290,10 +290,10 @@ internal static class CodeText
 		return result.ToString();
 	}
 
-	/// <summary>Splits text at "\r\n" or "\n" line breaks.</summary>
+	/// <summary>Splits text at "\r\n", "\n" or bare "\r" line breaks (the samples use bare "\r").</summary>
 	public static string[] SplitLines(string text)
 	{
-		return text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+		return text.Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.None);
 	}
 
 	/// <summary>The number of lines in text (line breaks plus one).</summary>

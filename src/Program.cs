@@ -26,13 +26,34 @@ internal static class Program
 	/// </summary>
 	public static string ConversionPreprocess = "";
 
+	/// <summary>
+	/// Without arguments the main window opens. With arguments the conversion they name runs
+	/// from the command line: "source target", "list.txt target", "file.cs out.java",
+	/// "group.sln", each optionally followed by -c for reports on standard output; a project
+	/// file alone is loaded into the window.
+	/// </summary>
 	[STAThread]
 	private static void Main(string[] args)
 	{
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
 		ProgressForm = new MainForm();
-		Application.Run(ProgressForm);
+		if (args.Length == 0)
+		{
+			Application.Run(ProgressForm);
+			return;
+		}
+		bool isStdOut = args[args.Length - 1] == "-c";
+		Converter.InCommandLine = true;
+		AppPreferences.stdOutMode = isStdOut;
+		ConvertContent = true;
+		convert.convertCommandLine(args, isStdOut);
+		if ((isStdOut ? args.Length - 1 : args.Length) == 1 && args[0].Trim().EndsWith(App.ProjectExt, StringComparison.OrdinalIgnoreCase))
+		{
+			Converter.InCommandLine = false;
+			ConvertContent = false;
+			Application.Run(ProgressForm);
+		}
 	}
 
 	/// <summary>
