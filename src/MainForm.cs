@@ -22,6 +22,7 @@ internal class MainForm : BaseForm
 	private ToolStripMenuItem mnuHelp;
 	private ToolStripMenuItem mnuHelpTopics;
 	private ToolStripMenuItem mnuCopyrights;
+	private ToolStripMenuItem mnuLicense;
 	private TableLayoutPanel projectPanel;
 	private TextBox txtProjectFile;
 	private TextBox txtSourceFolder;
@@ -40,6 +41,7 @@ internal class MainForm : BaseForm
 	private ToolStripStatusLabel lblFile;
 	private ToolStripStatusLabel lblFileCount;
 	private ToolStripProgressBar barFiles;
+	private ToolStripButton cmdStop;
 	private int totalFiles;
 
 	public MainForm()
@@ -48,7 +50,7 @@ internal class MainForm : BaseForm
 		Text = App.ProductName;
 		foreach (Sample sample in Enum.GetValues(typeof(Sample)))
 		{
-			ToolStripMenuItem item = new ToolStripMenuItem(Samples.DisplayedName(sample));
+			ToolStripMenuItem item = new ToolStripMenuItem(Samples.DisplayedName(sample), null, mnuSample_Click);
 			item.Tag = sample;
 			mnuSamples.DropDownItems.Add(item);
 		}
@@ -228,6 +230,7 @@ internal class MainForm : BaseForm
 		barFiles.Maximum = Math.Max(count, 1);
 		barFiles.Value = 0;
 		barFiles.Visible = true;
+		cmdStop.Visible = true;
 	}
 
 	public void ConversionFinished()
@@ -235,9 +238,105 @@ internal class MainForm : BaseForm
 		lblPass.Text = "Conversion finished";
 		lblFile.Text = "";
 		barFiles.Visible = false;
+		cmdStop.Visible = false;
 	}
 
 	#endregion Progress
+
+	private void cmdConvert_Click(object sender, EventArgs e)
+	{
+		ucFitnessTestForm.ConvertFromForm("", "", true);
+	}
+
+	private void mnuSample_Click(object sender, EventArgs e)
+	{
+		ucFitnessTestForm.ConvertFromSample(true, (Sample)((ToolStripItem)sender).Tag);
+	}
+
+	private void mnuSaveResults_Click(object sender, EventArgs e)
+	{
+		ucFitnessTestForm.saveResults("", OutputText);
+	}
+
+	private void cmdBrowseProject_Click(object sender, EventArgs e)
+	{
+		string file = convert.browseProject(ProjectFile);
+		if (file.Length > 0)
+			ProjectFile = file;
+	}
+
+	private void cmdBrowseSourceFolder_Click(object sender, EventArgs e)
+	{
+		BrowseFolder(txtSourceFolder, RecentPaths.sourceFolder);
+	}
+
+	private void cmdBrowseTargetPath_Click(object sender, EventArgs e)
+	{
+		BrowseFolder(txtTargetPath, RecentPaths.targetPath);
+	}
+
+	/// <summary>
+	/// Asks for a folder, starting at the field's folder or else the remembered one.
+	/// </summary>
+	private void BrowseFolder(TextBox field, string rememberedFolder)
+	{
+		using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+		{
+			dialog.SelectedPath = System.IO.Directory.Exists(field.Text) ? field.Text : rememberedFolder;
+			if (dialog.ShowDialog(this) == DialogResult.OK)
+				field.Text = dialog.SelectedPath;
+		}
+	}
+
+	/// <summary>
+	/// A solution file is converted as a group of projects, each into its own folder.
+	/// </summary>
+	private void cmdConvertProject_Click(object sender, EventArgs e)
+	{
+		if (ProjectGroups.isGroupFile(ProjectFile))
+			convert.convertGroup(ProjectFile);
+		else
+			convert.convertProject(ProjectFile, TargetPath, false, false, "");
+	}
+
+	private void cmdConvertFolder_Click(object sender, EventArgs e)
+	{
+		convert.convertSourceFilesDirectory(SourceFolder, TargetPath, false);
+	}
+
+	private void cmdStop_Click(object sender, EventArgs e)
+	{
+		App.Cancelled = true;
+	}
+
+	private void mnuShowRemainingMessages_Click(object sender, EventArgs e)
+	{
+		CSharpToJavaTest.ProjectConversion.ShowRemainingMessages(TargetPath);
+	}
+
+	/// <summary>
+	/// The original is the project file when one is given, else the source folder.
+	/// </summary>
+	private void mnuCompare_Click(object sender, EventArgs e)
+	{
+		CSharpToJavaTest.ProjectConversion.CompareFromPath(ProjectFile.Length > 0 ? ProjectFile : SourceFolder, TargetPath);
+	}
+
+	private void mnuLicense_Click(object sender, EventArgs e)
+	{
+		using (Form window = new BaseForm())
+		{
+			TextBox text = NewPane(true);
+			text.WordWrap = true;
+			text.ScrollBars = ScrollBars.Vertical;
+			text.Text = EUAText.LicenseText(App.SourceLanguageName, App.ProductNameForTargetLanguage, App.ProductName);
+			window.Text = "License Agreement";
+			window.ClientSize = new System.Drawing.Size(640, 480);
+			window.StartPosition = FormStartPosition.CenterParent;
+			window.Controls.Add(text);
+			window.ShowDialog(this);
+		}
+	}
 
 	private void mnuMiscOptions_Click(object sender, EventArgs e)
 	{
@@ -305,19 +404,20 @@ internal class MainForm : BaseForm
 
 	private void InitializeComponent()
 	{
-		mnuSaveResults = new ToolStripMenuItem("&Save Results...");
+		mnuSaveResults = new ToolStripMenuItem("&Save Results...", null, mnuSaveResults_Click);
 		mnuExit = new ToolStripMenuItem("E&xit", null, mnuExit_Click);
 		mnuFile = new ToolStripMenuItem("&File", null, mnuSaveResults, new ToolStripSeparator(), mnuExit);
 		mnuSamples = new ToolStripMenuItem("S&amples");
-		mnuShowRemainingMessages = new ToolStripMenuItem("Show &Remaining Conversion Messages");
-		mnuCompare = new ToolStripMenuItem("&Compare Original and Converted Files");
+		mnuShowRemainingMessages = new ToolStripMenuItem("Show &Remaining Conversion Messages", null, mnuShowRemainingMessages_Click);
+		mnuCompare = new ToolStripMenuItem("&Compare Original and Converted Files", null, mnuCompare_Click);
 		mnuTools = new ToolStripMenuItem("&Tools", null, mnuShowRemainingMessages, mnuCompare);
 		mnuMiscOptions = new ToolStripMenuItem("&Miscellaneous Options...", null, mnuMiscOptions_Click);
 		mnuDotNetToJavaOptions = new ToolStripMenuItem("&.NET to Java Class Library Options...", null, mnuDotNetToJavaOptions_Click);
 		mnuOptions = new ToolStripMenuItem("&Options", null, mnuMiscOptions, mnuDotNetToJavaOptions);
 		mnuHelpTopics = new ToolStripMenuItem("&Help Topics", null, mnuHelpTopics_Click);
 		mnuCopyrights = new ToolStripMenuItem("&Copyrights...", null, mnuCopyrights_Click);
-		mnuHelp = new ToolStripMenuItem("&Help", null, mnuHelpTopics, mnuCopyrights);
+		mnuLicense = new ToolStripMenuItem("&License Agreement...", null, mnuLicense_Click);
+		mnuHelp = new ToolStripMenuItem("&Help", null, mnuHelpTopics, mnuCopyrights, mnuLicense);
 		mainMenu = new MenuStrip();
 		mainMenu.Items.AddRange(new ToolStripItem[] { mnuFile, mnuSamples, mnuTools, mnuOptions, mnuHelp });
 
@@ -329,6 +429,14 @@ internal class MainForm : BaseForm
 		cmdBrowseTargetPath = NewButton("Browse...");
 		cmdConvertProject = NewButton("Convert Project");
 		cmdConvertFolder = NewButton("Convert Folder");
+		cmdBrowseProject.Click += cmdBrowseProject_Click;
+		cmdBrowseSourceFolder.Click += cmdBrowseSourceFolder_Click;
+		cmdBrowseTargetPath.Click += cmdBrowseTargetPath_Click;
+		cmdConvertProject.Click += cmdConvertProject_Click;
+		cmdConvertFolder.Click += cmdConvertFolder_Click;
+		txtProjectFile.Name = "txtProjectFile";
+		txtSourceFolder.Name = "txtSourceFolder";
+		txtTargetPath.Name = "txtTargetPath";
 		projectPanel = new TableLayoutPanel();
 		projectPanel.ColumnCount = 4;
 		projectPanel.RowCount = 3;
@@ -354,7 +462,9 @@ internal class MainForm : BaseForm
 		panes.Panel1.Controls.Add(txtSource);
 		panes.Panel2.Controls.Add(txtTarget);
 		cmdConvert = NewButton("Convert");
+		cmdConvert.Name = "cmdConvert";
 		cmdConvert.Dock = DockStyle.Bottom;
+		cmdConvert.Click += cmdConvert_Click;
 
 		lblPass = new ToolStripStatusLabel();
 		lblFile = new ToolStripStatusLabel();
@@ -363,8 +473,10 @@ internal class MainForm : BaseForm
 		lblFileCount = new ToolStripStatusLabel();
 		barFiles = new ToolStripProgressBar();
 		barFiles.Visible = false;
+		cmdStop = new ToolStripButton("Stop", null, cmdStop_Click);
+		cmdStop.Visible = false;
 		progressArea = new StatusStrip();
-		progressArea.Items.AddRange(new ToolStripItem[] { lblPass, lblFile, lblFileCount, barFiles });
+		progressArea.Items.AddRange(new ToolStripItem[] { lblPass, lblFile, lblFileCount, barFiles, cmdStop });
 
 		SuspendLayout();
 		ClientSize = new System.Drawing.Size(1000, 700);

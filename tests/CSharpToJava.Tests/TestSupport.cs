@@ -11,6 +11,25 @@ namespace CSharpToJava.Tests
 	internal static class TestSupport
 	{
 		/// <summary>
+		/// A folder of its own for one test.
+		/// </summary>
+		public static string NewFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "c2j-tests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		/// <summary>
+		/// The main window, hidden, as the conversions find it.
+		/// </summary>
+		public static MainForm NewMainWindow()
+		{
+			Program.ProgressForm = new MainForm();
+			return Program.ProgressForm;
+		}
+
+		/// <summary>
 		/// Points the settings store at a new empty file, as on a first start.
 		/// </summary>
 		public static string FreshSettings()
@@ -31,6 +50,15 @@ namespace CSharpToJava.Tests
 		/// </summary>
 		public static string ClickClosingMessageBoxes(Button button)
 		{
+			return RunClosingMessageBoxes(button.PerformClick);
+		}
+
+		/// <summary>
+		/// Runs an action and closes every message box or dialog it opens, returning the title of
+		/// the last one (null when none was shown).
+		/// </summary>
+		public static string RunClosingMessageBoxes(Action action)
+		{
 			string shown = null;
 			using (Timer closer = new Timer())
 			{
@@ -39,7 +67,7 @@ namespace CSharpToJava.Tests
 				{
 					foreach (Form open in Application.OpenForms)
 					{
-						if (open.GetType().Name.Contains("MessageBox"))
+						if (open.Modal)
 						{
 							shown = open.Text;
 							open.Close();
@@ -48,7 +76,7 @@ namespace CSharpToJava.Tests
 					}
 				};
 				closer.Start();
-				button.PerformClick();
+				action();
 			}
 			return shown;
 		}

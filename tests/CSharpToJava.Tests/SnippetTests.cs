@@ -1,0 +1,84 @@
+using System.IO;
+using Xunit;
+
+namespace CSharpToJava.Tests
+{
+	public class SnippetTests
+	{
+		private const string PersonSource =
+			"using System;\r\nusing System.Collections.Generic;\r\n\r\nclass Person\r\n{\r\n" +
+			"    public string Name { get; set; }\r\n\r\n" +
+			"    public void Print()\r\n    {\r\n" +
+			"        List<int> values = new List<int>();\r\n" +
+			"        foreach (int x in values)\r\n        {\r\n" +
+			"            Console.WriteLine(\"{0}\", x);\r\n        }\r\n    }\r\n}\r\n";
+
+		[Fact]
+		public void TheSourcePaneConvertsToJavaInTheTargetPane()
+		{
+			TestSupport.FreshSettings();
+			MainForm window = TestSupport.NewMainWindow();
+			window.SourceText = PersonSource;
+			ucFitnessTestForm.ConvertFromForm("", "", false);
+
+			string java = window.OutputText;
+			Assert.Contains("public final String getName()", java);
+			Assert.Contains("public final void setName(String value)", java);
+			Assert.Contains("ArrayList<Integer>", java);
+			Assert.Contains("for (int x : values)", java);
+			Assert.Contains("System.out.printf(\"%1$s", java);
+			Assert.DoesNotContain("Console.WriteLine", java);
+		}
+
+		[Fact]
+		public void EmptySourceConvertsNothing()
+		{
+			TestSupport.FreshSettings();
+			MainForm window = TestSupport.NewMainWindow();
+			window.setTarget("previous result");
+			window.SourceText = "  \r\n ";
+			ucFitnessTestForm.ConvertFromForm("", "", false);
+			Assert.Equal("previous result", window.OutputText);
+		}
+
+		[Fact]
+		public void TheDefaultTextShowsTheInformationInsteadOfAConversion()
+		{
+			TestSupport.FreshSettings();
+			MainForm window = TestSupport.NewMainWindow();
+			ucFitnessTestForm.ConvertFromForm("", "", false);
+			Assert.Equal(cloneOfCopingtoTempClass.returningText(), window.OutputText);
+			Assert.True(App.IsDisplayingInformation);
+			window.SourceText = "int x = 1;";
+			Assert.False(App.IsDisplayingInformation);
+		}
+
+		[Fact]
+		public void ASampleConvertsIntoThePanes()
+		{
+			TestSupport.FreshSettings();
+			MainForm window = TestSupport.NewMainWindow();
+			ucFitnessTestForm.ConvertFromSample(true, Sample.Properties);
+			Samples.GetSourceAndTarget(Sample.Properties, out string source, out _);
+			Assert.Equal(source, window.SourceText);
+			Assert.Contains("public final short getSample1()", window.OutputText);
+			Assert.Contains("public final int get(int index)", window.OutputText);
+		}
+
+		[Fact]
+		public void SavingKeepsEachEarlierFileAsANumberedBackup()
+		{
+			TestSupport.FreshSettings();
+			TestSupport.NewMainWindow();
+			string file = Path.Combine(TestSupport.NewFolder(), "Person.java");
+			ucFitnessTestForm.saveResults(file, "class A {}\n");
+			ucFitnessTestForm.saveResults(file, "class B {}");
+			ucFitnessTestForm.saveResults(file, "class C {}");
+
+			Assert.Equal("class C {}", File.ReadAllText(file));
+			Assert.Equal("class B {}", File.ReadAllText(file + ".bak1"));
+			Assert.Equal("class A {}", File.ReadAllText(file + ".bak"));
+			Assert.Equal(Path.GetDirectoryName(file), MyGlobalVars.MyInitialFolder);
+		}
+	}
+}
