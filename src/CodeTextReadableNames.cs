@@ -195,7 +195,8 @@ internal static class StringFunctions
 
 	public static string replaceWholeWord(string text, string word, string replacement, bool skipMemberAccess, bool caseSensitive) => CodeText.ReplaceWord(text, word, replacement, skipMemberAccess, caseSensitive);
 
-	public static string[] splitLines(string text) => CodeText.SplitLines(text);
+	/// <summary>The lines of a file's text; a final line break ends the last line.</summary>
+	public static string[] splitLines(string text) => CodeText.SplitLines(text.EndsWith("\n") || text.EndsWith("\r") ? text.TrimEnd('\r', '\n') : text);
 }
 
 /// <summary>String tests of CommentEnum, CommentAnnotationModifiers and Helpers; forwards to <see cref="CodeText"/>.</summary>

@@ -11,13 +11,14 @@ namespace Options
 	public static class Current
 	{
 		/// <summary>
-		/// On: helper classes that are already in the output folder are removed from each
-		/// converted file before it is written (the eighth pass).
+		/// On: the eighth pass writes each converted file under the name of its first type and
+		/// drops types already written to the output folder. Off (the default): each file is
+		/// written under the name it was given when the files were catalogued.
 		/// </summary>
 		private const String RemoveDuplicateClasses_Key = "remove_duplicate_helper_classes";
 		public static bool RemoveDuplicateClasses
 		{
-			get => TorbeLio.LoadBool(RemoveDuplicateClasses_Key, true);
+			get => TorbeLio.LoadBool(RemoveDuplicateClasses_Key, false);
 			set => TorbeLio.SaveBool(RemoveDuplicateClasses_Key, value);
 		}
 

@@ -1,0 +1,117 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace CSharpToJava.Tests
+{
+	public class ProjectConversionTests
+	{
+		private const string Shape = "namespace Demo\r\n{\r\n    public class Shape\r\n    {\r\n        public string Name { get; set; }\r\n        public string Describe()\r\n        {\r\n            return Name.ToUpper();\r\n        }\r\n    }\r\n}\r\n";
+		private const string Circle = "namespace Demo.Shapes\r\n{\r\n    public class Circle\r\n    {\r\n        public double Radius;\r\n        public void Print()\r\n        {\r\n            System.Console.WriteLine(Radius);\r\n        }\r\n    }\r\n}\r\n";
+
+		/// <summary>
+		/// A conversion run as the command line runs it: synchronously, reports on the console.
+		/// </summary>
+		private static MainForm CommandLineRun()
+		{
+			TestSupport.FreshSettings();
+			Converter.InCommandLine = true;
+			AppPreferences.stdOutMode = true;
+			Program.ConvertContent = true;
+			return TestSupport.NewMainWindow();
+		}
+
+		private static string WriteSources(string folder)
+		{
+			Directory.CreateDirectory(Path.Combine(folder, "Shapes"));
+			File.WriteAllText(Path.Combine(folder, "Shape.cs"), Shape);
+			File.WriteAllText(Path.Combine(folder, "Shapes", "Circle.cs"), Circle);
+			return folder;
+		}
+
+		[Fact]
+		public void AFolderConvertsToAJavaFileForEachSourceFileKeepingItsStructure()
+		{
+			CommandLineRun();
+			string source = WriteSources(TestSupport.NewFolder());
+			string target = TestSupport.NewFolder();
+			Assert.True(convert.convertSourceFilesDirectory(source, target, true));
+
+			string shape = File.ReadAllText(Path.Combine(target, "Shape.java"));
+			Assert.Contains("package demo;", shape);
+			Assert.Contains("public final String getName()", shape);
+			Assert.Contains("toUpperCase()", shape);
+			Assert.Contains("System.out.println(Radius);", File.ReadAllText(Path.Combine(target, "Shapes", "Circle.java")));
+		}
+
+		[Fact]
+		public void AProjectConvertsTheFilesItNames()
+		{
+			CommandLineRun();
+			string source = WriteSources(TestSupport.NewFolder());
+			File.WriteAllText(Path.Combine(source, "Unused.cs"), "class Unused {}");
+			string project = Path.Combine(source, "Demo.csproj");
+			File.WriteAllText(project, "<Project ToolsVersion=\"15.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\r\n<ItemGroup>\r\n<Reference Include=\"System\" />\r\n<Compile Include=\"Shape.cs\" />\r\n<Compile Include=\"Shapes\\Circle.cs\" />\r\n</ItemGroup>\r\n</Project>\r\n");
+			string target = TestSupport.NewFolder();
+			Assert.True(convert.convertProject(project, target, true, false, ""));
+
+			Assert.True(File.Exists(Path.Combine(target, "Shape.java")));
+			Assert.True(File.Exists(Path.Combine(target, "Shapes", "Circle.java")));
+			Assert.False(File.Exists(Path.Combine(target, "Unused.java")));
+		}
+
+		[Fact]
+		public void ASolutionConvertsEachProjectIntoItsOwnFolder()
+		{
+			CommandLineRun();
+			string folder = TestSupport.NewFolder();
+			string source = WriteSources(Path.Combine(folder, "Demo"));
+			File.WriteAllText(Path.Combine(source, "Demo.csproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><TargetFramework>net48</TargetFramework></PropertyGroup></Project>");
+			string solution = Path.Combine(folder, "All.sln");
+			File.WriteAllText(solution, "Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"Demo\", \"Demo\\Demo.csproj\", \"{11111111-1111-1111-1111-111111111111}\"\r\nEndProject\r\n");
+			convert.convertGroup(solution);
+
+			string output = Path.Combine(folder, "All_Java", "Demo");
+			Assert.True(File.Exists(Path.Combine(output, "Shape.java")));
+			Assert.True(File.Exists(Path.Combine(output, "Shapes", "Circle.java")));
+		}
+
+		[Fact]
+		public void AFileListGoesToOneFolderWithNumberedNamesForRepeatedFiles()
+		{
+			CommandLineRun();
+			string one = WriteSources(TestSupport.NewFolder());
+			string two = WriteSources(TestSupport.NewFolder());
+			string list = Path.Combine(TestSupport.NewFolder(), "files.txt");
+			File.WriteAllText(list, Path.Combine(one, "Shape.cs") + "\n" + Path.Combine(two, "Shape.cs") + "\n" + Path.Combine(one, "Shapes", "Circle.cs") + "\n");
+			string target = TestSupport.NewFolder();
+			convert.convertCommandLine(new[] { list, target }, false);
+
+			Assert.Equal(new[] { "Circle.java", "Shape.java", "Shape1.java" }, Directory.GetFiles(target, "*.java").Select(Path.GetFileName).OrderBy(n => n).ToArray());
+		}
+
+		[Fact]
+		public void OneFileConvertsToTheFileTheCommandLineNames()
+		{
+			MainForm window = CommandLineRun();
+			string source = Path.Combine(WriteSources(TestSupport.NewFolder()), "Shape.cs");
+			string target = Path.Combine(TestSupport.NewFolder(), "Shape.java");
+			convert.convertCommandLine(new[] { source, target }, false);
+
+			Assert.Contains("public final String getName()", File.ReadAllText(target));
+			Assert.Equal(Shape, window.InputText);
+		}
+
+		[Fact]
+		public void MissingProjectEmptyFolderAndTargetInsideTheSourceAreRefused()
+		{
+			CommandLineRun();
+			string source = TestSupport.NewFolder();
+			Assert.False(convert.convertProject(Path.Combine(source, "None.csproj"), TestSupport.NewFolder(), true, false, ""));
+			Assert.False(convert.convertSourceFilesDirectory(source, TestSupport.NewFolder(), true));
+			WriteSources(source);
+			Assert.False(convert.convertSourceFilesDirectory(source, Path.Combine(source, "out"), true));
+			Assert.False(Directory.Exists(Path.Combine(source, "out")));
+		}
+	}
+}
