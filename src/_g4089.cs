@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Text;
 
 /// <summary>
-/// Main-pass name of the modifier, import, type-argument and ref/out helpers. Every member but
+/// Main-pass name of the modifier, import, keyword and ref/out helpers. Every member but
 /// _g4100 forwards to <see cref="MainConversionMethods"/>; _g4100 splits the leading attribute
 /// sections off a declaration line.
 /// </summary>
@@ -18,7 +18,7 @@ internal static class _g4089
 
 	public static void _g4099(ref string typeParameters, string constraintClause) => MainConversionMethods.ConvertGenericConstraints(ref typeParameters, constraintClause);
 
-	public static void _g4104(ref string typeArgument) => MainConversionMethods.ConvertTypeArgument(ref typeArgument);
+	public static void _g4104(ref string line) => MainConversionMethods.ReplaceIdentifiers(ref line);
 
 	public static void _g4105(ref string argument, string originalArgument, string dataType, ref string line, StringBuilder output, List<string> lines, ref int lineIndex, bool isRefArgument, bool isOutArgument, out bool strippedArgument, ref bool onlyAssignToRefParameter, ConversionContext context)
 		=> MainConversionMethods.AdjustVariableOrArgumentForRefOrOut(ref argument, originalArgument, dataType, ref line, output, lines, ref lineIndex, isRefArgument, isOutArgument, out strippedArgument, ref onlyAssignToRefParameter, context);

@@ -59,6 +59,15 @@ namespace CSharpToJava.Tests
 		/// </summary>
 		public static string RunClosingMessageBoxes(Action action)
 		{
+			return RunClosingDialogs(action, null);
+		}
+
+		/// <summary>
+		/// Runs an action and closes every modal window it opens, after letting inspect look at it;
+		/// returns the title of the last one (null when none was shown).
+		/// </summary>
+		public static string RunClosingDialogs(Action action, Action<Form> inspect)
+		{
 			string shown = null;
 			using (Timer closer = new Timer())
 			{
@@ -70,6 +79,7 @@ namespace CSharpToJava.Tests
 						if (open.Modal)
 						{
 							shown = open.Text;
+							inspect?.Invoke(open);
 							open.Close();
 							return;
 						}
