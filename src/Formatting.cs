@@ -6,10 +6,10 @@
 internal static class Formatting
 {
 	/// <summary>
-	/// One indentation level of generated lines: four spaces (tabs in the source are replaced by
-	/// it, and accessor comments are outdented by four spaces).
+	/// One indentation level of generated lines: a tab, as the samples' expected Java shows for
+	/// added lines and helper classes.
 	/// </summary>
-	public const string IndentUnit = "    ";
+	public const string IndentUnit = "\t";
 
 	private const string TempNamePrefix = "tempVar";
 

@@ -139,7 +139,7 @@ internal class MainForm : BaseForm
 	public string SourceText
 	{
 		get { return txtSource.Text; }
-		set { txtSource.Text = value; }
+		set { txtSource.Text = WithWindowsLineBreaks(value); }
 	}
 
 	public string InputText
@@ -155,7 +155,15 @@ internal class MainForm : BaseForm
 
 	public void setTarget(string text)
 	{
-		txtTarget.Text = text;
+		txtTarget.Text = WithWindowsLineBreaks(text);
+	}
+
+	/// <summary>
+	/// A text box breaks lines only at "\r\n"; the samples use bare '\r'.
+	/// </summary>
+	private static string WithWindowsLineBreaks(string text)
+	{
+		return text.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", "\r\n");
 	}
 
 	/// <summary>

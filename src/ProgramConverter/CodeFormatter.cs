@@ -4,7 +4,7 @@ using System.IO;
 namespace ProgramConverter {
 
 /// <summary>
-/// The seventh pass: the layout of the Java text. Indentation tabs become the indent unit,
+/// The seventh pass: the layout of the Java text. Indentation is kept as written,
 /// trailing white space goes, runs of blank lines become one and no blank line is left just
 /// inside a brace. Top-level statements are put in the main method of a class.
 /// </summary>
@@ -29,8 +29,7 @@ internal static class CodeFormatter
 			string line = rawLine;
 			if (!inTextBlock)
 			{
-				string indentation = CodeText.GetIndentation(line);
-				line = indentation.Replace("\t", Formatting.IndentUnit) + line.Substring(indentation.Length).TrimEnd();
+				line = line.TrimEnd();
 				string text = line.Trim();
 				bool blank = text.Length == 0;
 				bool previousBlank = result.Count == 0 || result[result.Count - 1].Trim().Length == 0;

@@ -60,7 +60,7 @@ namespace CSharpToJava.Tests
 			MainForm window = TestSupport.NewMainWindow();
 			ucFitnessTestForm.ConvertFromSample(true, Sample.Properties);
 			Samples.GetSourceAndTarget(Sample.Properties, out string source, out _);
-			Assert.Equal(source, window.SourceText);
+			Assert.Equal(source.Replace("\r", "\r\n"), window.SourceText);
 			Assert.Contains("public final short getSample1()", window.OutputText);
 			Assert.Contains("public final int get(int index)", window.OutputText);
 		}
