@@ -53,14 +53,13 @@ internal static class AppPreferences
 	}
 
 	/// <summary>
-	/// Reports how many files were converted and how long it took.
+	/// Reports how many files were converted and how long it took, in the window's progress area;
+	/// the command line prints the same report.
 	/// </summary>
 	public static void timeStamp(int startTickCount, int filesConverted)
 	{
 		ConversionHelper.ElapsedTimeStatus = filesConverted + (filesConverted == 1 ? " file" : " files") + " converted in " + ((Environment.TickCount - startTickCount) / 1000.0).ToString("0.0") + " seconds.";
-		if (stdOutMode)
-			Console.WriteLine(ConversionHelper.ElapsedTimeStatus);
-		else
+		if (!stdOutMode)
 			ProjectBrowseDialog.AssemblyIndicatorUpdate(ConversionHelper.ElapsedTimeStatus);
 	}
 

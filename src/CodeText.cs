@@ -272,13 +272,12 @@ internal static class CodeText
 	}
 
 	/// <summary>
-	/// Re-indents a finished output line: leading tabs become four spaces each and trailing
+	/// A finished output line: the indentation is kept as written (tabs stay tabs) and trailing
 	/// whitespace is removed.
 	/// </summary>
 	public static string NormalizeIndentation(string line)
 	{
-		string indentation = GetIndentation(line);
-		return indentation.Replace("\t", "    ") + line.Substring(indentation.Length).TrimEnd();
+		return line.TrimEnd();
 	}
 
 	/// <summary>The text repeated count times.</summary>

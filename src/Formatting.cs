@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Layout of the generated Java code: the indent unit, and the names of the temporary variables
 /// the conversion declares. This class holds them; _g3940 (A) and Copyright_LorriVik_g4061 (D)
@@ -6,10 +8,33 @@
 internal static class Formatting
 {
 	/// <summary>
-	/// One indentation level of generated lines: a tab, as the samples' expected Java shows for
-	/// added lines and helper classes.
+	/// One indentation level of generated lines, as the source is indented (see
+	/// DetectIndentUnit): a tab until a source is read.
 	/// </summary>
-	public const string IndentUnit = "\t";
+	public static string IndentUnit { get; private set; } = "\t";
+
+	/// <summary>
+	/// Takes the indent unit from a source: what the first line inside a brace block adds to the
+	/// brace line's indentation ("\t", "    ", "  " …). A source with no such line gives a tab.
+	/// </summary>
+	public static void DetectIndentUnit(IList<string> lines)
+	{
+		IndentUnit = "\t";
+		for (int i = 0; i < lines.Count - 1; i++)
+		{
+			if (lines[i].Trim() != "{" || lines[i + 1].Trim().Length == 0)
+			{
+				continue;
+			}
+			string outer = CodeText.GetIndentation(lines[i]);
+			string inner = CodeText.GetIndentation(lines[i + 1]);
+			if (inner.Length > outer.Length && inner.StartsWith(outer))
+			{
+				IndentUnit = inner.Substring(outer.Length);
+				return;
+			}
+		}
+	}
 
 	private const string TempNamePrefix = "tempVar";
 
@@ -43,7 +68,7 @@ internal static class Formatting
 /// </summary>
 internal static partial class _g3940
 {
-	public const string _g3950 = Formatting.IndentUnit;
+	public static string _g3950 => Formatting.IndentUnit;
 
 	/// <summary>
 	/// A new temporary variable name on every read.
@@ -56,5 +81,5 @@ internal static partial class _g3940
 /// </summary>
 internal static class Copyright_LorriVik_g4061
 {
-	public const string _g4073 = Formatting.IndentUnit;
+	public static string _g4073 => Formatting.IndentUnit;
 }

@@ -334,7 +334,7 @@ internal static class BraceInserter
 /// <summary>The indent unit of generated lines.</summary>
 internal static class IndentHelper
 {
-	public const string IndentUnit = Formatting.IndentUnit;
+	public static string IndentUnit => Formatting.IndentUnit;
 }
 
 /// <summary>Statement boundaries.</summary>

@@ -146,7 +146,8 @@ internal static class _g242
 {
 	/// <summary>
 	/// Counts the block namespaces that enclose the file's code (namespace lines followed by a
-	/// brace before any other code), whose indentation the Java file drops.
+	/// brace before any other code), whose indentation the Java file drops, and takes the
+	/// file's indent unit.
 	/// </summary>
 	public static void _g247(List<string> lines)
 	{
@@ -177,6 +178,7 @@ internal static class _g242
 		}
 
 		_g4249._g4050.Copyright_LorriVik_g3191 = levels;
+		Formatting.DetectIndentUnit(lines);
 	}
 }
 
