@@ -1,0 +1,40 @@
+using Xunit;
+
+namespace CSharpToJava.Tests
+{
+	public class EngineRuleTests
+	{
+		private static string Convert(string source)
+		{
+			TestSupport.FreshSettings();
+			var worker = new Form1(source, true, "");
+			worker.convertPartOfForm();
+			return worker.cMyTargetText;
+		}
+
+		[Fact]
+		public void ClassHeadersTakeExtendsAndImplementsAndDotNetInterfacesTheirJavaForms()
+		{
+			string java = Convert("using System;\r\npublic class Circle : Shape, IShape, IDisposable\r\n{\r\n    public void Dispose()\r\n    {\r\n    }\r\n}\r\n");
+			Assert.Contains("public class Circle extends Shape implements IShape, Closeable", java);
+			Assert.Contains("import java.io.Closeable;", java);
+			Assert.Contains("public final void close()", java);
+		}
+
+		[Fact]
+		public void DotNetTypesAndMembersBecomeJavaOnes()
+		{
+			string java = Convert("using System.Collections.Generic;\r\nclass A\r\n{\r\n    private Dictionary<string, int> counts = new Dictionary<string, int>();\r\n    bool Check(string s)\r\n    {\r\n        return s.Length > 2 && s.StartsWith(\"a\");\r\n    }\r\n}\r\n");
+			Assert.Contains("private HashMap<String, Integer> counts = new HashMap<String, Integer>();", java);
+			Assert.Contains("import java.util.HashMap;", java);
+			Assert.Contains("return s.length() > 2 && s.startsWith(\"a\");", java);
+		}
+
+		[Fact]
+		public void AConstructWithNoJavaFormLeavesATaskNoteAboveItsLine()
+		{
+			string java = Convert("class A\r\n{\r\n    void Run()\r\n    {\r\n        goto done;\r\n        done:\r\n        return;\r\n    }\r\n}\r\n");
+			Assert.Contains("// " + ConversionNotes.NotePrefix(ToastKind.Task) + "There is no 'goto' in Java:", java);
+		}
+	}
+}
