@@ -77,8 +77,8 @@ internal class MainForm : BaseForm
 	}
 
 	/// <summary>
-	/// Set once a conversion has written the target folder: the commands on a converted folder
-	/// need it.
+	/// Set once a conversion has written the target folder, and whenever the target field names
+	/// an existing folder: the commands on a converted folder need it.
 	/// </summary>
 	public bool TargetFolderExists
 	{
@@ -194,6 +194,11 @@ internal class MainForm : BaseForm
 	{
 		lblPass.Text = App.Statistics.Split('\r')[0];
 		App.IsDisplayingInformation = true;
+	}
+
+	private void txtTargetPath_TextChanged(object sender, EventArgs e)
+	{
+		TargetFolderExists = System.IO.Directory.Exists(txtTargetPath.Text);
 	}
 
 	private void txtSource_TextChanged(object sender, EventArgs e)
@@ -445,6 +450,7 @@ internal class MainForm : BaseForm
 		txtProjectFile.Name = "txtProjectFile";
 		txtSourceFolder.Name = "txtSourceFolder";
 		txtTargetPath.Name = "txtTargetPath";
+		txtTargetPath.TextChanged += txtTargetPath_TextChanged;
 		projectPanel = new TableLayoutPanel();
 		projectPanel.ColumnCount = 4;
 		projectPanel.RowCount = 3;
