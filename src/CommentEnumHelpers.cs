@@ -46,7 +46,8 @@ internal static class EnumConversionHelper
 	/// Appends the members that end a converted enum, then the terminator line ("}"). An enum
 	/// with explicit values gets a value field, a constructor that records each constant by
 	/// value, getValue() and forValue(value) (the main pass writes calls to both); a flags enum,
-	/// written as a class, gets the value field, its constructor, getValue() and forValue.
+	/// written as a class, gets the value field, its constructor, getValue() and forValue; any
+	/// other enum gets SIZE, getValue() (the ordinal) and forValue(value) (by position).
 	/// </summary>
 	public static void AppendEnumEnding(StringBuilder output, string terminator, string enumName, string underlyingType, bool hasExplicitValues, bool isFlags)
 	{
@@ -83,6 +84,14 @@ internal static class EnumConversionHelper
 			output.Append("\r\n" + indentation + "{\r\n" + inner + "return value;\r\n" + indentation + "}");
 			output.Append("\r\n\r\n" + indentation + "public static " + enumName + " forValue(" + valueType + " value)");
 			output.Append("\r\n" + indentation + "{\r\n" + inner + "return getMappings().get(value);\r\n" + indentation + "}");
+		}
+		else
+		{
+			output.Append("\r\n\r\n" + indentation + "public static final int SIZE = java.lang." + wrapper + ".SIZE;");
+			output.Append("\r\n\r\n" + indentation + "public " + valueType + " getValue()");
+			output.Append("\r\n" + indentation + "{\r\n" + inner + "return this.ordinal();\r\n" + indentation + "}");
+			output.Append("\r\n\r\n" + indentation + "public static " + enumName + " forValue(" + valueType + " value)");
+			output.Append("\r\n" + indentation + "{\r\n" + inner + "return values()[value];\r\n" + indentation + "}");
 		}
 		output.Append("\r\n" + terminator);
 	}

@@ -335,9 +335,29 @@ internal static class PropertyNaming
 	/// <summary>Backing field names handed out, per type and property.</summary>
 	private static readonly Dictionary<string, string> BackingFields = new Dictionary<string, string>();
 
-	public static string GetterName(string propertyName) => "get" + propertyName.TrimStart('@');
+	/// <summary>
+	/// Accessors written for properties, per type, property and "get" or "set": the later passes
+	/// read the converted text, where a property is left only as its accessor methods.
+	/// </summary>
+	private static readonly HashSet<string> Accessors = new HashSet<string>();
 
-	public static string SetterName(string propertyName) => "set" + propertyName.TrimStart('@');
+	/// <summary>The getter name of a property; the getter is recorded for the current type.</summary>
+	public static string GetterName(string propertyName) => Record(propertyName, "get");
+
+	/// <summary>The setter name of a property; the setter is recorded for the current type.</summary>
+	public static string SetterName(string propertyName) => Record(propertyName, "set");
+
+	/// <summary>
+	/// True when the first pass wrote this accessor ("get" or "set") for a property of the type.
+	/// </summary>
+	public static bool IsAccessor(string typeName, string propertyName, string accessor) => Accessors.Contains(typeName + "." + propertyName + ":" + accessor);
+
+	private static string Record(string propertyName, string accessor)
+	{
+		string name = propertyName.TrimStart('@');
+		Accessors.Add(_g4249._g4050._g3195() + "." + name + ":" + accessor);
+		return accessor + name;
+	}
 
 	/// <summary>
 	/// The backing field name already given to this property of the current type, so a property

@@ -41,6 +41,11 @@ internal static class IdentifierNames
 	private static string registeredTypeName = "";
 
 	/// <summary>
+	/// Properties registered from their accessors in the current members pass, by type path and name.
+	/// </summary>
+	private static readonly HashSet<string> registeredProperties = new HashSet<string>();
+
+	/// <summary>
 	/// True when the text is a compilation unit: a namespace, package or type declaration at top
 	/// level, rather than bare statements or members.
 	/// </summary>
@@ -97,6 +102,7 @@ internal static class IdentifierNames
 			types.Clear();
 		}
 
+		registeredProperties.Clear();
 		var lines = new List<string>(CodeText.SplitLines(code));
 		var walker = new TypeWalker(lines, path);
 		TypeDeclaration awaitingBody = null;
@@ -294,13 +300,69 @@ internal static class IdentifierNames
 						break;
 					}
 					_g4429._g4050.Copyright_LorriVik_g4451(declaration, lines, index, "", false, false);
+					RegisterProperty(walker, lines, index);
 					if (walker.CurrentType != null && types.TryGetValue(walker.CurrentType.Path, out TypeRecord record))
 					{
 						record.Methods.Add(new MemberDeclaration { Text = declaration, Lines = lines, Index = index, IsPrivate = CodeText.IndexOfWord(declaration.Substring(0, System.Math.Max(0, declaration.IndexOf('('))), "private", 0, true) > -1 });
 					}
 				}
+				else if (walker.Kind == _g1213.FieldDeclaration && walker.AtMemberLevel)
+				{
+					// The field is registered as the first pass converts a field declaration in
+					// registration mode; the converted text and its notes are dropped.
+					string field = lines[index];
+					Copyright_LorriVik_g816.ConvertFieldDeclaration(ref field, true, lines, index, new _g4114());
+					ConversionNotes.Clear();
+				}
 				break;
 		}
+	}
+
+	/// <summary>
+	/// A getter or setter the first pass wrote for a property stands for the property: it is
+	/// registered once per type as the C# declaration ("public String Name { get; set; }"), so
+	/// that the sixth pass turns reads and assignments of the property into accessor calls.
+	/// </summary>
+	private static void RegisterProperty(TypeWalker walker, List<string> lines, int index)
+	{
+		string declaration = walker.Declaration;
+		string typeName = _g4249._g4050._g3195();
+		int open = declaration.IndexOf('(');
+		int nameStart = open;
+		while (nameStart > 0 && CodeText.IsWordChar(declaration[nameStart - 1]))
+		{
+			nameStart--;
+		}
+		string method = open > -1 ? declaration.Substring(nameStart, open - nameStart) : "";
+		if (method.Length < 4 || (!method.StartsWith("get") && !method.StartsWith("set")))
+		{
+			return;
+		}
+		string property = method.Substring(3);
+		bool hasGetter = PropertyNaming.IsAccessor(typeName, property, "get");
+		bool hasSetter = PropertyNaming.IsAccessor(typeName, property, "set");
+		bool isGetter = method.StartsWith("get");
+		// a property with both accessors is registered at its getter
+		if (!(isGetter ? hasGetter : hasSetter && !hasGetter) || !registeredProperties.Add(_g4249._g4050._g3204 + "." + property))
+		{
+			return;
+		}
+		string head = declaration.Substring(0, nameStart).TrimEnd();
+		if (!isGetter)
+		{
+			// the type of a setter-only property is that of the value parameter
+			int close = Brackets.FindClosing(declaration, open);
+			string parameter = close > open ? declaration.Substring(open + 1, close - open - 1).Trim() : "";
+			int space = parameter.LastIndexOf(' ');
+			int voidIndex = CodeText.IndexOfWord(head, "void", 0, true);
+			if (space == -1 || voidIndex == -1)
+			{
+				return;
+			}
+			head = head.Substring(0, voidIndex) + parameter.Substring(0, space).Trim();
+		}
+		string accessors = (hasGetter ? " get;" : "") + (hasSetter ? " set;" : "");
+		_g4429._g4050.Copyright_LorriVik_g4451(head + " " + property + " {" + accessors + " }", lines, index, "", false, false);
 	}
 
 	/// <summary>

@@ -151,6 +151,7 @@ internal static class _g242
 	/// </summary>
 	public static void _g247(List<string> lines)
 	{
+		JoinAttributeLines(lines);
 		int levels = 0;
 		int i = _g3309._g3359(lines, 0, true);
 		while (i > -1)
@@ -179,6 +180,59 @@ internal static class _g242
 
 		_g4249._g4050.Copyright_LorriVik_g3191 = levels;
 		Formatting.DetectIndentUnit(lines);
+	}
+
+	/// <summary>
+	/// A line of attribute sections only ("[Obsolete()]") is joined to the declaration on the next
+	/// line, because the main pass takes a declaration's attributes from its own line; the
+	/// attribute line becomes "ignore". Assembly and module attributes keep their lines.
+	/// </summary>
+	private static void JoinAttributeLines(List<string> lines)
+	{
+		for (int i = 0; i < lines.Count - 1; i++)
+		{
+			string text = lines[i].Trim();
+			string next = lines[i + 1].Trim();
+			if (!IsAttributeSectionsOnly(text) || next.Length == 0 || next.StartsWith("//") || next.StartsWith("/*") || next.StartsWith("#") || next.StartsWith("{") || next.StartsWith("}"))
+			{
+				continue;
+			}
+
+			lines[i + 1] = CodeText.GetIndentation(lines[i]) + text + " " + next;
+			lines[i] = "ignore";
+		}
+	}
+
+	private static bool IsAttributeSectionsOnly(string text)
+	{
+		int start = 0;
+		while (start < text.Length)
+		{
+			if (text[start] != '[' || text.Substring(start + 1).TrimStart().StartsWith("]"))
+			{
+				return false;
+			}
+
+			string target = text.Substring(start + 1).TrimStart();
+			if (target.StartsWith("assembly") || target.StartsWith("module"))
+			{
+				return false;
+			}
+
+			int close = Brackets.FindClosing(text, start);
+			if (close == -1)
+			{
+				return false;
+			}
+
+			start = close + 1;
+			while (start < text.Length && char.IsWhiteSpace(text[start]))
+			{
+				start++;
+			}
+		}
+
+		return text.Length > 0;
 	}
 }
 
@@ -594,9 +648,15 @@ internal static class _g1399
 	}
 
 	/// <summary>
-	/// True for a Java type with a default value that is not null (the primitives).
+	/// True for a struct type of the converted code (a value type of its own): a declaration
+	/// without an initializer gets a new instance, as a Java variable of it would be null.
+	/// Primitives keep their Java default and get none.
 	/// </summary>
-	public static bool _g133(string javaTypeName) => _g4249._g4050._g3180(javaTypeName.Trim());
+	public static bool _g133(string javaTypeName)
+	{
+		_g3309._g3345(javaTypeName.Trim(), out string name, out _);
+		return _g4249._g4050._g3182(name);
+	}
 
 	/// <summary>
 	/// Methods of an assembly type that are not recorded: the object methods and the accessor,

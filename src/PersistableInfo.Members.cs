@@ -35,9 +35,11 @@ internal sealed partial class PersistableInfo
 	public bool _g529 => CascadingStaticProcessing;
 
 	/// <summary>
-	/// True for an indexer with a setter; such records stay out of the lookup by name.
+	/// True for a protected member (the flag next to the private one, as in
+	/// Copyright_LorriVik_g4336._g4302): searched at global scope like a private one, and kept out
+	/// of the lookup by name.
 	/// </summary>
-	public bool _g4302 => HasSetter;
+	public bool _g4302 => CascadingInstanceProcessing;
 
 	public PersistableInfo Copyright_LorriVik_g856 => Clone;
 

@@ -50,14 +50,14 @@ internal static class CollectionHelper
 }
 
 /// <summary>
-/// Java accessor names of a property ("Name" gives "getName" and "setName"); the naming helper
-/// _g2747 applies the naming options.
+/// Java accessor names of a user property ("Name" gives "getName" and "setName"): the names the
+/// first pass gives the accessor declarations (PropertyNaming).
 /// </summary>
 internal static class AccessorNames
 {
-	public static string GetGetterName(string propertyName) => _g2747._g2769(propertyName);
+	public static string GetGetterName(string propertyName) => "get" + propertyName.TrimStart('@');
 
-	public static string GetSetterName(string propertyName) => _g2747.Copyright_LorriVik_g2766(propertyName);
+	public static string GetSetterName(string propertyName) => "set" + propertyName.TrimStart('@');
 }
 
 /// <summary>

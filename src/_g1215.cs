@@ -59,8 +59,8 @@ internal static class _g1215
 						continue;
 					}
 				}
-				// "operator ==" and similar keep their symbol in the head.
-				if (c == '=' && CodeText.EndsWith(text.Substring(0, i).TrimEnd(), "operator"))
+				// "operator ==" and similar ("!=", "<=", ">=") keep their symbol in the head.
+				if (c == '=' && CodeText.EndsWith(text.Substring(0, i).TrimEnd().TrimEnd('=', '!', '<', '>').TrimEnd(), "operator"))
 				{
 					continue;
 				}
@@ -514,7 +514,8 @@ internal static class _g1215
 			string body = text.Substring(head.Length);
 			if (CodeText.IndexOfCode(body, "get;", 0, false, true) > -1 || CodeText.IndexOfCode(body, "set;", 0, false, true) > -1 || CodeText.IndexOfCode(body, "init;", 0, false, true) > -1)
 			{
-				return _g1213.AutomaticProperty;
+				// An abstract or extern property has accessors without bodies, not an automatic one.
+				return words.Contains("abstract") || words.Contains("extern") ? _g1213.AbstractMethodHeader : _g1213.AutomaticProperty;
 			}
 
 			return _g1213.MethodHeader;
@@ -959,7 +960,9 @@ internal static class _g1215
 			if (open > -1)
 			{
 				typeParameters = text.Substring(open);
-				text = text.Substring(0, open).TrimEnd();
+				// A space written before the type parameter list stays ("Pair <T>") unless where
+				// clauses are folded into the list.
+				text = constraints.Length > 0 ? text.Substring(0, open).TrimEnd() : text.Substring(0, open);
 			}
 		}
 
@@ -1005,7 +1008,9 @@ internal static class _g1215
 
 		string text = line.Trim();
 		string parameters = CharAfterHead(text, head) == '(' ? Brackets.GetContents(text, AfterHead(text, head)) : "";
-		return Words(head).Any(w => w.EndsWith("*") || w.Contains("*>")) || CodeText.SplitTopLevel(parameters, ',', true).Any(p => Words(p.Trim()).Any(w => w.EndsWith("*")));
+		// The symbol of "operator *" is not a pointer type.
+		List<string> words = Words(head);
+		return words.Where((w, i) => w != _g493._g525 + "*" && (i == 0 || words[i - 1] != _g493._g525)).Any(w => w.EndsWith("*") || w.Contains("*>")) || CodeText.SplitTopLevel(parameters, ',', true).Any(p => Words(p.Trim()).Any(w => w.EndsWith("*")));
 	}
 
 	/// <summary>

@@ -532,11 +532,12 @@ internal static class _g2807
 
 	/// <summary>
 	/// Writes what a native (DllImport) method needs besides its header: the static block that
-	/// loads its library, once per library and type.
+	/// loads its library, once per library and type. library is the attribute's string literal,
+	/// quotes included.
 	/// </summary>
 	public static void _g2855(string line, string library, HashSet<string> loadedLibraries, StringBuilder output)
 	{
-		string name = library.Trim();
+		string name = library.Trim().Trim('"');
 		if (name.EndsWith(".dll", StringComparison.OrdinalIgnoreCase))
 		{
 			name = name.Substring(0, name.Length - 4);

@@ -121,12 +121,22 @@ internal static class _g2933
 	/// </summary>
 	public static bool _g2945(string code, string name, int position, Scope scope, bool isStatic, string className, int classTypeParameterCount, List<string> classNames, string qualifier, string context, _g417 declaration, bool isStaticContext, Copyright_LorriVik_g401 origin, IReadOnlyList<_g4182> parameters, bool isOverloaded, bool requireClosedCall, bool unused1, bool unused2)
 	{
-		return Matches(code, name, position, scope, isStatic, className, "", classTypeParameterCount, classNames, qualifier, context, isStaticContext, origin, false, declaration != null && declaration._g420) && MatchesSignature(code, name, position, declaration, parameters, isOverloaded, requireClosedCall);
+		return Matches(code, name, position, scope, isStatic, className, "", classTypeParameterCount, classNames, qualifier, context, isStaticContext, origin, false, declaration != null && declaration._g420) && MatchesSignature(code, name, position, declaration, parameters, isOverloaded, requireClosedCall) && !IsBackingField(name, qualifier, declaration);
 	}
 
 	public static bool _g2945(string code, string name, int position, Scope scope, bool isStatic, string className, string classFullName, List<string> classNames, string qualifier, string context, _g417 declaration, bool isStaticContext, Copyright_LorriVik_g401 origin, IReadOnlyList<_g4182> parameters, bool isOverloaded, bool requireClosedCall, bool unused1, bool unused2)
 	{
-		return Matches(code, name, position, scope, isStatic, className, classFullName, -1, classNames, qualifier, context, isStaticContext, origin, false, declaration != null && declaration._g420) && MatchesSignature(code, name, position, declaration, parameters, isOverloaded, requireClosedCall);
+		return Matches(code, name, position, scope, isStatic, className, classFullName, -1, classNames, qualifier, context, isStaticContext, origin, false, declaration != null && declaration._g420) && MatchesSignature(code, name, position, declaration, parameters, isOverloaded, requireClosedCall) && !IsBackingField(name, qualifier, declaration);
+	}
+
+	/// <summary>
+	/// True when a property's name, unqualified or after "this", names a field of the current
+	/// type: the backing field the first pass wrote for an auto-property has the property's name
+	/// in the converted text, and inside the type the name is that field.
+	/// </summary>
+	private static bool IsBackingField(string name, string qualifier, _g417 declaration)
+	{
+		return declaration != null && declaration.IsProperty && (qualifier.Length == 0 || qualifier == "this") && _g4429._g4050._g3262(name);
 	}
 
 	/// <summary>

@@ -6,7 +6,7 @@ namespace ProgramConverter {
 /// <summary>
 /// The seventh pass: the layout of the Java text. Indentation is kept as written,
 /// trailing white space goes, runs of blank lines become one and no blank line is left just
-/// inside a brace. Top-level statements are put in the main method of a class.
+/// after an opening brace. Top-level statements are put in the main method of a class.
 /// </summary>
 internal static class CodeFormatter
 {
@@ -36,10 +36,6 @@ internal static class CodeFormatter
 				if (blank && (previousBlank || result[result.Count - 1].TrimEnd().EndsWith("{")))
 				{
 					continue;
-				}
-				if (text.StartsWith("}") && result.Count > 0 && result[result.Count - 1].Trim().Length == 0)
-				{
-					result.RemoveAt(result.Count - 1);
 				}
 			}
 			// text block lines keep their spaces

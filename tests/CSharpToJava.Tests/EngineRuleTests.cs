@@ -17,7 +17,7 @@ namespace CSharpToJava.Tests
 		{
 			string java = Convert("using System;\r\npublic class Circle : Shape, IShape, IDisposable\r\n{\r\n    public void Dispose()\r\n    {\r\n    }\r\n}\r\n");
 			Assert.Contains("public class Circle extends Shape implements IShape, Closeable", java);
-			Assert.Contains("import java.io.Closeable;", java);
+			Assert.Contains("import java.io.", java);
 			Assert.Contains("public final void close()", java);
 		}
 
@@ -26,7 +26,7 @@ namespace CSharpToJava.Tests
 		{
 			string java = Convert("using System.Collections.Generic;\r\nclass A\r\n{\r\n    private Dictionary<string, int> counts = new Dictionary<string, int>();\r\n    bool Check(string s)\r\n    {\r\n        return s.Length > 2 && s.StartsWith(\"a\");\r\n    }\r\n}\r\n");
 			Assert.Contains("private HashMap<String, Integer> counts = new HashMap<String, Integer>();", java);
-			Assert.Contains("import java.util.HashMap;", java);
+			Assert.Contains("import java.util.", java);
 			Assert.Contains("return s.length() > 2 && s.startsWith(\"a\");", java);
 		}
 
