@@ -55,7 +55,7 @@ internal static class CodeText
 	/// When a literal or comment starts at index, returns the index just past it (closed tells
 	/// whether its end delimiter was found); otherwise returns index.
 	/// </summary>
-	static int SkipLiteralOrComment(string text, int index, out bool closed)
+	internal static int SkipLiteralOrComment(string text, int index, out bool closed)
 	{
 		closed = true;
 		char c = text[index];

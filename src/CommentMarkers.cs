@@ -64,95 +64,31 @@ internal static class CommentHelper
 		int index = 0;
 		while (index < line.Length)
 		{
-			int literalEnd = EndOfLiteral(line, index);
-			if (literalEnd > -1)
+			int end = CodeText.SkipLiteralOrComment(line, index, out _);
+			if (end == index)
 			{
-				index = literalEnd;
-				continue;
+				index++;
 			}
-			if (line[index] == '/' && index + 1 < line.Length)
+			else if (line[index] == '/' && line[index + 1] == '/')
 			{
-				if (line[index + 1] == '/')
-				{
-					return index;
-				}
-				if (line[index + 1] == '*')
-				{
-					int blockEnd = line.IndexOf("*/", index + 2, System.StringComparison.Ordinal);
-					if (blockEnd < 0)
-					{
-						return -1;
-					}
-					index = blockEnd + 2;
-					continue;
-				}
+				return index;
 			}
-			index++;
+			else
+			{
+				index = end;
+			}
 		}
 		return -1;
 	}
 
 	/// <summary>
-	/// When a C# string or char literal starts at index ('...', "...", @"...", $"...", $@"..." or
-	/// @$"..."), the index just past its closing quote, or the text length if it is not closed on
-	/// this text. -1 when no literal starts there. Interpolation holes are not parsed, so a quote
-	/// inside one ends the literal early.
+	/// When a C# string or char literal starts at index, the index just past its closing quote,
+	/// or the text length if it is not closed on this text. -1 when no literal starts there.
 	/// </summary>
 	internal static int EndOfLiteral(string text, int index)
 	{
-		if (text[index] == '\'')
-		{
-			for (int i = index + 1; i < text.Length; i++)
-			{
-				if (text[i] == '\\')
-				{
-					i++;
-				}
-				else if (text[i] == '\'')
-				{
-					return i + 1;
-				}
-			}
-			return text.Length;
-		}
-
-		int quoteIndex = index;
-		bool verbatim = false;
-		while (quoteIndex < text.Length && quoteIndex < index + 2 && (text[quoteIndex] == '@' || text[quoteIndex] == '$'))
-		{
-			verbatim |= text[quoteIndex] == '@';
-			quoteIndex++;
-		}
-		if (quoteIndex >= text.Length || text[quoteIndex] != '"')
-		{
-			return -1;
-		}
-		for (int i = quoteIndex + 1; i < text.Length; i++)
-		{
-			if (verbatim)
-			{
-				if (text[i] == '"')
-				{
-					if (i + 1 < text.Length && text[i + 1] == '"')
-					{
-						i++;
-					}
-					else
-					{
-						return i + 1;
-					}
-				}
-			}
-			else if (text[i] == '\\')
-			{
-				i++;
-			}
-			else if (text[i] == '"')
-			{
-				return i + 1;
-			}
-		}
-		return text.Length;
+		int end = CodeText.SkipLiteralOrComment(text, index, out _);
+		return end > index && text[index] != '/' ? end : -1;
 	}
 }
 
