@@ -43,7 +43,8 @@ internal static class EnumConversionHelper
 	}
 
 	/// <summary>
-	/// Appends the members that end a converted enum, then the terminator line ("}"). An enum
+	/// Appends the members that end a converted enum, indented from the terminator line ("}"),
+	/// which the main pass writes itself after this. An enum
 	/// with explicit values gets a value field, a constructor that records each constant by
 	/// value, getValue() and forValue(value) (the main pass writes calls to both); a flags enum,
 	/// written as a class, gets the value field, its constructor, getValue() and forValue; any
@@ -93,7 +94,6 @@ internal static class EnumConversionHelper
 			output.Append("\r\n\r\n" + indentation + "public static " + enumName + " forValue(" + valueType + " value)");
 			output.Append("\r\n" + indentation + "{\r\n" + inner + "return values()[value];\r\n" + indentation + "}");
 		}
-		output.Append("\r\n" + terminator);
 	}
 }
 

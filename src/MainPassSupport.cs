@@ -615,12 +615,13 @@ internal sealed class _g880
 	}
 
 	/// <summary>
-	/// The import lines for the types recorded, sorted ("" when none).
+	/// The import lines for the packages of the types recorded ("import java.util.*;"), sorted
+	/// ("" when none).
 	/// </summary>
 	public string _g885(StringBuilder output)
 	{
 		string text = output.ToString();
-		return string.Join("\r\n", importsBySimpleName.Values.Distinct().OrderBy(i => i, StringComparer.Ordinal)
+		return string.Join("\r\n", importsBySimpleName.Values.Select(i => i.Substring(0, i.LastIndexOf('.')) + ".*").Distinct().OrderBy(i => i, StringComparer.Ordinal)
 			.Where(i => text.IndexOf("import " + i + ";", StringComparison.Ordinal) == -1)
 			.Select(i => "import " + i + ";"));
 	}
