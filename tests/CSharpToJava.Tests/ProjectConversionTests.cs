@@ -61,6 +61,30 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
+		public void AProjectsAssembliesAreReadAndTheMissingOnesReported()
+		{
+			CommandLineRun();
+			string source = WriteSources(TestSupport.NewFolder());
+			File.Copy(typeof(Mono.Cecil.AssemblyDefinition).Assembly.Location, Path.Combine(source, "Mono.Cecil.dll"));
+			string project = Path.Combine(source, "Demo.csproj");
+			File.WriteAllText(project, "<Project ToolsVersion=\"15.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\r\n<ItemGroup>\r\n<Reference Include=\"Mono.Cecil\"><HintPath>Mono.Cecil.dll</HintPath></Reference>\r\n<Reference Include=\"Missing.Lib\"><HintPath>lib\\Missing.Lib.dll</HintPath></Reference>\r\n<Compile Include=\"Shape.cs\" />\r\n</ItemGroup>\r\n</Project>\r\n");
+			var console = new StringWriter();
+			TextWriter original = System.Console.Out;
+			System.Console.SetOut(console);
+			try
+			{
+				Assert.True(convert.convertProject(project, TestSupport.NewFolder(), true, false, ""));
+			}
+			finally
+			{
+				System.Console.SetOut(original);
+			}
+
+			Assert.Contains("The referenced assembly Missing.Lib was not found", console.ToString());
+			Assert.Contains(LibraryMethods._g92._g252, catalogue => catalogue._g1283("AssemblyDefinition", "Mono.Cecil"));
+		}
+
+		[Fact]
 		public void ASolutionConvertsEachProjectIntoItsOwnFolder()
 		{
 			CommandLineRun();
