@@ -286,7 +286,8 @@ internal static class IdentifierNames
 			case IdentifierType.Members:
 				if (ReadEvent(walker, out eventName, out delegateType, out modifiers))
 				{
-					if (IsUserDelegate(delegateType))
+					// the main pass registered the events it converted
+					if (IsUserDelegate(delegateType) && !MainPassRegistrations.IsEventRegistered(eventName))
 					{
 						_g4429._g4050._g4444(eventName, delegateType, _g4249._g4050._g3204, CodeText.IndexOfWord(modifiers, "static", 0, true) > -1,
 							CodeText.IndexOfWord(modifiers, "private", 0, true) > -1, CodeText.IndexOfWord(modifiers, "protected", 0, true) > -1);

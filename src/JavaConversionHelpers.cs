@@ -529,7 +529,7 @@ internal static class JavaConversionHelpers
     public static void AppendFunctionalInterface(string interfaceName, System.Text.StringBuilder result, string indentation, string modifiers, string methodSignature, string typeParameters)
     {
         if (Options._g2868._g2878)
-            result.Append("\r\n" + indentation + "@@FunctionalInterface");
+            result.Append("\r\n" + indentation + "@FunctionalInterface");
 
         result.Append("\r\n" + indentation + modifiers + " interface " + interfaceName + typeParameters);
 

@@ -82,8 +82,11 @@ internal static class DeclarationHelper
 			return false;
 		}
 
-		string text = line.TrimEnd();
-		text = text.Substring(0, text.Length - Keywords.Switch.Length).TrimEnd();
+		// The expression is returned with the spaces between it and "switch", so that removing it
+		// leaves one space before the keyword.
+		string beforeSwitch = line.TrimEnd();
+		beforeSwitch = beforeSwitch.Substring(0, beforeSwitch.Length - Keywords.Switch.Length);
+		string text = beforeSwitch.TrimEnd();
 		int start = text.Length;
 		while (start > 0)
 		{
@@ -106,7 +109,7 @@ internal static class DeclarationHelper
 				break;
 			}
 		}
-		governingExpression = text.Substring(start);
+		governingExpression = beforeSwitch.Substring(start);
 		governingExpressionIndex = start;
 		return governingExpression.Trim().Length > 0;
 	}

@@ -1000,7 +1000,7 @@ internal static class MainConversionMethods
             {
                 int indexOfGoverningExpression = StringHelper.LastIndexOf(convertedLine, governingExpression, governingExpressionIndex);
                 // The governing expression moves after "switch" in parentheses, as Java requires.
-                convertedLine = convertedLine.Remove(indexOfGoverningExpression, governingExpression.Length) + "(" + governingExpression.Trim() + ")";
+                convertedLine = convertedLine.Remove(indexOfGoverningExpression, governingExpression.Length) + " (" + governingExpression.Trim() + ")";
                 for (int lineIndex = switchStartIndex; lineIndex < setLinesIndex; lineIndex++)
                 {
                     string line = inputLines[lineIndex].TrimEnd();
@@ -1013,7 +1013,7 @@ internal static class MainConversionMethods
                         {
                             // Alternatives joined by "or" in front of the arrow become a comma
                             // list of case labels, and the "_" discard becomes default.
-                            line = TextReplacement.ReplaceOutsideQuotations(line.Substring(0, indexOfArrow), " or ", ", ", true, true) + " " + line.Substring(indexOfArrow);
+                            line = TextReplacement.ReplaceOutsideQuotations(line.Substring(0, indexOfArrow).TrimEnd(), " or ", ", ", true, true) + " " + line.Substring(indexOfArrow);
                             if (TextReplacement.StartsWith(line, 0, '_', true))
                             {
                                 line = TextReplacement.ReplaceOutsideQuotations(line, "_", "default", false, true);

@@ -15,6 +15,14 @@ internal sealed class _g4078
     private readonly string _prefixText = "";
     private string _switchTypeName = "";
 
+    /// <summary>
+    /// True for a switch on strings that is rewritten as an if/else chain (switch on strings
+    /// not allowed by the options); _switchBlockString is the value the cases are compared with.
+    /// </summary>
+    public bool IsStringSwitch { get; private set; }
+    private bool _beforeFirstCase;
+    private string _switchBlockString = "";
+
     public string Copyright_LorriVik_g4081 { get; }
 
     public _g4078(_g4077 blockType, _g1293 blockState, string header)
@@ -79,7 +87,7 @@ internal sealed class _g4078
     /// For a switch over an enum, strips the type name from a case label, turns the label into the
     /// constant it stands for, and adds any extra case labels that _g4452 returns for it.
     /// </summary>
-    public void _g4087(ref string line, StringBuilder output, out bool handled)
+    public void _g4087(ref string line, StringBuilder output, List<string> lines, int lineIndex, ref bool openBraceAfterCase, out bool handled)
     {
         handled = false;
 
@@ -125,6 +133,81 @@ internal sealed class _g4078
             }
 
             handled = true;
+            return;
+        }
+
+        if (IsStringSwitch)
+        {
+            string startKeyword;
+
+            // The first case opens the chain with "if"; every later case closes the previous
+            // branch with "}" and continues with "else if".
+            if (_beforeFirstCase)
+            {
+                startKeyword = "if";
+                _beforeFirstCase = false;
+            }
+            else
+            {
+                output.Append("\r\n" + Copyright_LorriVik_g4081 + "}");
+                startKeyword = "else if";
+            }
+
+            int caseIndex = _g937._g947(line, _g493._g498);
+            string caseValue = line.Substring(caseIndex + _g493._g498.Length).Trim().TrimEnd(':', ' ');
+            line = Copyright_LorriVik_g4081 + startKeyword + " (" + _switchBlockString + " == " + caseValue;
+
+            // Case labels that share one body are joined into the same condition with "||"; the
+            // joined lines are marked "ignore".
+            int nextIndex = lineIndex;
+            while ((nextIndex = _g3309._g3359(lines, nextIndex + 1, true)) > -1 && Copyright_LorriVik_g3591._g3619(lines[nextIndex], 0, _g493._g498, true, true))
+            {
+                if (App.Copyright_LorriVik_g46) return;
+
+                string nextCase = lines[nextIndex].Substring(_g937._g947(lines[nextIndex], _g493._g498) + _g493._g498.Length).Trim();
+                _g319._g328(ref nextCase, out _);
+                line = line + " || " + _switchBlockString + " == " + nextCase.TrimEnd(':', ' ');
+                lines[nextIndex] = "ignore";
+            }
+
+            line = line + ")";
+            openBraceAfterCase = true;
+
+            // Braces around a case body are dropped, because the if/else chain has its own.
+            int braceIndex = _g3309._g3359(lines, lineIndex + 1, true);
+            if (braceIndex > -1 && Copyright_LorriVik_g3591._g3619(lines[braceIndex], 0, '{', true))
+            {
+                int closingBraceIndex = _g477._g483(lines, braceIndex);
+                if (closingBraceIndex > -1)
+                {
+                    lines[braceIndex] = "ignore";
+                    lines[closingBraceIndex] = "ignore";
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The default label of a switch rewritten as an if/else chain: the final "else", or a bare
+    /// block when no case came before it.
+    /// </summary>
+    public void ConvertDefaultLabel(ref string line, StringBuilder output, ref bool openBraceAfterCase, out bool handled)
+    {
+        handled = false;
+
+        if (IsStringSwitch)
+        {
+            if (_beforeFirstCase)
+            {
+                line = Copyright_LorriVik_g4081 + "{";
+                handled = true;
+            }
+            else
+            {
+                output.Append("\r\n" + Copyright_LorriVik_g4081 + "}");
+                line = Copyright_LorriVik_g4081 + _g493._g549;
+                openBraceAfterCase = true;
+            }
         }
     }
 
@@ -151,6 +234,56 @@ internal sealed class _g4078
             {
                 _switchTypeName = _subexpr;
             }
+        }
+
+        // When switch on strings is not allowed, a switch on a string value, or one with a quoted
+        // case label within the next two lines, becomes an if/else chain.
+        bool onString = _g3679._g3724(expression);
+        if (!Options.CurrentOptionSetForConversion.SwitchOnStrings && (onString || _g477._g484(codeLines, _g493._g498 + " \"", lineIndex + 1, false, false, out int stringCaseIndex) && stringCaseIndex <= lineIndex + 2))
+        {
+            IsStringSwitch = true;
+            string outerIndent = Copyright_LorriVik_g3591._g3612(line);
+
+            // A string expression that is not a plain name is evaluated once, into a temporary
+            // declared on a line inserted after the switch line.
+            if (onString && !_g2734._g2739(expression))
+            {
+                string tempName = _g3940._g3963;
+                position += 1;
+                codeLines.Insert(position, outerIndent + "string " + tempName + " = " + expression + ";");
+                _switchBlockString = tempName;
+            }
+            else
+            {
+                _switchBlockString = expression;
+            }
+
+            _beforeFirstCase = true;
+            _g3009._g3032(Copyright_LorriVik_g441.SwitchConvertedToIfElse);
+            // The switch line itself becomes blank; the first case supplies the opening "if".
+            line = Copyright_LorriVik_g3591._g3615;
+
+            if (_g477._g484(codeLines, "{", position + 1, true, false, out int openBraceIndex))
+            {
+                int closingBraceIndex = _g477._g483(codeLines, openBraceIndex);
+
+                // Case labels indented deeper than the switch move the body left by the
+                // difference, so the chain lines up with the switch.
+                if (closingBraceIndex > -1 && _g477._g484(codeLines, _g493._g498 + " ", openBraceIndex, false, false, out int firstCaseIndex))
+                {
+                    string caseIndent = Copyright_LorriVik_g3591._g3612(codeLines[firstCaseIndex]);
+                    for (int i = openBraceIndex + 1; caseIndent.Length > outerIndent.Length && i < closingBraceIndex; i++)
+                    {
+                        if (codeLines[i].StartsWith(caseIndent)) codeLines[i] = outerIndent + codeLines[i].Substring(caseIndent.Length);
+                    }
+                }
+
+                // The switch's opening brace goes; the block then waits for its closing brace.
+                codeLines[openBraceIndex] = "ignore";
+                _g4084();
+            }
+
+            handled = true;
         }
     }
 }

@@ -141,6 +141,7 @@ internal sealed partial class _g4192
 			bool isStaticConstructor = false;
 			bool isLocalFunction = false;
 			bool endsDoWhileBlock = false;
+			bool openBraceAfterCase = false;
 
 			try
 			{
@@ -283,6 +284,10 @@ internal sealed partial class _g4192
 					// "as" is converted this early, before statement classification, so later
 					// steps see the instanceof or cast form.
 					ConvertAsOperator(ref line, output, lines, lineIndex, state);
+
+					// A C# switch expression ("x switch" with its arms on the following lines)
+					// becomes a Java arrow switch; the arm lines are rewritten in place.
+					MainConversionMethods.DetectSwitchExpression(ref line, lines, lineIndex, out _);
 
 					// When a closing parenthesis belongs after a brace block that ends on a later
 					// line, the ")" on the line after the closing brace is joined onto the brace
@@ -769,7 +774,7 @@ internal sealed partial class _g4192
 									string delegateName = _g1215._g1257(line);
 									string delegateTypeParameters = _g1215._g1258(line);
 
-									_g4043 delegateInfo = _g4429._g4050._g4470(delegateName, Copyright_LorriVik_g2716._g2725(delegateTypeParameters));
+									_g4043 delegateInfo = MainPassRegistrations.Delegate(line, delegateName, delegateTypeParameters, lines, lineIndex);
 									if (delegateInfo == null)
 									{
 										return LineAction.Finish;
@@ -1421,7 +1426,7 @@ internal sealed partial class _g4192
 									_g2807._g2820(ref line);
 								}
 
-								state.Copyright_LorriVik_g4206.Peek()._g4087(ref line, output, out bool caseHandled);
+								state.Copyright_LorriVik_g4206.Peek()._g4087(ref line, output, lines, lineIndex, ref openBraceAfterCase, out bool caseHandled);
 
 								if (caseHandled)
 								{
@@ -1463,6 +1468,17 @@ internal sealed partial class _g4192
 						else if (_g937._g938(line) == _g493._g503 + ":")
 						{
 							state._g4209 = true;
+
+							state.Copyright_LorriVik_g4206.Peek().ConvertDefaultLabel(ref line, output, ref openBraceAfterCase, out bool defaultHandled);
+							if (defaultHandled)
+							{
+								return LineAction.Finish;
+							}
+						}
+						else if (_g937._g938(line) == "break;" && state.Copyright_LorriVik_g4206.FirstOrDefault(block => block._g4082 >= _g4077.ForBlock && block._g4082 <= _g4077.SwitchBlock)?.IsStringSwitch == true)
+						{
+							// A break that ends a case of a switch rewritten as if/else is dropped.
+							return LineAction.NextLine;
 						}
 						else if (Copyright_LorriVik_g3591._g3619(line, 0, "lock", true, true))
 						{
@@ -1968,6 +1984,13 @@ internal sealed partial class _g4192
 					output.Append(" " + _g319.Copyright_LorriVik_g321 + trailingComment);
 				}
 
+				// The brace opened after a case label rewritten as "if" goes on its own line, at the
+				// indentation of the innermost block.
+				if (openBraceAfterCase && state.Copyright_LorriVik_g4206.Count > 0)
+				{
+					output.Append("\r\n" + state.Copyright_LorriVik_g4206.Peek().Copyright_LorriVik_g4081 + "{");
+				}
+
 				// The do-while block is popped only after its closing line has been emitted, so
 				// the line keeps the block's indentation context.
 				if (endsDoWhileBlock && state.Copyright_LorriVik_g4206.Count > 0)
@@ -2110,6 +2133,8 @@ internal sealed partial class _g4192
 		}
 
 		_g4249._g4050._g3208(line);
+
+		MainPassRegistrations.Operator(line);
 
 		bool isConstructor;
 		Copyright_LorriVik_g431 returnType;
@@ -2508,6 +2533,12 @@ internal sealed partial class _g4192
 		skipLine = false;
 
 		_g1215.Copyright_LorriVik_g1226(line, state.insideEnum, out isBlockLine, out bool isTry, out bool isCatch, out bool isFinally, out bool isElse, out bool isDo, out bool isChecked, out bool isUnchecked, out bool isUnsafe, out bool isOpeningBrace, out bool isClosingBrace, out _, out _);
+
+		// "};" closes a block opened by a "{" line of its own, as the arms of a switch expression.
+		if (!isBlockLine && line.Trim() == "};" && state.Copyright_LorriVik_g4206.Count > 0 && state.Copyright_LorriVik_g4206.Peek()._g4082 == _g4077.UnknownBlock)
+		{
+			isBlockLine = isClosingBrace = true;
+		}
 
 		if (isBlockLine)
 		{
@@ -4054,6 +4085,8 @@ internal sealed partial class _g4192
 		Copyright_LorriVik_g4151._g4158(_g4150.EventSimulation);
 
 		ConvertDelegateTypes(ref line);
+
+		MainPassRegistrations.Event(eventName, delegateType, isStatic, accessModifier);
 	}
 
 	/// <summary>

@@ -214,6 +214,11 @@ internal sealed class _g4249
 
 	public int Copyright_LorriVik_g3186 => types.Count > 0 ? types.Peek().TypeParameterCount : 0;
 
+	/// <summary>
+	/// Type parameter names of the innermost open type.
+	/// </summary>
+	public IReadOnlyList<string> CurrentTypeParameters => types.Count > 0 && types.Peek().TypeParameters != null ? types.Peek().TypeParameters : new List<string>();
+
 	public bool _g4259 => types.Count > 0 && types.Peek().IsStatic;
 
 	/// <summary>

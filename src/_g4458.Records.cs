@@ -184,8 +184,9 @@ internal sealed class _g767
 
 	/// <summary>
 	/// Rewrites "name[index]" at [start, end) (end: just after the name) into "name.get(index)", or
-	/// an assignment "name[index] = value;" into "name.set(index, value);". end moves past the
-	/// rewritten access.
+	/// an assignment "name[index] = value;" into "name.set(index, value);". end stays after the
+	/// name, so the type's own member rewrites (a map's set becomes put) and the item type that
+	/// ".get(" leads to follow.
 	/// </summary>
 	public void _g775(ref string line, string name, ref int start, ref int end)
 	{
@@ -208,13 +209,11 @@ internal sealed class _g767
 			string value = line.Substring(after + 1, valueEnd - after - 1).Trim();
 			string call = ".set(" + index + ", " + value + ")";
 			line = line.Substring(0, end) + call + line.Substring(valueEnd);
-			end += call.Length;
 		}
 		else
 		{
 			string call = ".get(" + index + ")";
 			line = line.Substring(0, end) + call + line.Substring(close + 1);
-			end += call.Length;
 		}
 	}
 }

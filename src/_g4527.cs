@@ -233,10 +233,16 @@ internal sealed class ReferencedTypes
 	}
 
 	/// <summary>
-	/// The indexers of a library type, or null. The catalogues (_g168) do not record indexers, so
-	/// no library type reports any.
+	/// The indexers of a library type, or null. The catalogues (_g168) do not record indexers; the
+	/// indexed collections (lists and dictionaries, whose Java classes have get and set) report
+	/// their one indexer, with the value type left to their item type.
 	/// </summary>
-	public List<_g767> _g130(string typeName, int typeArgumentCount) => null;
+	public List<_g767> _g130(string typeName, int typeArgumentCount)
+	{
+		if (Copyright_LorriVik_g3401.Copyright_LorriVik_g3421(typeName) || Copyright_LorriVik_g3401._g3422(_g4572._g4575(typeName)))
+			return new List<_g767> { new _g767("") };
+		return null;
+	}
 
 	/// <summary>The indexers of a struct-resolved library type, or null (see _g130).</summary>
 	public List<_g767> Copyright_LorriVik_g131(string typeName, int typeArgumentCount) => null;

@@ -15,7 +15,48 @@ internal static class _g4572
 	public static string _g4575(string typeName)
 	{
 		string javaName = FirstPassMethods.GetJavaTypeName(typeName.Trim());
+		if (javaName.Length == 0)
+		{
+			// converted code names the Java class itself
+			string dotNetName = DotNetNameOf(typeName.Trim());
+			if (dotNetName.Length > 0)
+				javaName = FirstPassMethods.GetJavaTypeName(dotNetName);
+		}
 		return javaName.Length > 0 ? javaName : _g4474._g4477(typeName);
+	}
+
+	private static Dictionary<string, string> dotNetNamesByJavaName;
+
+	/// <summary>
+	/// The qualified .NET name of the type the type table maps to a Java class of this name, simple
+	/// ("HashMap") or qualified ("java.util.HashMap"), as the passes after the first read it in
+	/// converted code; the first .NET type registered for the class wins. "" when none maps to it
+	/// or the converted code declares a type of that name.
+	/// </summary>
+	public static string DotNetNameOf(string javaName)
+	{
+		if (dotNetNamesByJavaName == null)
+		{
+			var names = new Dictionary<string, string>();
+			foreach (string qualifiedName in FirstPassMethods.TypeReplacementsByShortName.Values)
+			{
+				string java = FirstPassMethods.GetJavaTypeName(qualifiedName);
+				int open = java.IndexOf('<');
+				if (open > -1)
+					java = java.Substring(0, open);
+				if (java.Length == 0)
+					continue;
+				foreach (string key in new[] { java, java.Substring(java.LastIndexOf('.') + 1) })
+				{
+					if (!names.ContainsKey(key))
+						names.Add(key, qualifiedName);
+				}
+			}
+			dotNetNamesByJavaName = names;
+		}
+		if (_g4429._g4050._g3244(javaName))
+			return "";
+		return dotNetNamesByJavaName.TryGetValue(javaName, out string dotNetName) ? dotNetName : "";
 	}
 }
 

@@ -101,13 +101,14 @@ internal abstract class _g928
 
 	/// <summary>
 	/// The qualified .NET name of a short type name the type table knows ("List" gives
-	/// "System.Collections.Generic.List"; "Nullable" gives "System.Nullable"), or "".
+	/// "System.Collections.Generic.List"; "Nullable" gives "System.Nullable"), or of the Java class
+	/// it maps to ("HashMap" gives "System.Collections.Generic.Dictionary"), or "".
 	/// </summary>
 	private static string QualifiedSystemName(string typeName)
 	{
 		if (typeName == "Nullable")
 			return "System.Nullable";
-		return com.lorrivik.javaconversions.FirstPassMethods.TypeReplacementsByShortName.TryGetValue(typeName, out string qualifiedName) ? qualifiedName : "";
+		return com.lorrivik.javaconversions.FirstPassMethods.TypeReplacementsByShortName.TryGetValue(typeName, out string qualifiedName) ? qualifiedName : _g4572.DotNetNameOf(typeName);
 	}
 
 	/// <summary>

@@ -31,6 +31,8 @@ internal static class PostConversion
 		var lines = new List<string>(CodeText.SplitLines(code));
 		var walker = new TypeWalker(lines, path);
 		fileState = _g4192.NewFileState();
+		// the locals the first pass left behind belong to no method of this file
+		_g4429._g4050._g233();
 		var output = new StringBuilder();
 		for (int index = 0; index < lines.Count; index++)
 		{
@@ -54,6 +56,7 @@ internal static class PostConversion
 			{
 				Copyright_LorriVik_g3591._g3615 = Copyright_LorriVik_g3591._g3612(line);
 			}
+			RegisterVariables(walker, lines, index, requiresCompilableCode);
 
 			var lineOutput = new StringBuilder();
 			int lastIndex = index;
@@ -76,7 +79,13 @@ internal static class PostConversion
 
 			for (int consumed = index; consumed <= lastIndex && consumed < lines.Count; consumed++)
 			{
+				int depth = walker.Depth;
 				walker.Advance(consumed);
+				if (walker.LowestDepth < depth)
+				{
+					// the variables of the closed blocks go out of scope
+					_g4429._g4050._g478(walker.LowestDepth + 1);
+				}
 			}
 			index = lastIndex;
 		}
@@ -139,9 +148,75 @@ internal static class PostConversion
 		}
 		if (!written)
 		{
+			// fields of the current type, then of the enclosing type
+			_g4429._g4050._g4347(ref line, false, dataType, output, lines, lineIndex, ref lastIndex, isField, out written, fileState);
+		}
+		if (!written)
+		{
+			_g4429._g4050._g4348(ref line, false, dataType, output, lines, lineIndex, ref lastIndex, isField, out written, fileState);
+		}
+		if (!written)
+		{
 			_g4429._g4050._g4455(ref line, false, dataType, output, lines, ref lastIndex, isField, out written, fileState);
 		}
 		return written || line != original || output.Length > 0;
+	}
+
+	/// <summary>
+	/// Registers the variables references are resolved through, at the brace depth of the block
+	/// they live in: the parameters of a method header (the variables of the method before are
+	/// dropped), and the variables a statement declares, including those of a for, catch or
+	/// try-with-resources header.
+	/// </summary>
+	private static void RegisterVariables(TypeWalker walker, List<string> lines, int index, bool requiresCompilableCode)
+	{
+		if (walker.CurrentType == null && requiresCompilableCode)
+		{
+			return;
+		}
+		if (walker.Kind == _g1213.MethodHeader)
+		{
+			_g4429._g4050._g233();
+			_g4429._g4050._g4442(walker.Declaration, false, out _, out _, out _, out List<_g4182> parameters);
+			foreach (_g4182 parameter in parameters ?? new List<_g4182>())
+			{
+				_g4429._g4050._g4448(parameter._g418, parameter._g752, parameter._g434, false, parameter._g432, false, walker.Depth + 1, false, _g1603.None);
+			}
+			return;
+		}
+		if (walker.CurrentType != null && walker.AtMemberLevel)
+		{
+			return;
+		}
+
+		string declaration = lines[index].Trim();
+		int level = walker.Depth;
+		foreach (string keyword in new[] { "for", "catch", "try" })
+		{
+			if (CodeText.StartsWithWord(declaration, 0, keyword, false, true, true) && CodeText.NextNonSpaceChar(declaration, keyword.Length) == '(')
+			{
+				int open = declaration.IndexOf('(');
+				int close = Brackets.FindClosing(declaration, open);
+				string header = close > open ? declaration.Substring(open + 1, close - open - 1) : declaration.Substring(open + 1);
+				int end = CodeText.IndexOfCode(header, keyword == "for" && CodeText.IndexOfCode(header, ';', 0) == -1 ? ':' : ';', 0);
+				declaration = end > -1 ? header.Substring(0, end) : header;
+				level++;
+				break;
+			}
+		}
+		if (CodeText.StartsWithWord(declaration, 0, "final", false, true, true))
+		{
+			declaration = declaration.Substring("final".Length).TrimStart();
+		}
+		if (!_g3309.Copyright_LorriVik_g3376(declaration, out bool isTuple) || isTuple
+			|| !VariableDeclarationConverter.ParseDeclaration(declaration, false, lines, index, out string type, out _, out string arraySuffix, out List<string> names, out string typeArguments, out _, out _g1603 streamKind))
+		{
+			return;
+		}
+		foreach (string name in names)
+		{
+			_g4429._g4050._g4448(name, typeArguments, arraySuffix, false, type, false, level, false, streamKind);
+		}
 	}
 
 	/// <summary>

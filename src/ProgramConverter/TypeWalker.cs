@@ -64,6 +64,12 @@ internal sealed class TypeWalker
 	/// <summary>True when the current line is directly in a type body.</summary>
 	public bool AtMemberLevel => typeDepths.Count > 0 && depth == typeDepths.Peek();
 
+	/// <summary>The brace depth at the start of the current line (0 at top level).</summary>
+	public int Depth => depth;
+
+	/// <summary>The lowest brace depth the last Advance went down to: blocks deeper were closed.</summary>
+	public int LowestDepth { get; private set; }
+
 	/// <summary>
 	/// Classifies line index (call before Advance for the same line).
 	/// </summary>
@@ -128,6 +134,7 @@ internal sealed class TypeWalker
 	public void Advance(int index)
 	{
 		string line = lines[index];
+		LowestDepth = depth;
 		if (inBlockComment)
 		{
 			int end = line.IndexOf("*/");
@@ -163,6 +170,7 @@ internal sealed class TypeWalker
 					_g4249._g4050._g3190();
 				}
 				depth--;
+				LowestDepth = System.Math.Min(LowestDepth, depth);
 			}
 			else if (line[i] == ';' && pendingType != null && depth == (typeDepths.Count > 0 ? typeDepths.Peek() : 0))
 			{
