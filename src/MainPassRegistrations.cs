@@ -49,7 +49,6 @@ internal static class MainPassRegistrations
 	public static void Operator(string declaration)
 	{
 		string typePath = _g4249._g4050._g3204;
-		System.IO.File.AppendAllText("/tmp/evh/trace.txt", "TMPTRACE op [" + declaration + "] path=" + typePath + "\n");
 		if (typePath.Length == 0 || CodeText.IndexOfWord(declaration, "operator", 0, true) == -1)
 		{
 			return;

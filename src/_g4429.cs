@@ -1516,7 +1516,6 @@ sealed class _g4429 : _g710
     public void _g4349(ref string line, bool flag, string context, StringBuilder output, List<string> lines, int lineIndex, ref int braceDepth, bool option, out bool handled, _g4192 state)
     {
         handled = false;
-        if (line.Contains(" o")) System.IO.File.AppendAllText("/tmp/evh/trace.txt", "TMPTRACE locals [" + line + "] " + string.Join(",", System.Linq.Enumerable.Select(_g3227, v => v._g418)) + "\n");
 
         foreach (var item in _g3227)
         {

@@ -152,7 +152,6 @@ namespace Java_Converter_Lib
                     }
                     int start = position;
                     int end = position + _g418.Length;
-                    if (_g418 == "o") System.IO.File.AppendAllText("/tmp/evh/trace.txt", "TMPTRACE cmc [" + code + "] pos=" + position + " m=" + _g2933._g2947(code, _g418, position, isStaticContext, isStatic: false) + "\n");
                     if (_g2933._g2947(code, _g418, position, isStaticContext, isStatic: false))
                     {
                         ChangeMethodCall(ref code, "", log, addedLines, ref offset, ref start, ref position, ref end, out abort, overrideModifierStatus);
