@@ -77,15 +77,16 @@ internal static class App
 	#region Helper classes
 
 	/// <summary>
-	/// The Java package that helper classes are written to, each in its own file; empty when
-	/// helper classes are appended to the files that use them.
+	/// The Java package of the helper classes: converted code names them through it, and a
+	/// project's helper classes are written to its folder under the output folder.
 	/// </summary>
-	public static string HelperClassPackageName = "";
+	public static string HelperClassPackageName = CompanyName.ToLowerInvariant();
 
-	public static bool IsHelperClassPackage
-	{
-		get { return HelperClassPackageName.Length > 0; }
-	}
+	/// <summary>
+	/// Set when the helper classes come from a package of the user's own, so conversions do not
+	/// write them.
+	/// </summary>
+	public static bool IsHelperClassPackage;
 
 	/// <summary>
 	/// The converter records which .NET features and helper classes its conversions use, for the

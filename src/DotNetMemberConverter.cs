@@ -104,7 +104,7 @@ internal static partial class DotNetMemberConverter {
             }
         }
         int equalsIndex = -1;
-        while ((equalsIndex = CodeText.IndexOfWord(code, "Equals(", equalsIndex + 1, false, true)) > -1) {
+        while ((equalsIndex = CodeText.IndexOfWord(code, "Equals(", equalsIndex + 1, true, true)) > -1) {
             if (App.Cancelled)
                 return;
             int openParen = code.IndexOf('(', equalsIndex);

@@ -32,8 +32,20 @@ internal sealed class SymbolTable
 	/// <summary>The symbol recorded for a dotted member name such as "x.Equals", or null.</summary>
 	public Copyright_LorriVik_g4336 FindMember(string qualifiedName) => _g4429._g4050._g3305(qualifiedName);
 
-	/// <summary>True when the expression names a variable or member the table knows.</summary>
-	public bool IsKnownExpression(string expression) => FindMember(expression.Trim()) != null;
+	/// <summary>
+	/// True when the expression names a variable or member the table knows whose type is not
+	/// targetType, so that a value of it must be converted to targetType.
+	/// </summary>
+	public bool IsKnownExpression(string expression, string targetType)
+	{
+		Copyright_LorriVik_g4336 variable = FindMember(expression.Trim());
+		if (variable == null)
+		{
+			return false;
+		}
+		string type = variable._g4304._g4407;
+		return type != targetType && !targetType.EndsWith("." + type) && !type.EndsWith("." + targetType);
+	}
 
 	/// <summary>
 	/// The methods recorded for a project type (typeName) under its declared name and arity, as

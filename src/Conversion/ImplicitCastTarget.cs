@@ -317,7 +317,7 @@ namespace Conversion
         // target. A known class never reaches the later cast steps.
         if ( IdentifierHelper.IsIdentifier( code ) &&
           SymbolTable.Instance.IsKnownExpression(
-                         code ) )
+                         code, typeName ) )
         {
           string generics;
           if ( genericOverride.Length > 0 )

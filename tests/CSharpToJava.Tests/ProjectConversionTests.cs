@@ -45,6 +45,25 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
+		public void TheHelperClassesAFolderNeedsAreWrittenOnceInTheirPackageFolder()
+		{
+			CommandLineRun();
+			string source = TestSupport.NewFolder();
+			string parse = "class {0}\r\n{{\r\n    bool Parse(string s, out int v)\r\n    {{\r\n        return int.TryParse(s, out v);\r\n    }}\r\n}}\r\n";
+			File.WriteAllText(Path.Combine(source, "A.cs"), string.Format(parse, "A"));
+			File.WriteAllText(Path.Combine(source, "B.cs"), string.Format(parse, "B"));
+			string target = TestSupport.NewFolder();
+			Assert.True(convert.convertSourceFilesDirectory(source, target, true));
+
+			string package = Path.Combine(target, App.HelperClassPackageName);
+			Assert.Equal(new[] { "OutObject.java", "TryParseHelper.java" }, Directory.GetFiles(package).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+			Assert.StartsWith("package " + App.HelperClassPackageName + ";", File.ReadAllText(Path.Combine(package, "OutObject.java")));
+			string a = File.ReadAllText(Path.Combine(target, "A.java"));
+			Assert.Contains(App.HelperClassPackageName + ".TryParseHelper.tryParseInt(s, v)", a);
+			Assert.DoesNotContain("Helper class added by", a);
+		}
+
+		[Fact]
 		public void AProjectConvertsTheFilesItNames()
 		{
 			CommandLineRun();
