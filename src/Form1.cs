@@ -16,8 +16,8 @@ internal class Form1 : Form
 	public string cMyTargetText = "";
 
 	/// <summary>
-	/// isCompilationUnit: the text is whole source code (a sample), not a snippet that may be
-	/// bare statements.
+	/// isCompilationUnit is set for a sample's text and clear for the source pane's; both are
+	/// converted by the same rules, which tell statements from declarations by the text.
 	/// </summary>
 	public Form1(string sourceText, bool isCompilationUnit, string fileName)
 	{
@@ -27,18 +27,35 @@ internal class Form1 : Form
 	}
 
 	/// <summary>
-	/// Converts the text; a snippet with no type declaration is converted as top-level
-	/// statements.
+	/// Converts the text; text that declares no type and does not start with a member
+	/// declaration is converted as statements.
 	/// </summary>
 	public void convertPartOfForm()
 	{
 		ConversionHelper.startConversion();
 		_g83._g87 = false;
 		ProjectConverter.BeginConversion(true);
-		bool topLevelStatements = !isCompilationUnit && !IdentifierNames._RequiresCompilableCode(sourceText);
+		bool topLevelStatements = !IdentifierNames._RequiresCompilableCode(sourceText) && !StartsWithMemberDeclaration(sourceText);
 		var processor = new ProgramConverter.SingleFileProcessor(sourceText, topLevelStatements, fileName);
 		processor.Process();
 		cMyTargetText = processor.Code;
+	}
+
+	private static readonly string[] MemberModifiers = { "public", "private", "protected", "internal", "static", "extern", "abstract", "virtual", "override", "const", "readonly", "event", "delegate", "unsafe", "sealed", "partial", "async" };
+
+	/// <summary>
+	/// True when the first code line is an attribute or starts with a member modifier.
+	/// </summary>
+	private static bool StartsWithMemberDeclaration(string text)
+	{
+		foreach (string line in CodeText.SplitLines(text))
+		{
+			string code = line.Trim();
+			if (code.Length == 0 || code.StartsWith("//") || code.StartsWith("using "))
+				continue;
+			return code.StartsWith("[") || System.Array.IndexOf(MemberModifiers, code.Split(' ', '(')[0]) > -1;
+		}
+		return false;
 	}
 }
 

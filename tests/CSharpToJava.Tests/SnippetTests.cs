@@ -65,6 +65,29 @@ namespace CSharpToJava.Tests
 			Assert.Contains("public final int get(int index)", window.OutputText);
 		}
 
+		[Theory]
+		[InlineData(Sample.GenericMethods)]
+		[InlineData(Sample.Inheritance)]
+		[InlineData(Sample.OperatorOverloading)]
+		[InlineData(Sample.TypeComparisonAndCasting)]
+		[InlineData(Sample.UnmanagedDLLAccess)]
+		public void SamplesConvertToTheirExpectedJava(Sample sample)
+		{
+			TestSupport.FreshSettings();
+			Samples.GetSourceAndTarget(sample, out string source, out string target);
+			var worker = new Form1(source, true, "");
+			worker.convertPartOfForm();
+			Assert.Equal(Normalized(target), Normalized(worker.cMyTargetText));
+		}
+
+		/// <summary>
+		/// Line breaks and runs of spaces and tabs compared as one.
+		/// </summary>
+		private static string Normalized(string text)
+		{
+			return System.Text.RegularExpressions.Regex.Replace(text.Replace("\r\n", "\n").Replace('\r', '\n'), "[ \t]+", " ").Trim();
+		}
+
 		[Fact]
 		public void SavingKeepsEachEarlierFileAsANumberedBackup()
 		{
