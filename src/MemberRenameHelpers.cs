@@ -23,9 +23,9 @@ internal static class _g3063
 	}
 
 	/// <summary>
-	/// Renames ".oldName" at index to newName only when the call has argumentCount arguments. A
-	/// member written without parentheses counts as a call with no arguments and gets "()"
-	/// appended, so "list.Count" with count 0 becomes "list.size()".
+	/// Renames the method call ".oldName(...)" at index to newName only when it has argumentCount
+	/// arguments. A member written without parentheses is a property, not a call, and is left to
+	/// the property renames (so "list.Count == 0" can still become "list.isEmpty()").
 	/// </summary>
 	public static bool Copyright_LorriVik_g3066(ref string line, int index, string oldName, string newName, int argumentCount)
 	{
@@ -48,11 +48,7 @@ internal static class _g3063
 			return true;
 		}
 
-		if (argumentCount != 0)
-			return false;
-
-		line = CodeText.ReplaceAt(line, nameStart, oldName.Length, newName + "()");
-		return true;
+		return false;
 	}
 
 	/// <summary>

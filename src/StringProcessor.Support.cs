@@ -80,6 +80,10 @@ internal static partial class StringProcessor
 		if (receiverType != DataType.String || isStaticReceiver || sourceStart >= text.Length)
 			return false;
 
+		// == and != on strings compare references in Java; the D rewriter makes them equals calls.
+		if (Copyright_LorriVik_g1501._g1632(ref text, sourceExpression, receiverType, false, ref expressionStart, ref sourceStart))
+			return true;
+
 		if (CodeText.MatchesAt(text, sourceStart, ".Substring(", false, false, true))
 		{
 			int open = text.IndexOf('(', sourceStart);

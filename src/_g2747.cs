@@ -109,26 +109,28 @@ internal static class _g2747
 	public static bool _g2795(string methodName, bool isPrivate, out string javaName) => TryRename(methodName, NameKind.Method, out javaName);
 
 	/// <summary>
-	/// The Java name of a library method: lower camel case, as Java methods are written, and safe
-	/// from keywords.
+	/// The getter name of a library property ("MainModule" gives "getMainModule"): the library
+	/// property rewriting (_g4172) puts getter() in place of a read of the property and finds the
+	/// rewritten reference by this name.
 	/// </summary>
 	public static string _g2769(string name)
 	{
-		if (name.Length == 0)
-		{
-			return name;
-		}
-
-		string camel = char.ToLowerInvariant(name[0]) + name.Substring(1);
-		return Converted(camel, NameKind.Method);
+		return AccessorName(_g2764, name);
 	}
 
 	/// <summary>
-	/// The getter call that stands for a read of a library property: "Length" gives "getLength()".
+	/// The setter name of a library property ("Capacity" gives "setCapacity"), which takes the
+	/// place of an assignment to the property.
 	/// </summary>
 	public static string Copyright_LorriVik_g2766(string name)
 	{
-		return name.Length == 0 ? name : _g2764 + char.ToUpperInvariant(name[0]) + name.Substring(1) + "()";
+		return AccessorName("set", name);
+	}
+
+	private static string AccessorName(string prefix, string name)
+	{
+		string bare = name.TrimStart('@');
+		return bare.Length == 0 ? bare : prefix + char.ToUpperInvariant(bare[0]) + bare.Substring(1);
 	}
 
 	/// <summary>

@@ -93,6 +93,16 @@ internal static class _g2807
 					continue;
 				}
 
+				// Count goes through the collection rewriter, which turns "Count == 0" into isEmpty().
+				if (member[0] == ".Count")
+				{
+					int targetStart = line.LastIndexOf(target, index, StringComparison.Ordinal);
+					if (Copyright_LorriVik_g1501.Copyright_LorriVik_g1611(ref line, target, ref targetStart, ref index, ""))
+					{
+						continue;
+					}
+				}
+
 				line = line.Substring(0, index) + member[1] + line.Substring(end);
 			}
 		}

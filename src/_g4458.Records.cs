@@ -183,8 +183,9 @@ internal sealed class _g767
 	public string Copyright_LorriVik_g771 { get; }
 
 	/// <summary>
-	/// Rewrites "name[index]" at [start, end) (end: just after the name) into "name.get(index)", or
-	/// an assignment "name[index] = value;" into "name.set(index, value);". end stays after the
+	/// Rewrites "name[index]" at [start, end) (end: just after the name) into "name.get(index)", an
+	/// assignment "name[index] = value;" into "name.set(index, value);", and a compound assignment
+	/// or ++/-- into a set of the element's new value. end stays after the
 	/// name, so the type's own member rewrites (a map's set becomes put) and the item type that
 	/// ".get(" leads to follow.
 	/// </summary>
@@ -201,12 +202,19 @@ internal sealed class _g767
 		while (after < line.Length && line[after] == ' ')
 			after++;
 		bool isAssignment = after < line.Length && line[after] == '=' && (after + 1 >= line.Length || line[after + 1] != '=');
-		if (isAssignment)
+		// A compound assignment ("+=") or an increment ("++") reads the element and sets it again:
+		// "name[i] += v;" becomes "name.set(i, name.get(i) + v);".
+		bool isIncrement = !isAssignment && after + 1 < line.Length && (line[after] == '+' || line[after] == '-') && line[after + 1] == line[after];
+		bool isCompound = !isAssignment && after + 1 < line.Length && "+-*/%&|^".IndexOf(line[after]) > -1 && line[after + 1] == '=';
+		if (isAssignment || isCompound || isIncrement)
 		{
+			int valueStart = after + (isAssignment ? 1 : 2);
 			int valueEnd = line.LastIndexOf(';');
-			if (valueEnd < after)
+			if (valueEnd < valueStart)
 				valueEnd = line.Length;
-			string value = line.Substring(after + 1, valueEnd - after - 1).Trim();
+			string value = isIncrement ? "1" : line.Substring(valueStart, valueEnd - valueStart).Trim();
+			if (isCompound || isIncrement)
+				value = name + ".get(" + index + ") " + line[after] + " " + (value.IndexOfAny(new[] { ' ', '+', '-', '*', '/', '%', '&', '|', '^', '?' }) > -1 ? "(" + value + ")" : value);
 			string call = ".set(" + index + ", " + value + ")";
 			line = line.Substring(0, end) + call + line.Substring(valueEnd);
 		}

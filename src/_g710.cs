@@ -340,9 +340,7 @@ internal abstract class _g710
 		var variable = _g3305(name, out bool isIndexed, out _);
 		if (variable == null)
 		{
-			typeName = "";
-			typeArguments = "";
-			arrayPart = "";
+			LibraryMemberType(name, out typeName, out typeArguments, out arrayPart);
 			return;
 		}
 		typeName = variable._g4304._g4407;
@@ -352,6 +350,57 @@ internal abstract class _g710
 		{
 			int lastRank = arrayPart.LastIndexOf('[');
 			arrayPart = lastRank > -1 ? arrayPart.Substring(0, lastRank) : "";
+		}
+	}
+
+	/// <summary>
+	/// Type parts of "q.Member" (or "q.Member[i]" for an array) when q's type is known and a
+	/// referenced assembly declares a field or property Member on that type, so a chain such as
+	/// "assembly.MainModule.Types" is typed link by link. Empty parts otherwise.
+	/// </summary>
+	private void LibraryMemberType(string name, out string typeName, out string typeArguments, out string arrayPart)
+	{
+		typeName = "";
+		typeArguments = "";
+		arrayPart = "";
+		string text = name.Trim();
+		bool isIndexed = text.EndsWith("]") && text.IndexOf('[') > 0;
+		if (isIndexed)
+		{
+			text = text.Substring(0, text.IndexOf('[')).TrimEnd();
+		}
+		int dot = text.LastIndexOf('.');
+		if (dot < 1 || !ExpressionHelper.IsIdentifierOrMemberAccess(text))
+		{
+			return;
+		}
+		_g3292(text.Substring(0, dot), out string qualifierType, out _, out string qualifierArray);
+		if (qualifierType.Length == 0 || qualifierArray.Length > 0)
+		{
+			return;
+		}
+		string memberName = text.Substring(dot + 1);
+		foreach (AssemblyTypeSet set in new[] { _g90.Copyright_LorriVik_g91, _g90._g92 })
+		{
+			foreach (_g4065 catalogue in set._g252)
+			{
+				foreach (_g4172 member in catalogue.MembersOf(qualifierType))
+				{
+					if (member._g149 != memberName || (member._g147 != _g402.Properties && member._g147 != _g402.Fields))
+					{
+						continue;
+					}
+					member._g165(out string memberType, out string memberArguments, out string memberArray, out bool isTypeParameter);
+					if (isTypeParameter || (isIndexed && memberArray.Length == 0))
+					{
+						return;
+					}
+					typeName = memberType;
+					typeArguments = memberArguments;
+					arrayPart = isIndexed ? memberArray.Substring(0, memberArray.LastIndexOf('[')) : memberArray;
+					return;
+				}
+			}
 		}
 	}
 

@@ -32,6 +32,14 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
+		public void StringComparisonsAndIndexerUpdatesBecomeMethodCalls()
+		{
+			string java = Convert("using System.Collections.Generic;\r\nclass A\r\n{\r\n    bool F(string s, Dictionary<string, int> d)\r\n    {\r\n        d[s] += 2;\r\n        return s == \"a\";\r\n    }\r\n}\r\n");
+			Assert.Contains("d.put(s, d.get(s) + 2);", java);
+			Assert.Contains("return Objects.equals(s, \"a\");", java);
+		}
+
+		[Fact]
 		public void AConstructWithNoJavaFormLeavesATaskNoteAboveItsLine()
 		{
 			string java = Convert("class A\r\n{\r\n    void Run()\r\n    {\r\n        goto done;\r\n        done:\r\n        return;\r\n    }\r\n}\r\n");

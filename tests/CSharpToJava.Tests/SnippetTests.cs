@@ -66,6 +66,7 @@ namespace CSharpToJava.Tests
 		}
 
 		[Theory]
+		[InlineData(Sample.Collections)]
 		[InlineData(Sample.GenericMethods)]
 		[InlineData(Sample.Inheritance)]
 		[InlineData(Sample.OperatorOverloading)]
