@@ -45,6 +45,11 @@ internal static class _g1294
 	}
 
 	/// <summary>
+	/// True for a loop header whose body is the empty statement: "while (a);".
+	/// </summary>
+	public static bool HasEmptyBody(string line) => _g477.SplitHeader(line, out _, out string body) && body == ";";
+
+	/// <summary>
 	/// Turns an expression-bodied member outside code blocks into a block: "int F() =&gt; x;"
 	/// becomes "int F() { return x; }", a void method or constructor "{ x; }", and a property or
 	/// indexer "{ get { return x; } }".

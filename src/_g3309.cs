@@ -634,7 +634,7 @@ internal static class _g3309
 		string text = line.Trim();
 		foreach (string modifier in new[] { "const ", "using ", "await using ", "scoped " })
 		{
-			if (CodeText.StartsWith(text, modifier))
+			if (CodeText.StartsWith(text, modifier) && !text.Substring(modifier.Length).TrimStart().StartsWith("("))
 			{
 				text = text.Substring(modifier.Length).TrimStart();
 			}

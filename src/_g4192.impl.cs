@@ -1279,7 +1279,7 @@ internal sealed partial class _g4192
 
 							// Called for if, for, foreach, while, lock, using and do before the
 							// block is pushed.
-							_g477._g492(lines, lineIndex);
+							_g477._g492(ref line, lines, lineIndex);
 
 							state.Copyright_LorriVik_g4206.Push(new _g4078(_g4077.IfBlock, Copyright_LorriVik_g3591._g3612(line)));
 						}
@@ -1293,7 +1293,7 @@ internal sealed partial class _g4192
 						{
 							state._g4209 = true;
 
-							_g477._g492(lines, lineIndex);
+							_g477._g492(ref line, lines, lineIndex);
 
 							// The for-loop variable is registered one level deeper than the
 							// current stack depth, because the for block has not been pushed yet.
@@ -1317,7 +1317,7 @@ internal sealed partial class _g4192
 								_g3009._g3032(Copyright_LorriVik_g441.NoEquivalentToAwait);
 							}
 
-							_g477._g492(lines, lineIndex);
+							_g477._g492(ref line, lines, lineIndex);
 
 							_g4078 forEachBlock = new _g4078(_g4077.ForEachBlock, Copyright_LorriVik_g3591._g3612(line));
 
@@ -1341,13 +1341,13 @@ internal sealed partial class _g4192
 								// A while header ending in ";" has an empty body. The ";" is moved
 								// to its own indented line so the header is handled like one with
 								// a body.
-								if (_g937._g944(line, ';'))
+								if (_g1294.HasEmptyBody(line))
 								{
 									lines.Insert(lineIndex + 1, Copyright_LorriVik_g3591._g3612(line) + _g3940._g3950 + ";");
 									line = line.TrimEnd(';');
 								}
 
-								_g477._g492(lines, lineIndex);
+								_g477._g492(ref line, lines, lineIndex);
 
 								state.Copyright_LorriVik_g4206.Push(new _g4078(_g4077.WhileBlock, Copyright_LorriVik_g3591._g3612(line)));
 
@@ -1484,7 +1484,7 @@ internal sealed partial class _g4192
 						{
 							state._g4209 = true;
 
-							_g477._g492(lines, lineIndex);
+							_g477._g492(ref line, lines, lineIndex);
 
 							line = Copyright_LorriVik_g3591.Copyright_LorriVik_g3636(line, "lock", "synchronized", false, true);
 
@@ -1498,7 +1498,7 @@ internal sealed partial class _g4192
 
 							_g1189.Copyright_LorriVik_g1201(ref line, lines, lineIndex);
 
-							_g477._g492(lines, lineIndex);
+							_g477._g492(ref line, lines, lineIndex);
 
 							bool usingHasOpeningBrace = _g477._g482(line, lines, lineIndex);
 
@@ -2706,7 +2706,7 @@ internal sealed partial class _g4192
 				{
 					state._g4209 = true;
 
-					_g477._g492(lines, lineIndex);
+					_g477._g492(ref line, lines, lineIndex);
 
 					state.Copyright_LorriVik_g4206.Push(new _g4078(_g4077.DoWhileBlock, Copyright_LorriVik_g3591._g3612(line)));
 					return;

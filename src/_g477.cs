@@ -180,13 +180,74 @@ internal static class _g477
 	}
 
 	/// <summary>
-	/// Gives the statement header at lineIndex (if, for, foreach, while, lock, using, do) braces
-	/// around a body that is a single statement on the following lines.
+	/// Gives the statement header in line, the line at lineIndex (if, for, foreach, while, lock,
+	/// using, do), braces around a body that is a single statement, so the block the main pass
+	/// pushes for it always meets its braces; an if's else-if and else parts get theirs too. A body
+	/// on the header's own line moves to lines of its own, and line keeps only the header.
 	/// </summary>
-	public static void _g492(List<string> lines, int lineIndex)
+	public static void _g492(ref string line, List<string> lines, int lineIndex)
 	{
-		string header = CodeWithoutComment(lines[lineIndex]).TrimEnd();
-		if (header.EndsWith("{") || header.EndsWith(";") || header.EndsWith("}"))
+		AddBraces(ref line, lines, lineIndex);
+		if (StartsWithWord(line.TrimStart(), "if") && _g482(line, lines, lineIndex, out int braceIndex))
+		{
+			int end = _g483(lines, braceIndex);
+			int next = end == -1 ? -1 : _g3309._g3359(lines, end + 1, true);
+			if (next > -1 && StartsWithWord(lines[next].Trim(), _g493._g549))
+			{
+				StatementEnd(lines, next);
+			}
+		}
+		else if (line.Trim() == "do" && _g482(line, lines, lineIndex, out int doBraceIndex))
+		{
+			// A "while (…);" on the line after the closing brace joins it, giving the
+			// "} while (…);" line that ends the loop.
+			int end = _g483(lines, doBraceIndex);
+			int next = end == -1 ? -1 : _g3309._g3359(lines, end + 1, true);
+			if (next > -1 && lines[end].Trim() == "}" && StartsWithWord(lines[next].Trim(), "while"))
+			{
+				lines[end] = lines[end].TrimEnd() + " " + lines[next].Trim();
+				lines[next] = "ignore";
+			}
+		}
+	}
+
+	private static void AddBraces(ref string line, List<string> lines, int lineIndex)
+	{
+		string indentation = CodeText.GetIndentation(lines[lineIndex]);
+		string source = CodeWithoutComment(lines[lineIndex]);
+		if (SplitHeader(CodeWithoutComment(line), out string header, out _) && SplitHeader(source, out string sourceHeader, out string body))
+		{
+			line = header;
+			lines[lineIndex] = sourceHeader + lines[lineIndex].Substring(source.Length);
+			int close = body.StartsWith("{") ? Brackets.FindClosing(body, 0) : -1;
+			List<string> bodyLines = new List<string>();
+			if (body.StartsWith("{"))
+			{
+				// "{ a(); }" or "{ a();" (the block goes on): the braces get lines of their own.
+				string inner = (close == -1 ? body.Substring(1) : body.Substring(1, close - 1)).Trim();
+				bodyLines.Add(indentation + "{");
+				if (inner.Length > 0)
+				{
+					bodyLines.Add(indentation + _g3940._g3950 + inner);
+				}
+				if (close > -1)
+				{
+					bodyLines.Add(indentation + "}");
+					if (body.Substring(close + 1).Trim().Length > 0)
+					{
+						bodyLines.Add(indentation + body.Substring(close + 1).Trim());
+					}
+				}
+			}
+			else
+			{
+				bodyLines.Add(indentation + _g3940._g3950 + body);
+			}
+			lines.InsertRange(lineIndex + 1, bodyLines);
+		}
+
+		string code = CodeWithoutComment(line).TrimEnd();
+		if (code.EndsWith("{") || code.EndsWith(";") || code.EndsWith("}"))
 		{
 			return;
 		}
@@ -198,7 +259,7 @@ internal static class _g477
 		}
 
 		// A header continued on the next line ("if (a &&") is left alone.
-		if (header.Count(c => c == '(') > header.Count(c => c == ')'))
+		if (code.Count(c => c == '(') > code.Count(c => c == ')'))
 		{
 			return;
 		}
@@ -209,10 +270,54 @@ internal static class _g477
 			return;
 		}
 
-		string indentation = CodeText.GetIndentation(lines[lineIndex]);
 		lines.Insert(bodyEnd + 1, indentation + "}");
 		lines.Insert(bodyStart, indentation + "{");
 	}
+
+	/// <summary>
+	/// Splits a control statement line into its header and the body that follows on the same
+	/// line: "if (a) b();" gives "if (a)" and "b();". False when no body follows the header.
+	/// </summary>
+	internal static bool SplitHeader(string text, out string header, out string body)
+	{
+		header = text;
+		body = "";
+		string code = text.TrimStart();
+		int end;
+		if (StartsWithWord(code, _g493._g549) && !StartsWithWord(code.Substring(_g493._g549.Length).TrimStart(), "if"))
+		{
+			end = text.Length - code.Length + _g493._g549.Length;
+			body = text.Substring(end).Trim();
+		}
+		else
+		{
+			if (StartsWithWord(code, _g493._g549))
+			{
+				code = code.Substring(_g493._g549.Length).TrimStart();
+			}
+
+			string keyword = new[] { "if", "for", "foreach", "while", "lock", "using", "fixed" }.FirstOrDefault(k => StartsWithWord(code, k));
+			int open = text.Length - code.Length + (keyword ?? "").Length;
+			while (open < text.Length && char.IsWhiteSpace(text[open]))
+			{
+				open++;
+			}
+
+			int close = keyword == null ? -1 : Brackets.FindClosing(text, open);
+			if (close == -1)
+			{
+				return false;
+			}
+
+			end = close + 1;
+			body = text.Substring(end).Trim();
+		}
+
+		header = text.Substring(0, end).TrimEnd();
+		return body.Length > 0;
+	}
+
+	private static bool StartsWithWord(string text, string word) => CodeText.StartsWith(text, word) && (text.Length == word.Length || !CodeText.IsWordChar(text[word.Length]));
 
 	/// <summary>
 	/// Index of the last line of the statement starting at line start: through the closing brace
@@ -223,7 +328,8 @@ internal static class _g477
 		string text = CodeWithoutComment(lines[start]).Trim();
 		if (IsBlockHeader(text))
 		{
-			_g492(lines, start);
+			string header = lines[start];
+			AddBraces(ref header, lines, start);
 			int end = _g482(lines[start], lines, start, out int braceIndex) ? _g483(lines, braceIndex) : start;
 			if (end == -1)
 			{
@@ -278,7 +384,7 @@ internal static class _g477
 		{
 			if (CodeText.StartsWith(text, keyword) && (text.Length == keyword.Length || !CodeText.IsWordChar(text[keyword.Length])))
 			{
-				return !text.EndsWith(";") || keyword == "else";
+				return !text.EndsWith(";") || keyword == "else" || SplitHeader(text, out _, out _);
 			}
 		}
 

@@ -40,6 +40,15 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
+		public void OneLineBodiesGetBracesAndEveryBlockIsClosed()
+		{
+			string java = Convert("class A\r\n{\r\n    int F(int x)\r\n    {\r\n        if (x > 1) return 1;\r\n        else x = 2;\r\n        while (x < 5) x++;\r\n        return x;\r\n    }\r\n}\r\n");
+			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
+			Assert.Contains("if (x > 1) { return 1; } else { x = 2; } while (x < 5) { x++; } return x; } }", compact);
+			Assert.Equal(java.Split('{').Length, java.Split('}').Length);
+		}
+
+		[Fact]
 		public void AConstructWithNoJavaFormLeavesATaskNoteAboveItsLine()
 		{
 			string java = Convert("class A\r\n{\r\n    void Run()\r\n    {\r\n        goto done;\r\n        done:\r\n        return;\r\n    }\r\n}\r\n");
