@@ -594,26 +594,8 @@ internal sealed class ExpressionConverter
 		expression = qualifier + text;
 	}
 
-	private static string DefaultValue(string javaType)
-	{
-		switch (javaType)
-		{
-			case "boolean":
-				return "false";
-			case "char":
-				return "'\\0'";
-			case "byte": case "short": case "int":
-				return "0";
-			case "long":
-				return "0L";
-			case "float":
-				return "0f";
-			case "double":
-				return "0.0";
-			default:
-				return "null";
-		}
-	}
+	/// <summary>The default value of a Java primitive type; null for any other type (BigDecimal included).</summary>
+	private static string DefaultValue(string javaType) => _g4249._g4050._g3180(javaType) ? _g2807.Copyright_LorriVik_g2856(javaType, "", false) : "null";
 }
 
 /// <summary>Brace matching over lines.</summary>

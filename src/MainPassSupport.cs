@@ -180,6 +180,53 @@ internal static class _g242
 
 		_g4249._g4050.Copyright_LorriVik_g3191 = levels;
 		Formatting.DetectIndentUnit(lines);
+		RegisterEnums(lines);
+	}
+
+	/// <summary>
+	/// Registers the file's enums before its lines are converted, as the enum converter does on
+	/// meeting a declaration, so that code above an enum knows it too (its case labels lose the
+	/// enum prefix). Each goes under the path of the classes, structs and interfaces around it,
+	/// the key the converter's own registration uses, which then adds nothing.
+	/// </summary>
+	private static void RegisterEnums(List<string> lines)
+	{
+		// One entry per open brace: the type name of a type body, "" for a namespace body, null
+		// for any other block, whose lines declare no types.
+		var blocks = new Stack<string>();
+		string opening = null;
+		foreach (string line in lines)
+		{
+			string text = line.Trim();
+			switch (blocks.Count == 0 || blocks.Peek() != null ? _g1215._g1227(text, false, "", out _) : _g1213.Other)
+			{
+				case _g1213.ClassHeader:
+				case _g1213.StructureHeader:
+				case _g1213.InterfaceHeader:
+					opening = DeclarationParser.GetTypeName(text);
+					break;
+				case _g1213.NamespaceStatement:
+					opening = "";
+					break;
+				case _g1213.EnumHeader:
+					EnumConversionHelper.RegisterEnumName(string.Join(".", blocks.Reverse().Where(b => !string.IsNullOrEmpty(b)).Concat(new[] { DeclarationParser.GetTypeName(text) })));
+					break;
+			}
+
+			bool[] code = CodeText.CodeMask(line);
+			for (int i = 0; i < line.Length; i++)
+			{
+				if (code[i] && line[i] == '{')
+				{
+					blocks.Push(opening);
+					opening = null;
+				}
+				else if (code[i] && line[i] == '}' && blocks.Count > 0)
+				{
+					blocks.Pop();
+				}
+			}
+		}
 	}
 
 	/// <summary>

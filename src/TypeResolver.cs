@@ -8,32 +8,16 @@ using System.Collections.Generic;
 /// </summary>
 internal static class TypeResolver
 {
-	private static readonly Dictionary<string, PrimitiveKind> KindsByName = new Dictionary<string, PrimitiveKind>
-	{
-		{ "int", PrimitiveKind.Int }, { "Integer", PrimitiveKind.Int }, { "System.Int32", PrimitiveKind.Int }, { "Int32", PrimitiveKind.Int }, { "java.lang.Integer", PrimitiveKind.Int },
-		{ "long", PrimitiveKind.Long }, { "Long", PrimitiveKind.Long }, { "System.Int64", PrimitiveKind.Long }, { "Int64", PrimitiveKind.Long }, { "java.lang.Long", PrimitiveKind.Long },
-		{ "short", PrimitiveKind.Short }, { "Short", PrimitiveKind.Short }, { "System.Int16", PrimitiveKind.Short }, { "Int16", PrimitiveKind.Short }, { "java.lang.Short", PrimitiveKind.Short },
-		{ "byte", PrimitiveKind.Byte }, { "Byte", PrimitiveKind.Byte }, { "System.Byte", PrimitiveKind.Byte }, { "java.lang.Byte", PrimitiveKind.Byte },
-		{ "sbyte", PrimitiveKind.SByte }, { "System.SByte", PrimitiveKind.SByte }, { "SByte", PrimitiveKind.SByte },
-		{ "double", PrimitiveKind.Double }, { "Double", PrimitiveKind.Double }, { "System.Double", PrimitiveKind.Double }, { "java.lang.Double", PrimitiveKind.Double },
-		{ "float", PrimitiveKind.Float }, { "Float", PrimitiveKind.Float }, { "System.Single", PrimitiveKind.Float }, { "Single", PrimitiveKind.Float }, { "java.lang.Float", PrimitiveKind.Float },
-		{ "decimal", PrimitiveKind.Decimal }, { "System.Decimal", PrimitiveKind.Decimal }, { "Decimal", PrimitiveKind.Decimal }, { "java.math.BigDecimal", PrimitiveKind.Decimal }, { "BigDecimal", PrimitiveKind.Decimal },
-		{ "char", PrimitiveKind.Char }, { "Character", PrimitiveKind.Char }, { "System.Char", PrimitiveKind.Char }, { "Char", PrimitiveKind.Char }, { "java.lang.Character", PrimitiveKind.Char },
-		{ "string", PrimitiveKind.String }, { "String", PrimitiveKind.String }, { "System.String", PrimitiveKind.String }, { "java.lang.String", PrimitiveKind.String },
-		{ "bool", PrimitiveKind.Boolean }, { "boolean", PrimitiveKind.Boolean }, { "Boolean", PrimitiveKind.Boolean }, { "System.Boolean", PrimitiveKind.Boolean }, { "java.lang.Boolean", PrimitiveKind.Boolean },
-		{ "uint", PrimitiveKind.UnsignedInt }, { "System.UInt32", PrimitiveKind.UnsignedInt }, { "UInt32", PrimitiveKind.UnsignedInt },
-		{ "ulong", PrimitiveKind.UnsignedLong }, { "System.UInt64", PrimitiveKind.UnsignedLong }, { "UInt64", PrimitiveKind.UnsignedLong },
-		{ "ushort", PrimitiveKind.UnsignedShort }, { "System.UInt16", PrimitiveKind.UnsignedShort }, { "UInt16", PrimitiveKind.UnsignedShort },
-		{ "IntPtr", PrimitiveKind.IntPtr }, { "System.IntPtr", PrimitiveKind.IntPtr }, { "nint", PrimitiveKind.IntPtr },
-		{ "UIntPtr", PrimitiveKind.UIntPtr }, { "System.UIntPtr", PrimitiveKind.UIntPtr }, { "nuint", PrimitiveKind.UIntPtr },
-		{ "DateTime", PrimitiveKind.Date }, { "System.DateTime", PrimitiveKind.Date }, { "java.time.LocalDateTime", PrimitiveKind.Date }, { "java.util.Date", PrimitiveKind.Date },
-		{ "object", PrimitiveKind.Object }, { "Object", PrimitiveKind.Object }, { "System.Object", PrimitiveKind.Object }, { "java.lang.Object", PrimitiveKind.Object },
-	};
-
-	/// <summary>The built-in kind a type name stands for, or None for any other type.</summary>
+	/// <summary>
+	/// The built-in kind a type name stands for, or None for any other type: _g3783's table, except
+	/// that the simple Java date names "Date" and "LocalDateTime" are left to the converted code.
+	/// </summary>
 	public static PrimitiveKind PrimitiveKindOf(string typeName)
 	{
-		return typeName != null && KindsByName.TryGetValue(typeName.Trim(), out PrimitiveKind kind) ? kind : PrimitiveKind.None;
+		if (typeName == null)
+			return PrimitiveKind.None;
+		string name = typeName.Trim();
+		return name == "Date" || name == "LocalDateTime" ? PrimitiveKind.None : _g3783._g3858(name);
 	}
 
 	/// <summary>MethodConversion's name for <see cref="PrimitiveKindOf"/>.</summary>
@@ -312,39 +296,23 @@ internal static class PrimitiveMapper
 		return true;
 	}
 
-	/// <summary>The Java value of C# default for the kind; "" when the type is not known.</summary>
+	/// <summary>
+	/// The Java value of C# default for the kind; "" when the type is not known. Unlike
+	/// _g2899._g2938, pointer-sized integers give "0" and reference kinds "null".
+	/// </summary>
 	public static string DefaultValueOf(PrimitiveKind kind)
 	{
 		switch (kind)
 		{
-			case PrimitiveKind.Int:
-			case PrimitiveKind.Short:
-			case PrimitiveKind.Byte:
-			case PrimitiveKind.SByte:
-			case PrimitiveKind.UnsignedInt:
-			case PrimitiveKind.UnsignedShort:
 			case PrimitiveKind.IntPtr:
 			case PrimitiveKind.UIntPtr:
 				return "0";
-			case PrimitiveKind.Long:
-			case PrimitiveKind.UnsignedLong:
-				return "0L";
-			case PrimitiveKind.Double:
-				return "0.0";
-			case PrimitiveKind.Float:
-				return "0.0f";
-			case PrimitiveKind.Decimal:
-				return "java.math.BigDecimal.ZERO";
-			case PrimitiveKind.Char:
-				return "'\\0'";
-			case PrimitiveKind.Boolean:
-				return "false";
 			case PrimitiveKind.String:
 			case PrimitiveKind.Object:
 			case PrimitiveKind.Date:
 				return "null";
 			default:
-				return "";
+				return _g2899._g2938(kind);
 		}
 	}
 

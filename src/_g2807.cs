@@ -578,24 +578,12 @@ internal static class _g2807
 			return _g493._g523;
 		}
 
-		switch (_g4474._g4477(type))
+		string javaType = _g4474._g4477(type);
+		if (_g4249._g4050._g3180(javaType) || javaType == "java.math.BigDecimal")
 		{
-			case "int":
-			case "short":
-			case "byte":
-				return "0";
-			case "long":
-				return "0L";
-			case "float":
-				return "0f";
-			case "double":
-				return "0.0";
-			case "boolean":
-				return "false";
-			case "char":
-				return "'\\0'";
-			case "java.math.BigDecimal":
-				return "java.math.BigDecimal.ZERO";
+			// a float's default is written "0f" here
+			string value = _g2899._g2938(javaType);
+			return value == "0.0f" ? "0f" : value;
 		}
 
 		_g3309._g3345(type, out string name, out string typeArguments);

@@ -42,9 +42,15 @@ internal static class _g2899
 	public static bool _g2935(_g418 kind) => _g2934(kind).Length > 0;
 
 	/// <summary>The default value of a type in Java ("" for reference types).</summary>
-	public static string _g2938(string typeName)
+	public static string _g2938(string typeName) => _g2938(_g3783._g3858(typeName));
+
+	/// <summary>
+	/// The default value of a built-in kind in Java: "0", "0L", "0.0", "0.0f", '\0', "false" or
+	/// java.math.BigDecimal.ZERO; "" for strings, objects, dates and pointer-sized integers.
+	/// </summary>
+	public static string _g2938(_g418 kind)
 	{
-		switch (_g3783._g3858(typeName))
+		switch (kind)
 		{
 			case _g418.Int: case _g418.Short: case _g418.Byte: case _g418.SByte:
 			case _g418.UnsignedInt: case _g418.UnsignedShort: return "0";

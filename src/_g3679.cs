@@ -23,27 +23,11 @@ internal static class _g3679
 	/// </summary>
 	public static readonly string[] Copyright_LorriVik_g3716 = { "Text", "Name", "FullName", "Message", "FileName", "NewLine", "StackTrace", "Source" };
 
-	private static readonly Dictionary<string, BuiltInType> Kinds = new Dictionary<string, BuiltInType>
-	{
-		{ "int", BuiltInType.Int }, { "Int32", BuiltInType.Int }, { "System.Int32", BuiltInType.Int },
-		{ "long", BuiltInType.Long }, { "Int64", BuiltInType.Long }, { "System.Int64", BuiltInType.Long },
-		{ "short", BuiltInType.Short }, { "Int16", BuiltInType.Short }, { "System.Int16", BuiltInType.Short },
-		{ "byte", BuiltInType.Byte }, { "Byte", BuiltInType.Byte }, { "System.Byte", BuiltInType.Byte },
-		{ "sbyte", BuiltInType.SByte }, { "SByte", BuiltInType.SByte }, { "System.SByte", BuiltInType.SByte },
-		{ "double", BuiltInType.Double }, { "Double", BuiltInType.Double }, { "System.Double", BuiltInType.Double },
-		{ "float", BuiltInType.Float }, { "Single", BuiltInType.Float }, { "System.Single", BuiltInType.Float },
-		{ "decimal", BuiltInType.Decimal }, { "Decimal", BuiltInType.Decimal }, { "System.Decimal", BuiltInType.Decimal },
-		{ "char", BuiltInType.Char }, { "Char", BuiltInType.Char }, { "System.Char", BuiltInType.Char },
-		{ "string", BuiltInType.String }, { "String", BuiltInType.String }, { "System.String", BuiltInType.String },
-		{ "bool", BuiltInType.Boolean }, { "Boolean", BuiltInType.Boolean }, { "System.Boolean", BuiltInType.Boolean }, { "boolean", BuiltInType.Boolean },
-		{ "uint", BuiltInType.UnsignedInt }, { "UInt32", BuiltInType.UnsignedInt }, { "System.UInt32", BuiltInType.UnsignedInt },
-		{ "ulong", BuiltInType.UnsignedLong }, { "UInt64", BuiltInType.UnsignedLong }, { "System.UInt64", BuiltInType.UnsignedLong },
-		{ "ushort", BuiltInType.UnsignedShort }, { "UInt16", BuiltInType.UnsignedShort }, { "System.UInt16", BuiltInType.UnsignedShort },
-		{ "nint", BuiltInType.IntPtr }, { "IntPtr", BuiltInType.IntPtr }, { "System.IntPtr", BuiltInType.IntPtr },
-		{ "nuint", BuiltInType.UIntPtr }, { "UIntPtr", BuiltInType.UIntPtr }, { "System.UIntPtr", BuiltInType.UIntPtr },
-		{ "DateTime", BuiltInType.Date }, { "System.DateTime", BuiltInType.Date },
-		{ "object", BuiltInType.Object }, { "Object", BuiltInType.Object }, { "System.Object", BuiltInType.Object },
-	};
+	/// <summary>
+	/// Names that _g3783's table takes as built-in types but the main pass does not: the Java
+	/// spellings (besides those "java."-qualified), which in C# source are names of the converted code.
+	/// </summary>
+	private static readonly HashSet<string> JavaSpellings = new HashSet<string> { "Integer", "Long", "Short", "Float", "Character", "BigDecimal", "Date", "LocalDateTime" };
 
 	/// <summary>
 	/// Finds the type of an expression: a literal, an object or array creation, a cast, a
@@ -108,7 +92,11 @@ internal static class _g3679
 		return typeName.Length > 0;
 	}
 
-	private static BuiltInType Kind(string typeName) => Kinds.TryGetValue(typeName.Trim(), out BuiltInType kind) ? kind : BuiltInType.None;
+	private static BuiltInType Kind(string typeName)
+	{
+		string name = typeName.Trim();
+		return name.StartsWith("java.", System.StringComparison.Ordinal) || JavaSpellings.Contains(name) ? BuiltInType.None : _g3783._g3858(name);
+	}
 
 	/// <summary>
 	/// The built-in kind of a type name (keyword, .NET or Java spelling).

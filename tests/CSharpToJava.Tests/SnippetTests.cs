@@ -70,6 +70,7 @@ namespace CSharpToJava.Tests
 		[InlineData(Sample.GenericMethods)]
 		[InlineData(Sample.Inheritance)]
 		[InlineData(Sample.OperatorOverloading)]
+		[InlineData(Sample.SwitchExpressions)]
 		[InlineData(Sample.TypeComparisonAndCasting)]
 		[InlineData(Sample.UnmanagedDLLAccess)]
 		public void SamplesConvertToTheirExpectedJava(Sample sample)
