@@ -605,10 +605,16 @@ internal static class BlockHelper
 	/// The index of the line holding the '}' that closes the first block opened at or after line
 	/// startIndex (braces in literals and comments do not count), or -1.
 	/// </summary>
-	public static int FindClosingBraceLine(List<string> lines, int startIndex)
+	public static int FindClosingBraceLine(List<string> lines, int startIndex) => FindClosingBraceLine(lines, startIndex, 0);
+
+	/// <summary>
+	/// The index of the line holding the '}' that brings the brace depth, counted from line
+	/// startIndex on from the given depth, back to zero, or -1. From depth 0, '}' before the first
+	/// '{' do not count; from depth 1 the result is the end of the block enclosing startIndex.
+	/// </summary>
+	internal static int FindClosingBraceLine(List<string> lines, int startIndex, int depth)
 	{
-		int depth = 0;
-		bool opened = false;
+		bool opened = depth > 0;
 		for (int index = Math.Max(startIndex, 0); index < lines.Count; index++)
 		{
 			string line = lines[index];

@@ -324,21 +324,14 @@ internal static class PrimitiveMapper
 		return wrapper != javaName ? wrapper : "";
 	}
 
-	/// <summary>The Java primitive spelling of a kind (unsigned kinds use the signed type of the same size).</summary>
+	/// <summary>
+	/// The Java primitive spelling of a kind (unsigned kinds use the signed type of the same size):
+	/// _g3679's Java name of the kind when that is a primitive, else "".
+	/// </summary>
 	internal static string JavaName(PrimitiveKind kind)
 	{
-		switch (kind)
-		{
-			case PrimitiveKind.Int: case PrimitiveKind.UnsignedInt: return "int";
-			case PrimitiveKind.Long: case PrimitiveKind.UnsignedLong: case PrimitiveKind.IntPtr: case PrimitiveKind.UIntPtr: return "long";
-			case PrimitiveKind.Short: case PrimitiveKind.UnsignedShort: return "short";
-			case PrimitiveKind.Byte: case PrimitiveKind.SByte: return "byte";
-			case PrimitiveKind.Double: return "double";
-			case PrimitiveKind.Float: return "float";
-			case PrimitiveKind.Char: return "char";
-			case PrimitiveKind.Boolean: return "boolean";
-			default: return "";
-		}
+		string name = _g3679.ElvaLin_g3746(kind);
+		return _g4249._g4050._g3180(name) ? name : "";
 	}
 }
 
@@ -570,23 +563,5 @@ internal static class CodeBlocks
 	/// The index of the line that closes the block enclosing line startIndex (the first line where
 	/// the brace depth counted from startIndex drops below zero), or -1 when there is none.
 	/// </summary>
-	public static int FindBlockEnd(List<string> lines, int startIndex)
-	{
-		int depth = 0;
-		for (int index = Math.Max(startIndex, 0); index < lines.Count; index++)
-		{
-			string line = lines[index];
-			bool[] code = CodeText.CodeMask(line);
-			for (int i = 0; i < line.Length; i++)
-			{
-				if (!code[i])
-					continue;
-				if (line[i] == '{')
-					depth++;
-				else if (line[i] == '}' && --depth < 0)
-					return index;
-			}
-		}
-		return -1;
-	}
+	public static int FindBlockEnd(List<string> lines, int startIndex) => BlockHelper.FindClosingBraceLine(lines, startIndex, 1);
 }
