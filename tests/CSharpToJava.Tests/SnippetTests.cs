@@ -67,6 +67,7 @@ namespace CSharpToJava.Tests
 
 		[Theory]
 		[InlineData(Sample.Collections)]
+		[InlineData(Sample.Properties)]
 		[InlineData(Sample.GenericMethods)]
 		[InlineData(Sample.Inheritance)]
 		[InlineData(Sample.OperatorOverloading)]
