@@ -151,6 +151,7 @@ internal static class _g242
 	/// </summary>
 	public static void _g247(List<string> lines)
 	{
+		SplitBraceLines(lines);
 		JoinAttributeLines(lines);
 		int levels = 0;
 		int i = _g3309._g3359(lines, 0, true);
@@ -227,6 +228,182 @@ internal static class _g242
 				}
 			}
 		}
+	}
+
+	/// <summary>
+	/// The main pass expects block braces on their own lines. A line that ends with the brace of
+	/// a block ("if (x) {", "class A {", "get {") becomes the header and a "{" line at the
+	/// header's indentation, and a line that starts with a closing brace followed by else, catch
+	/// or finally ("} else {") becomes the brace and the rest. A brace after "=>" starts a lambda
+	/// body, which goes on its own line too. Initializers ("= {", "new A {"), braces inside open
+	/// brackets and "} while (x);" stay as they are. Literals and comments, also over several
+	/// lines, are not looked into; a header whose brackets span lines is read from its first line.
+	/// </summary>
+	private static void SplitBraceLines(List<string> lines)
+	{
+		bool[] mask = CodeText.CodeMask(string.Join("\n", lines));
+		var result = new List<string>(lines.Count);
+		int offset = 0;
+		string pending = "", pendingIndent = "";
+		foreach (string line in lines)
+		{
+			bool[] code = new bool[line.Length];
+			Array.Copy(mask, offset, code, 0, line.Length);
+			offset += line.Length + 1;
+			SplitBraceLine(line, code, result, ref pending, ref pendingIndent);
+		}
+
+		lines.Clear();
+		lines.AddRange(result);
+	}
+
+	/// <summary>
+	/// Splits one line into result. pending is the code of the lines above whose brackets are
+	/// still open, pendingIndent the indentation of the first of them.
+	/// </summary>
+	private static void SplitBraceLine(string line, bool[] code, List<string> result, ref string pending, ref string pendingIndent)
+	{
+		string indent = CodeText.GetIndentation(line);
+		int first = indent.Length;
+		if (first < line.Length && code[first] && line[first] == '}')
+		{
+			string rest = line.Substring(first + 1).TrimStart();
+			if (new[] { "else", "catch", "finally" }.Any(word => CodeText.StartsWithWord(rest, 0, word, false, true, true)))
+			{
+				result.Add(indent + "}");
+				int restStart = line.Length - rest.Length;
+				SplitBraceLine(indent + rest, code.Take(first).Concat(code.Skip(restStart)).ToArray(), result, ref pending, ref pendingIndent);
+				return;
+			}
+		}
+
+		int last = line.Length - 1;
+		while (last >= 0 && (!code[last] || char.IsWhiteSpace(line[last])))
+		{
+			last--;
+		}
+
+		if (last < 0 || line.TrimStart().StartsWith("#"))
+		{
+			result.Add(line);
+			return;
+		}
+
+		string header = CodeOnly(line.Substring(0, last), code).Trim();
+		if (pending.Length > 0)
+		{
+			// A lambda's body goes under the line of its arrow, a block under its statement.
+			indent = header.EndsWith("=>") ? indent : pendingIndent;
+			header = pending + " " + header;
+		}
+
+		pending = "";
+		if (line[last] == '{' && last > first && OpensBlock(header))
+		{
+			result.Add(line.Substring(0, last).TrimEnd());
+			result.Add(indent + line.Substring(last));
+			return;
+		}
+
+		result.Add(line);
+		header += line[last];
+		if (line[last] != '{' && line[last] != '}' && line[last] != ';' && header.Count(c => c == '(' || c == '[') > header.Count(c => c == ')' || c == ']'))
+		{
+			pending = header;
+			pendingIndent = indent;
+		}
+	}
+
+	/// <summary>
+	/// True when a "{" after the code header opens a block rather than an initializer.
+	/// </summary>
+	private static bool OpensBlock(string header)
+	{
+		if (header.Length == 0 || header.EndsWith("=>"))
+		{
+			return header.Length > 0;
+		}
+
+		int depth = 0;
+		for (int i = 0; i < header.Length; i++)
+		{
+			char c = header[i];
+			if (c == '(' || c == '[')
+			{
+				depth++;
+			}
+			else if (c == ')' || c == ']')
+			{
+				depth--;
+			}
+			else if (depth == 0 && (c == '{' || c == '}' || c == '=' && (i == 0 || "=!<>".IndexOf(header[i - 1]) == -1) && (i + 1 == header.Length || header[i + 1] != '=')))
+			{
+				return false;
+			}
+
+			if (depth < 0)
+			{
+				return false;
+			}
+		}
+
+		if (depth != 0 || header.EndsWith(",") || header.EndsWith("?"))
+		{
+			return false;
+		}
+
+		string firstWord = new string(header.TakeWhile(CodeText.IsWordChar).ToArray());
+		if (firstWord == "return" || firstWord == "yield" || firstWord == "throw")
+		{
+			return false;
+		}
+
+		// "new A(1) {", "new int[] {", "new() {": the object or array created is initialized,
+		// unless the "new" is a constraint of a type or method header ("where T : new() {").
+		string end = header;
+		int open;
+		while ((end.EndsWith(")") || end.EndsWith("]")) && (open = Brackets.FindOpening(end, end.Length - 1)) > -1)
+		{
+			end = end.Substring(0, open).TrimEnd();
+		}
+
+		end = end.TrimEnd('?').TrimEnd();
+		if (end.EndsWith(">") && Brackets.FindOpeningAngle(end, end.Length - 1) > -1)
+		{
+			end = end.Substring(0, Brackets.FindOpeningAngle(end, end.Length - 1)).TrimEnd();
+		}
+
+		bool created = EndsWithCreation(end);
+		if (!created)
+		{
+			end = new string(end.Reverse().SkipWhile(c => CodeText.IsWordChar(c) || c == '.' || c == ':').Reverse().ToArray());
+			created = EndsWithCreation(end);
+		}
+
+		return !created || CodeText.IndexOfWord(header, "where", 0, true) > -1;
+	}
+
+	private static bool EndsWithCreation(string text)
+	{
+		string word = new string(text.TrimEnd().Reverse().TakeWhile(CodeText.IsWordChar).Reverse().ToArray());
+		return word == "new" || word == "stackalloc";
+	}
+
+	/// <summary>
+	/// The text with the quotes and interiors of literals and comments replaced by "_".
+	/// </summary>
+	private static string CodeOnly(string text, bool[] code)
+	{
+		var builder = new StringBuilder(text);
+		for (int i = 0; i < text.Length; i++)
+		{
+			if (!code[i] || text[i] == '"' || text[i] == '\'')
+			{
+				builder[i] = '_';
+			}
+		}
+
+		return builder.ToString();
 	}
 
 	/// <summary>
