@@ -395,6 +395,7 @@ internal class MainForm : BaseForm
 		pane.ScrollBars = ScrollBars.Both;
 		pane.WordWrap = false;
 		pane.AcceptsTab = true;
+		pane.AcceptsReturn = true;
 		pane.ReadOnly = readOnly;
 		pane.Dock = DockStyle.Fill;
 		pane.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
