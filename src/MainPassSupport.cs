@@ -283,6 +283,11 @@ internal static class _g242
 			last--;
 		}
 
+		if (pending.Length == 0 && last > first && SplitAccessorLine(line, code, indent, last, result))
+		{
+			return;
+		}
+
 		if (last < 0 || line.TrimStart().StartsWith("#"))
 		{
 			result.Add(line);
@@ -312,6 +317,51 @@ internal static class _g242
 			pending = header;
 			pendingIndent = indent;
 		}
+	}
+
+	/// <summary>
+	/// An accessor with its body on the same line ("get { return x; }", "protected set { x =
+	/// value; }") becomes the accessor, its braces and the body on lines of their own, as the
+	/// property converter reads them. last is the index of the line's last code character.
+	/// </summary>
+	private static bool SplitAccessorLine(string line, bool[] code, string indent, int last, List<string> result)
+	{
+		int open = line.IndexOf('{');
+		if (open == -1 || !code[open] || line[last] != '}')
+		{
+			return false;
+		}
+
+		string[] words = line.Substring(0, open).Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+		string[] modifiers = { "public", "protected", "internal", "private" };
+		if (words.Length == 0 || !new[] { "get", "set", "init" }.Contains(words[words.Length - 1]) || words.Take(words.Length - 1).Any(word => !modifiers.Contains(word)))
+		{
+			return false;
+		}
+
+		int depth = 0;
+		for (int i = open; i < last; i++)
+		{
+			if (code[i] && line[i] == '{')
+			{
+				depth++;
+			}
+			else if (code[i] && line[i] == '}' && --depth == 0)
+			{
+				return false;
+			}
+		}
+
+		string body = line.Substring(open + 1, last - open - 1).Trim();
+		result.Add(line.Substring(0, open).TrimEnd());
+		result.Add(indent + "{");
+		if (body.Length > 0)
+		{
+			result.Add(indent + Formatting.IndentUnit + body);
+		}
+
+		result.Add(indent + line.Substring(last));
+		return true;
 	}
 
 	/// <summary>

@@ -2113,6 +2113,7 @@ internal sealed partial class _g4192
 		string methodName;
 		bool isQualifiedName;
 		string qualifier;
+		_g477.MoveConstructorInitializer(ref line, lines, lineIndex);
 		methodName = _g1215._g1269(line, out isQualifiedName, out qualifier);
 
 		_g4429._g4050._g4442(line, false, out int parameterCount, out int _, out bool _, out List<_g4182> parameters);

@@ -117,6 +117,74 @@ internal static class _g477
 	}
 
 	/// <summary>
+	/// Moves a constructor initializer (": base(...)" or ": this(...)" after the parameter list of
+	/// the header at lineIndex) into the body as its first statement, "super(...);" or
+	/// "this(...);". A body brace line with more after the "{" (as "{}") is split so the call has a
+	/// line of its own.
+	/// </summary>
+	public static void MoveConstructorInitializer(ref string line, List<string> lines, int lineIndex)
+	{
+		int open = CodeText.IndexOfCode(line, '(', 0);
+		int close = open > -1 ? Brackets.FindClosing(line, open) : -1;
+		if (close == -1)
+		{
+			return;
+		}
+
+		string rest = line.Substring(close + 1).Trim();
+		if (!rest.StartsWith(":"))
+		{
+			return;
+		}
+
+		string initializer = rest.Substring(1).TrimStart();
+		string keyword = initializer.StartsWith(Keywords.Base) ? Keywords.Base : initializer.StartsWith(Keywords.This) ? Keywords.This : null;
+		if (keyword == null)
+		{
+			return;
+		}
+
+		string arguments = initializer.Substring(keyword.Length).TrimStart();
+		int argumentsClose = arguments.StartsWith("(") ? Brackets.FindClosing(arguments, 0) : -1;
+		if (argumentsClose == -1)
+		{
+			return;
+		}
+
+		string call = (keyword == Keywords.Base ? Keywords.Super : keyword) + arguments.Substring(0, argumentsClose + 1) + ";";
+		string afterCall = arguments.Substring(argumentsClose + 1).Trim();
+		string indentation = CodeText.GetIndentation(line);
+		line = line.Substring(0, close + 1);
+
+		// The body brace ends the header ("B(int x) : base(x) {"): the call goes on the next line.
+		if (afterCall.StartsWith("{"))
+		{
+			line = line + " " + afterCall;
+			if (afterCall == "{")
+			{
+				lines.Insert(lineIndex + 1, indentation + _g3940._g3950 + call);
+			}
+
+			return;
+		}
+
+		int braceLine;
+		if (!_g482(line, lines, lineIndex, out braceLine) || braceLine == lineIndex)
+		{
+			return;
+		}
+
+		string braceIndentation = CodeText.GetIndentation(lines[braceLine]);
+		string afterBrace = lines[braceLine].Trim().Substring(1).Trim();
+		lines[braceLine] = braceIndentation + "{";
+		lines.Insert(braceLine + 1, braceIndentation + _g3940._g3950 + call);
+		if (afterBrace.Length > 0)
+		{
+			lines.Insert(braceLine + 2, braceIndentation + (afterBrace.StartsWith("}") ? "" : _g3940._g3950) + afterBrace);
+		}
+	}
+
+	/// <summary>
 	/// Finds the line starting with token from start on. With nextCodeLineOnly only the next code
 	/// line is looked at; with exactMatch the whole line must be the token.
 	/// </summary>
