@@ -241,6 +241,9 @@ internal static class _g242
 	/// </summary>
 	private static void SplitBraceLines(List<string> lines)
 	{
+		// The bodies taken from one-line blocks are indented by the file's unit, read here with
+		// the blocks opened at line ends ("if (x) {") counted as brace lines.
+		Formatting.DetectIndentUnit(lines.Select(line => line.Trim() != "{" && line.TrimEnd().EndsWith("{") ? CodeText.GetIndentation(line) + "{" : line).ToList());
 		bool[] mask = CodeText.CodeMask(string.Join("\n", lines));
 		var result = new List<string>(lines.Count);
 		int offset = 0;
@@ -283,7 +286,7 @@ internal static class _g242
 			last--;
 		}
 
-		if (pending.Length == 0 && last > first && SplitAccessorLine(line, code, indent, last, result))
+		if (pending.Length == 0 && last > first && SplitOneLineBody(line, code, indent, last, result))
 		{
 			return;
 		}
@@ -321,20 +324,28 @@ internal static class _g242
 
 	/// <summary>
 	/// An accessor with its body on the same line ("get { return x; }", "protected set { x =
-	/// value; }") becomes the accessor, its braces and the body on lines of their own, as the
-	/// property converter reads them. last is the index of the line's last code character.
+	/// value; }") or a method, constructor, operator or local function with one ("public int
+	/// G() { return 1; }", "void H() { x++; }") becomes the header, its braces and the body on
+	/// lines of their own, as the main pass reads them. last is the index of the line's last
+	/// code character.
 	/// </summary>
-	private static bool SplitAccessorLine(string line, bool[] code, string indent, int last, List<string> result)
+	private static bool SplitOneLineBody(string line, bool[] code, string indent, int last, List<string> result)
 	{
-		int open = line.IndexOf('{');
-		if (open == -1 || !code[open] || line[last] != '}')
+		int open = 0;
+		while (open < last && !(code[open] && line[open] == '{'))
+		{
+			open++;
+		}
+
+		if (open == last || line[last] != '}')
 		{
 			return false;
 		}
 
 		string[] words = line.Substring(0, open).Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 		string[] modifiers = { "public", "protected", "internal", "private" };
-		if (words.Length == 0 || !new[] { "get", "set", "init" }.Contains(words[words.Length - 1]) || words.Take(words.Length - 1).Any(word => !modifiers.Contains(word)))
+		bool accessor = words.Length > 0 && new[] { "get", "set", "init" }.Contains(words[words.Length - 1]) && words.Take(words.Length - 1).All(word => modifiers.Contains(word));
+		if (!accessor && !IsMemberHeader(CodeOnly(line.Substring(0, open), code).Trim()))
 		{
 			return false;
 		}
@@ -362,6 +373,29 @@ internal static class _g242
 
 		result.Add(indent + line.Substring(last));
 		return true;
+	}
+
+	/// <summary>
+	/// True for the code of a method, constructor, operator or local function header: a block
+	/// opener that ends with its parameter list, a constructor initializer or a constraint, and
+	/// declares a method (or, without modifiers or return type, a constructor "A(int x)") rather
+	/// than starting a statement such as "if (x)" or "lock (o)".
+	/// </summary>
+	private static bool IsMemberHeader(string header)
+	{
+		if (!OpensBlock(header) || header.IndexOf('(') == -1 || !header.EndsWith(")") && CodeText.IndexOfWord(header, "where", 0, true) == -1)
+		{
+			return false;
+		}
+
+		if (_g1215._g1227(header, true, "", out _) == _g1213.MethodHeader)
+		{
+			return true;
+		}
+
+		string name = new string(header.TrimStart('~').TakeWhile(CodeText.IsWordChar).ToArray());
+		string[] statements = { "if", "while", "for", "foreach", "switch", "catch", "lock", "using", "fixed", "checked", "unchecked", "when", "return", "base", "this", "new", "await", "throw", "default", "typeof", "sizeof", "nameof" };
+		return name.Length > 0 && !char.IsDigit(name[0]) && !statements.Contains(name) && header.Substring(header.Length - header.TrimStart('~').Length + name.Length).TrimStart().StartsWith("(");
 	}
 
 	/// <summary>

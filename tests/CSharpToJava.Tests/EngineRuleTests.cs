@@ -51,12 +51,13 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void ConstructorInitializersAndIndexersBecomeJavaCallsAndMethods()
 		{
-			string java = Convert("class B : A\r\n{\r\n    private int[] a;\r\n    public B(int x) : base(x)\r\n    {\r\n    }\r\n    public B() : this(3)\r\n    {\r\n    }\r\n    public int this[int i]\r\n    {\r\n        get { return a[i]; }\r\n        set { a[i] = value; }\r\n    }\r\n}\r\n");
+			string java = Convert("class B : A\r\n{\r\n    private int[] a;\r\n    public B(int x) : base(x) { }\r\n    public B() : this(3)\r\n    {\r\n    }\r\n    public int this[int i]\r\n    {\r\n        get { return a[i]; }\r\n        set { a[i] = value; }\r\n    }\r\n}\r\n");
 			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
 			Assert.Contains("public B(int x) { super(x); }", compact);
 			Assert.Contains("public B() { this(3); }", compact);
 			Assert.Contains("public final int get(int i) { return a[i]; }", compact);
 			Assert.Contains("public final void set(int i, int value) { a[i] = value; }", compact);
+			Assert.EndsWith("} }", compact.Trim());
 		}
 
 		[Fact]
