@@ -48,14 +48,8 @@ internal class ComparisonForm : BaseForm
 
 	private static TextBox NewPane(string name)
 	{
-		TextBox pane = new TextBox();
+		TextBox pane = MainForm.NewPane(true);
 		pane.Name = name;
-		pane.Multiline = true;
-		pane.ReadOnly = true;
-		pane.ScrollBars = ScrollBars.Both;
-		pane.WordWrap = false;
-		pane.Dock = DockStyle.Fill;
-		pane.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
 		return pane;
 	}
 

@@ -82,15 +82,9 @@ internal class ConversionMessages : BaseForm
 		lstMessages.Columns.Add("Line", 60);
 		lstMessages.Columns.Add("Message", 600);
 		lstMessages.SelectedIndexChanged += lstMessages_SelectedIndexChanged;
-		txtFile = new TextBox();
+		txtFile = MainForm.NewPane(true);
 		txtFile.Name = "txtFile";
-		txtFile.Multiline = true;
-		txtFile.ReadOnly = true;
 		txtFile.HideSelection = false;
-		txtFile.ScrollBars = ScrollBars.Both;
-		txtFile.WordWrap = false;
-		txtFile.Dock = DockStyle.Fill;
-		txtFile.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
 		split = new SplitContainer();
 		split.Orientation = Orientation.Horizontal;
 		split.Dock = DockStyle.Fill;

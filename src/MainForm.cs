@@ -388,7 +388,10 @@ internal class MainForm : BaseForm
 		return button;
 	}
 
-	private static TextBox NewPane(bool readOnly)
+	/// <summary>
+	/// A code pane: multi-line, monospaced, filling its container.
+	/// </summary>
+	internal static TextBox NewPane(bool readOnly)
 	{
 		TextBox pane = new TextBox();
 		pane.Multiline = true;
