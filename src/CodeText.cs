@@ -492,6 +492,31 @@ internal static class CodeText
 		return IndexOfCode(text, token, start, wholeWord, caseSensitive);
 	}
 
+	/// <summary>
+	/// Replaces each call of keyword in code ("typeof(x)") with what replace gives for the text
+	/// inside its parentheses; a call whose parentheses do not close ends the search.
+	/// </summary>
+	public static string ReplaceKeywordCalls(string line, string keyword, Func<string, string> replace)
+	{
+		int index = -1;
+		while ((index = IndexOfWord(line, keyword, index + 1, true)) > -1)
+		{
+			int open = index + keyword.Length;
+			if (NextNonSpaceChar(line, open) != '(')
+			{
+				continue;
+			}
+			open = line.IndexOf('(', open);
+			int close = Brackets.FindClosing(line, open);
+			if (close == -1)
+			{
+				break;
+			}
+			line = line.Substring(0, index) + replace(line.Substring(open + 1, close - open - 1)) + line.Substring(close + 1);
+		}
+		return line;
+	}
+
 	/// <summary>Same as <see cref="IndexOfCode(string, string, int, bool)"/>.</summary>
 	public static int FindText(string text, string token, int start, bool caseSensitive)
 	{

@@ -121,25 +121,11 @@ internal static class _g1189
 
 		foreach (string keyword in new[] { "checked", "unchecked" })
 		{
-			int index = -1;
-			while ((index = CodeText.IndexOfWord(line, keyword, index + 1, true)) > -1)
+			line = CodeText.ReplaceKeywordCalls(line, keyword, inner =>
 			{
-				int open = index + keyword.Length;
-				if (CodeText.NextNonSpaceChar(line, open) != '(')
-				{
-					continue;
-				}
-
-				open = line.IndexOf('(', open);
-				int close = Brackets.FindClosing(line, open);
-				if (close == -1)
-				{
-					break;
-				}
-
 				_g3009._g3032(keyword == "checked" ? Conversion_Exception_Kind.NoEquivalentToChecked : Conversion_Exception_Kind.NoEquivalentToUnchecked);
-				line = line.Substring(0, index) + line.Substring(open, close - open + 1) + line.Substring(close + 1);
-			}
+				return "(" + inner + ")";
+			});
 		}
 	}
 

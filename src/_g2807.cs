@@ -481,24 +481,11 @@ internal static class _g2807
 
 		foreach (string keyword in new[] { "typeof", "nameof" })
 		{
-			int index = -1;
-			while ((index = CodeText.IndexOfWord(line, keyword, index + 1, true)) > -1)
+			line = CodeText.ReplaceKeywordCalls(line, keyword, argument =>
 			{
-				int open = index + keyword.Length;
-				if (CodeText.NextNonSpaceChar(line, open) != '(')
-				{
-					continue;
-				}
-				open = line.IndexOf('(', open);
-				int close = Brackets.FindClosing(line, open);
-				if (close == -1)
-				{
-					break;
-				}
-				string inner = line.Substring(open + 1, close - open - 1).Trim();
-				string replacement = keyword == "typeof" ? _g4474._g4477(inner) + ".class" : "\"" + inner.Substring(inner.LastIndexOf('.') + 1) + "\"";
-				line = line.Substring(0, index) + replacement + line.Substring(close + 1);
-			}
+				string inner = argument.Trim();
+				return keyword == "typeof" ? _g4474._g4477(inner) + ".class" : "\"" + inner.Substring(inner.LastIndexOf('.') + 1) + "\"";
+			});
 		}
 	}
 

@@ -57,30 +57,7 @@ internal static class _g477
 	/// Index of the line holding the brace that closes the first "{" found on or after the line
 	/// start, or -1.
 	/// </summary>
-	public static int _g483(List<string> lines, int start)
-	{
-		if (start < 0)
-		{
-			return -1;
-		}
-
-		int depth = 0;
-		bool opened = false;
-		for (int i = start; i < lines.Count; i++)
-		{
-			if (lines[i] == "ignore")
-			{
-				continue;
-			}
-
-			if (CountBraces(lines[i], ref depth, ref opened) > -1)
-			{
-				return i;
-			}
-		}
-
-		return -1;
-	}
+	public static int _g483(List<string> lines, int start) => start < 0 ? -1 : BlockHelper.FindClosingBraceLine(lines, start);
 
 	/// <summary>
 	/// True when a block follows the line: the line ends with an unclosed "{" or the next code
