@@ -280,6 +280,15 @@ internal static class _g242
 			}
 		}
 
+		int elseIndex = pending.Length == 0 ? ElseAfterStatement(line, code, first) : -1;
+		if (elseIndex > -1)
+		{
+			string before = line.Substring(0, elseIndex).TrimEnd();
+			SplitBraceLine(before, code.Take(before.Length).ToArray(), result, ref pending, ref pendingIndent);
+			SplitBraceLine(indent + line.Substring(elseIndex), code.Take(first).Concat(code.Skip(elseIndex)).ToArray(), result, ref pending, ref pendingIndent);
+			return;
+		}
+
 		int last = line.Length - 1;
 		while (last >= 0 && (!code[last] || char.IsWhiteSpace(line[last])))
 		{
@@ -320,6 +329,35 @@ internal static class _g242
 			pending = header;
 			pendingIndent = indent;
 		}
+	}
+
+	/// <summary>
+	/// The index of an "else" that follows a statement or block on the same line ("if (x) a();
+	/// else b();"), outside brackets, or -1; the else then goes on a line of its own.
+	/// </summary>
+	private static int ElseAfterStatement(string line, bool[] code, int first)
+	{
+		int depth = 0;
+		for (int i = first; i < line.Length; i++)
+		{
+			if (!code[i])
+			{
+				continue;
+			}
+			if ("([{".IndexOf(line[i]) > -1)
+			{
+				depth++;
+			}
+			else if (")]}".IndexOf(line[i]) > -1)
+			{
+				depth--;
+			}
+			else if (depth == 0 && i > first && CodeText.StartsWithWord(line, i, "else", false, true, true) && ";}".IndexOf(CodeText.PreviousNonSpaceChar(line, i - 1)) > -1)
+			{
+				return i;
+			}
+		}
+		return -1;
 	}
 
 	/// <summary>

@@ -386,6 +386,12 @@ internal static class _g1215
 			return true;
 		}
 
+		// A string or number target ("s += p.Name;") is no event.
+		if (_g4429._g4050.Copyright_LorriVik_g141(target, out _, out string targetType) && (targetType == "string" || targetType == "String" || _g2807._g2843(targetType)))
+		{
+			return false;
+		}
+
 		return CodeText.StartsWith(handler, "new ") && handler.Contains("EventHandler") || CodeText.IndexOfCode(handler, "=>", 0, false, true) > -1
 			|| CodeText.StartsWith(handler, "delegate") || (!char.IsDigit(handler[0]) && handler.All(c => CodeText.IsWordChar(c) || c == '.') && !_g4429._g4050._g714(handler) && char.IsUpper(handler[handler.LastIndexOf('.') + 1]));
 	}

@@ -68,9 +68,20 @@ internal static class _g3679
 				}
 			}
 		}
+		else if (text.EndsWith(")") && Brackets.FindOpening(text, text.Length - 1) is int call && call > 4 && text.Substring(call - 4, 4) == ".get" && text.Length - call > 2)
+		{
+			// Java's get of a list or map ("list.get(i)") gives an element, as the indexer does
+			return _g143(text.Substring(0, call - 4) + "[" + text.Substring(call + 1, text.Length - call - 2) + "]", out typeName, out typeArguments, out arraySuffix, javaNames, resolveVariables);
+		}
 		else if (resolveVariables || !_g2734._g2739(text))
 		{
 			type = _g1215._g1285(text);
+			if (type.Length == 0 && resolveVariables && ExpressionHelper.IsIdentifierOrMemberAccess(text))
+			{
+				// a local, parameter or field of the symbol table
+				_g4429._g4050._g3292(text, out string variableType, out string variableArguments, out string variableArray);
+				type = variableType + variableArguments + variableArray;
+			}
 		}
 
 		if (type.Length == 0 && text.StartsWith("(") && Brackets.FindClosing(text, 0) == text.Length - 1)

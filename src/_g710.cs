@@ -338,9 +338,19 @@ internal abstract class _g710
 	public void _g3292(string name, out string typeName, out string typeArguments, out string arrayPart)
 	{
 		var variable = _g3305(name, out bool isIndexed, out _);
-		if (variable == null)
+		if (variable == null || isIndexed && variable._g4304._g434.Length == 0)
 		{
-			LibraryMemberType(name, out typeName, out typeArguments, out arrayPart);
+			typeName = typeArguments = arrayPart = "";
+			if (variable == null)
+			{
+				LibraryMemberType(name, out typeName, out typeArguments, out arrayPart);
+			}
+			// an element of a collection ("list[0]", "list.get(0)")
+			string text = name.Trim();
+			if (typeName.Length == 0 && (text.EndsWith("]") || text.EndsWith(")")))
+			{
+				_g3679._g143(text, out typeName, out typeArguments, out arrayPart, false, true);
+			}
 			return;
 		}
 		typeName = variable._g4304._g4407;

@@ -190,6 +190,7 @@ internal static class PostConversion
 		}
 
 		string declaration = lines[index].Trim();
+		string collection = "";
 		int level = walker.Depth;
 		foreach (string keyword in new[] { "for", "catch", "try" })
 		{
@@ -200,6 +201,7 @@ internal static class PostConversion
 				string header = close > open ? declaration.Substring(open + 1, close - open - 1) : declaration.Substring(open + 1);
 				int end = CodeText.IndexOfCode(header, keyword == "for" && CodeText.IndexOfCode(header, ';', 0) == -1 ? ':' : ';', 0);
 				declaration = end > -1 ? header.Substring(0, end) : header;
+				collection = keyword == "for" && end > -1 && header[end] == ':' ? header.Substring(end + 1).Trim() : "";
 				level++;
 				break;
 			}
@@ -212,6 +214,13 @@ internal static class PostConversion
 			|| !VariableDeclarationConverter.ParseDeclaration(declaration, false, lines, index, out string type, out _, out string arraySuffix, out List<string> names, out string typeArguments, out _, out _g1603 streamKind))
 		{
 			return;
+		}
+		// "for (var x : list)" takes the element type of the list
+		if (type == "var" && collection.Length > 0 && _g3679._g143(collection + "[0]", out string elementType, out string elementArguments, out string elementArray, false, true))
+		{
+			type = elementType;
+			typeArguments = elementArguments;
+			arraySuffix = elementArray;
 		}
 		foreach (string name in names)
 		{

@@ -42,10 +42,20 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void OneLineBodiesGetBracesAndEveryBlockIsClosed()
 		{
-			string java = Convert("class A\r\n{\r\n    int F(int x)\r\n    {\r\n        if (x > 1) return 1;\r\n        else x = 2;\r\n        while (x < 5) x++;\r\n        return x;\r\n    }\r\n}\r\n");
+			string java = Convert("class A\r\n{\r\n    int F(int x)\r\n    {\r\n        if (x > 1) return 1;\r\n        else x = 2;\r\n        while (x < 5) x++;\r\n        if (x > 3) x--; else if (x > 2) x++; else { x = 0; }\r\n        return x;\r\n    }\r\n}\r\n");
 			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
-			Assert.Contains("if (x > 1) { return 1; } else { x = 2; } while (x < 5) { x++; } return x; } }", compact);
+			Assert.Contains("if (x > 1) { return 1; } else { x = 2; } while (x < 5) { x++; } if (x > 3) { x--; } else if (x > 2) { x++; } else { x = 0; } return x; } }", compact);
 			Assert.Equal(java.Split('{').Length, java.Split('}').Length);
+		}
+
+		[Fact]
+		public void ElementsOfCollectionsAreTypedSoTheirPropertiesBecomeAccessorCalls()
+		{
+			string java = Convert("using System.Collections.Generic;\r\nclass Item\r\n{\r\n    public string Name { get; set; }\r\n}\r\nclass A\r\n{\r\n    private List<Item> items = new List<Item>();\r\n    string F(Dictionary<string, Item> d)\r\n    {\r\n        string s = items[0].Name + d[\"x\"].Name;\r\n        var first = items[0];\r\n        foreach (var q in items)\r\n            s += q.Name;\r\n        return s + first.Name;\r\n    }\r\n}\r\n");
+			Assert.Contains("String s = items.get(0).getName() + d.get(\"x\").getName();", java);
+			Assert.Contains("s += q.getName();", java);
+			Assert.Contains("return s + first.getName();", java);
+			Assert.DoesNotContain("event", java);
 		}
 
 		[Fact]
