@@ -26,13 +26,13 @@ internal static class MainPassRegistrations
 	}
 
 	/// <summary>
-	/// Registers an event of the current type whose type is a user delegate, once. accessModifier
+	/// Registers an event of the current type whose type is a user delegate or a delegate of the
+	/// assemblies read, once (_g4444 leaves others out). accessModifier
 	/// is the Java access modifier of the converted declaration.
 	/// </summary>
 	public static void Event(string name, string delegateType, bool isStatic, string accessModifier)
 	{
-		_g3309._g3345(delegateType, out string typeName, out string typeArguments);
-		if (IsEventRegistered(name) || _g4429._g4050._g4470(typeName, Copyright_LorriVik_g2716._g2725(typeArguments)) == null)
+		if (IsEventRegistered(name))
 		{
 			return;
 		}

@@ -280,6 +280,27 @@ internal static class _g242
 			}
 		}
 
+		// a constructor initializer on a line of its own (": base(x)") joins its header
+		if (pending.Length == 0 && first < line.Length && line[first] == ':' && result.Count > 0 && result[result.Count - 1].TrimEnd().EndsWith(")")
+			&& new[] { "base", "this" }.Any(word => CodeText.StartsWithWord(line, first + 1, word, true, true, true)))
+		{
+			result[result.Count - 1] = result[result.Count - 1].TrimEnd() + " " + line.Trim();
+			return;
+		}
+
+		int split = pending.Length == 0 ? BlockEndWithinLine(line, code, first) : -1;
+		if (split > -1)
+		{
+			// the brace that closes a block of the lines above goes on a line of its own, one
+			// level out; code after a block closed on this line goes on the next line
+			string before = line.Substring(0, split).TrimEnd();
+			string rest = line.Substring(split).TrimStart();
+			string restIndent = rest[0] == '}' && indent.EndsWith(Formatting.IndentUnit) ? indent.Substring(0, indent.Length - Formatting.IndentUnit.Length) : indent;
+			SplitBraceLine(before, code.Take(before.Length).ToArray(), result, ref pending, ref pendingIndent);
+			SplitBraceLine(restIndent + rest, Enumerable.Repeat(true, restIndent.Length).Concat(code.Skip(line.Length - rest.Length)).ToArray(), result, ref pending, ref pendingIndent);
+			return;
+		}
+
 		int elseIndex = pending.Length == 0 ? ElseAfterStatement(line, code, first) : -1;
 		if (elseIndex > -1)
 		{
@@ -329,6 +350,50 @@ internal static class _g242
 			pending = header;
 			pendingIndent = indent;
 		}
+	}
+
+	/// <summary>
+	/// Where a line that mixes code with the end of a block is split, or -1: before a "}" that
+	/// closes a block opened on a line above ("x = 1; }"), or after a block opened and closed on
+	/// this line when a statement follows ("if (x) { a(); } b();").
+	/// </summary>
+	private static int BlockEndWithinLine(string line, bool[] code, int first)
+	{
+		var opens = new Stack<int>();
+		for (int i = first; i < line.Length; i++)
+		{
+			if (!code[i])
+			{
+				continue;
+			}
+			if ("([{".IndexOf(line[i]) > -1)
+			{
+				opens.Push(i);
+			}
+			else if (")]".IndexOf(line[i]) > -1 && opens.Count > 0)
+			{
+				opens.Pop();
+			}
+			else if (line[i] == '}')
+			{
+				if (opens.Count == 0)
+				{
+					return i > first ? i : -1;
+				}
+				int open = opens.Pop();
+				int next = i + 1;
+				while (next < line.Length && (!code[next] || char.IsWhiteSpace(line[next])))
+				{
+					next++;
+				}
+				if (opens.Count == 0 && next < line.Length && (char.IsLetter(line[next]) || line[next] == '_') && OpensBlock(CodeOnly(line.Substring(first, open - first), code.Skip(first).ToArray()).Trim())
+					&& !new[] { "else", "catch", "finally", "while" }.Any(word => CodeText.StartsWithWord(line, next, word, false, true, true)))
+				{
+					return i + 1;
+				}
+			}
+		}
+		return -1;
 	}
 
 	/// <summary>
@@ -406,7 +471,9 @@ internal static class _g242
 		result.Add(indent + "{");
 		if (body.Length > 0)
 		{
-			result.Add(indent + Formatting.IndentUnit + body);
+			string bodyIndent = indent + Formatting.IndentUnit, pending = "", pendingIndent = "";
+			int bodyStart = line.IndexOf(body, open + 1, StringComparison.Ordinal);
+			SplitBraceLine(bodyIndent + body, Enumerable.Repeat(true, bodyIndent.Length).Concat(code.Skip(bodyStart).Take(body.Length)).ToArray(), result, ref pending, ref pendingIndent);
 		}
 
 		result.Add(indent + line.Substring(last));

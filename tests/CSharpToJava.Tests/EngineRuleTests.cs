@@ -42,9 +42,9 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void OneLineBodiesGetBracesAndEveryBlockIsClosed()
 		{
-			string java = Convert("class A\r\n{\r\n    int F(int x)\r\n    {\r\n        if (x > 1) return 1;\r\n        else x = 2;\r\n        while (x < 5) x++;\r\n        if (x > 3) x--; else if (x > 2) x++; else { x = 0; }\r\n        return x;\r\n    }\r\n}\r\n");
+			string java = Convert("class A\r\n{\r\n    int F(int x)\r\n    {\r\n        if (x > 1) return 1;\r\n        else x = 2;\r\n        while (x < 5) x++;\r\n        if (x > 3) x--; else if (x > 2) x++; else { x = 0; }\r\n        if (x == 0) { x = 1; } x++; return x; }\r\n}\r\n");
 			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
-			Assert.Contains("if (x > 1) { return 1; } else { x = 2; } while (x < 5) { x++; } if (x > 3) { x--; } else if (x > 2) { x++; } else { x = 0; } return x; } }", compact);
+			Assert.Contains("if (x > 1) { return 1; } else { x = 2; } while (x < 5) { x++; } if (x > 3) { x--; } else if (x > 2) { x++; } else { x = 0; } if (x == 0) { x = 1; } x++; return x; } }", compact);
 			Assert.Equal(java.Split('{').Length, java.Split('}').Length);
 		}
 
@@ -61,10 +61,10 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void ConstructorInitializersAndIndexersBecomeJavaCallsAndMethods()
 		{
-			string java = Convert("class B : A\r\n{\r\n    private int[] a;\r\n    public B(int x) : base(x) { }\r\n    public B() : this(3)\r\n    {\r\n    }\r\n    public int this[int i]\r\n    {\r\n        get { return a[i]; }\r\n        set { a[i] = value; }\r\n    }\r\n}\r\n");
+			string java = Convert("class B : A\r\n{\r\n    private int[] a;\r\n    public B(int x) : base(x) { }\r\n    public B()\r\n        : this(3)\r\n    {\r\n        a = null; }\r\n    public int this[int i]\r\n    {\r\n        get { return a[i]; }\r\n        set { a[i] = value; }\r\n    }\r\n}\r\n");
 			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
 			Assert.Contains("public B(int x) { super(x); }", compact);
-			Assert.Contains("public B() { this(3); }", compact);
+			Assert.Contains("public B() { this(3); a = null; }", compact);
 			Assert.Contains("public final int get(int i) { return a[i]; }", compact);
 			Assert.Contains("public final void set(int i, int value) { a[i] = value; }", compact);
 			Assert.EndsWith("} }", compact.Trim());
