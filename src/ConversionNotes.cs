@@ -178,6 +178,25 @@ internal static class ConversionNotes
 	}
 
 	/// <summary>
+	/// Takes back a note of the given kind that ends output, written for a line a later pass has
+	/// converted after all; false when output does not end with one.
+	/// </summary>
+	public static bool Withdraw(StringBuilder output, Conversion_Exception_Kind kind)
+	{
+		PendingNote note = NoteOf(kind, null);
+		string comment = "// " + NotePrefix(note.Severity) + note.Text;
+		string text = output.ToString().TrimEnd();
+		if (!text.EndsWith(comment, StringComparison.Ordinal))
+		{
+			return false;
+		}
+		output.Length = text.Substring(0, text.Length - comment.Length).TrimEnd('\r', '\n').Length;
+		NotesWritten--;
+		CountsByKind[kind] = CountOf(kind) - 1;
+		return true;
+	}
+
+	/// <summary>
 	/// A main-pass line whose conversion threw is not written; the pending notes are written, then
 	/// a task note with the exception message and the lost line. A nested pass leaves the pending
 	/// notes to the enclosing line and cannot name its own line.

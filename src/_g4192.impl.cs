@@ -4971,7 +4971,7 @@ internal sealed partial class _g4192
 	/// helper EventArgs as its type argument. Action and Func take a helper name chosen by their
 	/// number of type arguments.
 	/// </summary>
-	private static void ConvertDelegateTypes(ref string line)
+	internal static void ConvertDelegateTypes(ref string line)
 	{
 		string originalLine = line;
 

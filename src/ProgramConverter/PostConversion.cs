@@ -66,6 +66,13 @@ internal static class PostConversion
 				lineOutput.Append("\r\n" + line);
 			}
 			string text = lineOutput.ToString();
+			if (changed && (text.Contains(".addListener(") || text.Contains(".removeListener(")))
+			{
+				// an event the main pass did not know yet is wired up now; the handler's parameter
+				// types take their Java names as in the main pass
+				ConversionNotes.Withdraw(output, Conversion_Exception_Kind.EventWireups);
+				_g4192.ConvertDelegateTypes(ref text);
+			}
 			if (changed)
 			{
 				// the final pass finishes the Java of the rewritten lines, without progress

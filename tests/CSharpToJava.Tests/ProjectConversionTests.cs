@@ -69,8 +69,8 @@ namespace CSharpToJava.Tests
 			CommandLineRun();
 			string source = WriteSources(TestSupport.NewFolder());
 			File.WriteAllText(Path.Combine(source, "Unused.cs"), "class Unused {}");
-			// an event of a framework delegate type, wired up in another type
-			File.WriteAllText(Path.Combine(source, "Button.cs"), "using System;\r\nclass Button\r\n{\r\n    public event EventHandler Clicked;\r\n}\r\nclass Form\r\n{\r\n    void Wire(Button b)\r\n    {\r\n        b.Clicked += OnClicked;\r\n    }\r\n    void OnClicked(object s, EventArgs e) { }\r\n}\r\n");
+			// an event of a framework delegate type, wired up before and after its declaration
+			File.WriteAllText(Path.Combine(source, "Button.cs"), "using System;\r\nclass Form\r\n{\r\n    void Wire(Button b)\r\n    {\r\n        b.Clicked += OnClicked;\r\n    }\r\n    void OnClicked(object s, EventArgs e) { }\r\n}\r\nclass Button\r\n{\r\n    public event EventHandler Clicked;\r\n    void Wire()\r\n    {\r\n        Clicked += OnClicked;\r\n    }\r\n    void OnClicked(object s, EventArgs e) { }\r\n}\r\n");
 			string project = Path.Combine(source, "Demo.csproj");
 			File.WriteAllText(project, "<Project ToolsVersion=\"15.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\r\n<ItemGroup>\r\n<Reference Include=\"System\" />\r\n<Compile Include=\"Shape.cs\" />\r\n<Compile Include=\"Shapes\\Circle.cs\" />\r\n<Compile Include=\"Button.cs\" />\r\n</ItemGroup>\r\n</Project>\r\n");
 			string target = TestSupport.NewFolder();
@@ -79,7 +79,10 @@ namespace CSharpToJava.Tests
 			Assert.True(File.Exists(Path.Combine(target, "Shape.java")));
 			Assert.True(File.Exists(Path.Combine(target, "Shapes", "Circle.java")));
 			Assert.False(File.Exists(Path.Combine(target, "Unused.java")));
-			Assert.Contains("b.Clicked.addListener(\"OnClicked\", (Object sender, " + App.HelperClassPackageName + ".EventArgs e) -> OnClicked(sender, e));", File.ReadAllText(Path.Combine(target, "Form.java")));
+			string form = File.ReadAllText(Path.Combine(target, "Form.java"));
+			Assert.Contains("b.Clicked.addListener(\"OnClicked\", (Object sender, " + App.HelperClassPackageName + ".EventArgs e) -> OnClicked(sender, e));", form);
+			Assert.DoesNotContain("TASK", form);
+			Assert.Contains("Clicked.addListener(\"OnClicked\"", File.ReadAllText(Path.Combine(target, "Button.java")));
 		}
 
 		[Fact]
