@@ -137,7 +137,7 @@ internal static class StringLiteralConverter
 				int colon = CodeText.IndexOfCode(hole, ':', 0);
 				if (colon > -1 && !Brackets.IsWithin(hole, colon, BracketType.Round) && CodeText.IndexOfCode(hole, '?', 0) == -1)
 				{
-					ConversionNotes.Add(Conversion_Exception_Kind.FormatSpecifierIsNotConverted);
+					ConversionNotes.Add(Conversion_Exception_Kind.FormatSpecifierIsNotConverted, hole.Substring(colon + 1).Trim());
 					hole = hole.Substring(0, colon);
 				}
 				parts.Add("(" + hole.Trim() + ")");

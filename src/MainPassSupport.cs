@@ -288,6 +288,14 @@ internal static class _g242
 			return;
 		}
 
+		// an expression-bodied member ("int F() => x;", "int P => x;") becomes a block member
+		string block = pending.Length == 0 ? ExpressionBodyAsBlock(line, code) : null;
+		if (block != null)
+		{
+			SplitBraceLine(block, CodeText.CodeMask(block), result, ref pending, ref pendingIndent);
+			return;
+		}
+
 		int split = pending.Length == 0 ? BlockEndWithinLine(line, code, first) : -1;
 		if (split > -1)
 		{
@@ -427,9 +435,9 @@ internal static class _g242
 
 	/// <summary>
 	/// An accessor with its body on the same line ("get { return x; }", "protected set { x =
-	/// value; }") or a method, constructor, operator or local function with one ("public int
-	/// G() { return 1; }", "void H() { x++; }") becomes the header, its braces and the body on
-	/// lines of their own, as the main pass reads them. last is the index of the line's last
+	/// value; }"), a method, constructor, operator or local function with one ("public int
+	/// G() { return 1; }", "void H() { x++; }") or a type with one ("enum E { A, B }") becomes
+	/// the header, its braces and the body on lines of their own, as the main pass reads them. last is the index of the line's last
 	/// code character.
 	/// </summary>
 	private static bool SplitOneLineBody(string line, bool[] code, string indent, int last, List<string> result)
@@ -448,7 +456,12 @@ internal static class _g242
 		string[] words = line.Substring(0, open).Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 		string[] modifiers = { "public", "protected", "internal", "private" };
 		bool accessor = words.Length > 0 && new[] { "get", "set", "init" }.Contains(words[words.Length - 1]) && words.Take(words.Length - 1).All(word => modifiers.Contains(word));
-		if (!accessor && !IsMemberHeader(CodeOnly(line.Substring(0, open), code).Trim()))
+		string header = CodeOnly(line.Substring(0, open), code).Trim();
+		string[] bodyWords = line.Substring(open + 1).Split(new[] { ' ', '\t', '{', ';' }, StringSplitOptions.RemoveEmptyEntries);
+		// a property whose accessors have bodies; auto-properties ("{ get; set; }") stay whole
+		bool property = IsPropertyHead(header) && bodyWords.Length > 0 && new[] { "get", "set", "init", "public", "protected", "internal", "private" }.Contains(bodyWords[0])
+			&& Enumerable.Range(open + 1, last - open - 1).Any(i => code[i] && line[i] == '{');
+		if (!accessor && !property && !IsMemberHeader(header) && !IsTypeHeader(header))
 		{
 			return false;
 		}
@@ -478,6 +491,58 @@ internal static class _g242
 
 		result.Add(indent + line.Substring(last));
 		return true;
+	}
+
+	/// <summary>
+	/// The block form of an expression-bodied member ("int F() => x;" gives "int F() { return x;
+	/// }", a property "int P { get { return x; } }"), or null for any other line, such as a
+	/// lambda in a statement.
+	/// </summary>
+	private static string ExpressionBodyAsBlock(string line, bool[] code)
+	{
+		string text = CodeOnly(line, code);
+		int arrow = text.IndexOf("=>", StringComparison.Ordinal);
+		if (arrow == -1 || !text.TrimEnd().EndsWith(";"))
+		{
+			return null;
+		}
+		string head = text.Substring(0, arrow).Trim();
+		if (!(head.EndsWith(")") ? IsMemberHeader(head) : IsPropertyHead(head)))
+		{
+			return null;
+		}
+		string block = line;
+		_g1294._g1314(ref block, out bool converted);
+		return converted ? block : null;
+	}
+
+	/// <summary>
+	/// True for the head of a property or indexer ("public int Count", "int this[int i]"): a type
+	/// and a name, with no assignment, call or statement keyword.
+	/// </summary>
+	private static bool IsPropertyHead(string head)
+	{
+		string[] words = head.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+		string[] statements = { "return", "yield", "await", "throw", "case", "else", "using", "goto", "var", "new" };
+		return words.Length >= 2 && head.IndexOf('=') == -1 && head.IndexOf('(') == -1 && !statements.Contains(words[0])
+			&& (CodeText.IsWordChar(head[head.Length - 1]) || head.EndsWith("]") && head.IndexOf("this[", StringComparison.Ordinal) > -1);
+	}
+
+	/// <summary>
+	/// True for the header of a class, struct, interface or enum ("public enum E").
+	/// </summary>
+	private static bool IsTypeHeader(string header)
+	{
+		switch (_g1215._g1227(header, false, "", out _))
+		{
+			case _g1213.ClassHeader:
+			case _g1213.StructureHeader:
+			case _g1213.InterfaceHeader:
+			case _g1213.EnumHeader:
+				return true;
+			default:
+				return false;
+		}
 	}
 
 	/// <summary>

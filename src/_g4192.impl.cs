@@ -281,6 +281,10 @@ internal sealed partial class _g4192
 						_g1294._g1314(ref line, out _);
 					}
 
+					// Interpolated and verbatim strings become plain literals and concatenations,
+					// so the expressions of their holes are converted with the rest of the line.
+					StringLiteralConverter.ConvertStrings(ref line);
+
 					// "as" is converted this early, before statement classification, so later
 					// steps see the instanceof or cast form.
 					ConvertAsOperator(ref line, output, lines, lineIndex, state);

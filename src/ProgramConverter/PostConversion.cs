@@ -166,6 +166,11 @@ internal static class PostConversion
 		{
 			_g4429._g4050._g4455(ref line, false, dataType, output, lines, ref lastIndex, isField, out written, fileState);
 		}
+		if (!written)
+		{
+			// members of collections typed by the declarations of every file (fields included)
+			_g2807._g2818(ref line);
+		}
 		return written || line != original || output.Length > 0;
 	}
 

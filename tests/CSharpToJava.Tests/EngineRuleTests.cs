@@ -24,11 +24,12 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void DotNetTypesAndMembersBecomeJavaOnes()
 		{
-			string java = Convert("using System.Collections.Generic;\r\nclass A\r\n{\r\n    private Dictionary<string, int> counts = new Dictionary<string, int>();\r\n    bool Check(string s)\r\n    {\r\n        counts[s] = 1;\r\n        return s.Length > 2 && s.StartsWith(\"a\");\r\n    }\r\n}\r\n");
+			string java = Convert("using System.Collections.Generic;\r\nclass A\r\n{\r\n    private Dictionary<string, int> counts = new Dictionary<string, int>();\r\n    bool Check(string s)\r\n    {\r\n        counts[s] = 1;\r\n        string t = $\"{s.Length} of {counts.Count}\";\r\n        return s.Length > 2 && s.StartsWith(\"a\");\r\n    }\r\n}\r\n");
 			Assert.Contains("private HashMap<String, Integer> counts = new HashMap<String, Integer>();", java);
 			Assert.Contains("import java.util.", java);
 			Assert.Contains("return s.length() > 2 && s.startsWith(\"a\");", java);
 			Assert.Contains("counts.put(s, 1);", java);
+			Assert.Contains("String t = \"\" + (s.length()) + \" of \" + (counts.size());", java);
 		}
 
 		[Fact]
@@ -46,6 +47,16 @@ namespace CSharpToJava.Tests
 			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
 			Assert.Contains("if (x > 1) { return 1; } else { x = 2; } while (x < 5) { x++; } if (x > 3) { x--; } else if (x > 2) { x++; } else { x = 0; } if (x == 0) { x = 1; } x++; return x; } }", compact);
 			Assert.Equal(java.Split('{').Length, java.Split('}').Length);
+		}
+
+		[Fact]
+		public void ExpressionBodiedMembersAndOneLineTypesAndPropertiesBecomeBlocks()
+		{
+			string java = Convert("enum Kind { A, B }\r\nclass P\r\n{\r\n    private int count;\r\n    public int Count { get { return count; } set { count = value; } }\r\n    public int Twice => count * 2;\r\n    public P(int c) => count = c;\r\n    public void Reset() => count = 0;\r\n}\r\n");
+			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
+			Assert.Contains("enum Kind { A, B;", compact);
+			Assert.Contains("public final int getCount() { return count; } public final void setCount(int value) { count = value; }", compact);
+			Assert.Contains("public final int getTwice() { return count * 2; } public P(int c) { count = c; } public final void Reset() { count = 0; } }", compact);
 		}
 
 		[Fact]
