@@ -33,7 +33,8 @@ internal static class _g3679
 	/// Finds the type of an expression: a literal, an object or array creation, a cast, a
 	/// recorded local, an element of an indexed string, array or generic collection. The type
 	/// comes back split into name, type arguments and array suffix; with javaNames the name is
-	/// given in Java. False when the type cannot be told.
+	/// given in Java; with resolveVariables dotted member chains are looked up too, as plain
+	/// names always are. False when the type cannot be told.
 	/// </summary>
 	public static bool _g143(string expression, out string typeName, out string typeArguments, out string arraySuffix, bool javaNames, bool resolveVariables)
 	{
@@ -73,10 +74,10 @@ internal static class _g3679
 			// Java's get of a list or map ("list.get(i)") gives an element, as the indexer does
 			return _g143(text.Substring(0, call - 4) + "[" + text.Substring(call + 1, text.Length - call - 2) + "]", out typeName, out typeArguments, out arraySuffix, javaNames, resolveVariables);
 		}
-		else if (resolveVariables || !_g2734._g2739(text))
+		else if (resolveVariables || !_g2734._g2739(text) || text.IndexOf('.') == -1)
 		{
 			type = _g1215._g1285(text);
-			if (type.Length == 0 && resolveVariables && ExpressionHelper.IsIdentifierOrMemberAccess(text))
+			if (type.Length == 0 && (resolveVariables || text.IndexOf('.') == -1) && ExpressionHelper.IsIdentifierOrMemberAccess(text))
 			{
 				// a local, parameter or field of the symbol table
 				_g4429._g4050._g3292(text, out string variableType, out string variableArguments, out string variableArray);
