@@ -436,8 +436,9 @@ internal static class _g242
 	/// <summary>
 	/// An accessor with its body on the same line ("get { return x; }", "protected set { x =
 	/// value; }"), a method, constructor, operator or local function with one ("public int
-	/// G() { return 1; }", "void H() { x++; }") or a type with one ("enum E { A, B }") becomes
-	/// the header, its braces and the body on lines of their own, as the main pass reads them. last is the index of the line's last
+	/// G() { return 1; }", "void H() { x++; }"), a type ("enum E { A, B }") or a statement
+	/// block ("try { a(); }") with one becomes the header, its braces and the body on lines of
+	/// their own, as the main pass reads them. last is the index of the line's last
 	/// code character.
 	/// </summary>
 	private static bool SplitOneLineBody(string line, bool[] code, string indent, int last, List<string> result)
@@ -461,7 +462,7 @@ internal static class _g242
 		// a property whose accessors have bodies; auto-properties ("{ get; set; }") stay whole
 		bool property = IsPropertyHead(header) && bodyWords.Length > 0 && new[] { "get", "set", "init", "public", "protected", "internal", "private" }.Contains(bodyWords[0])
 			&& Enumerable.Range(open + 1, last - open - 1).Any(i => code[i] && line[i] == '{');
-		if (!accessor && !property && !IsMemberHeader(header) && !IsTypeHeader(header))
+		if (!accessor && !property && !IsMemberHeader(header) && !IsTypeHeader(header) && !IsStatementBlockHeader(header))
 		{
 			return false;
 		}
@@ -526,6 +527,16 @@ internal static class _g242
 		string[] statements = { "return", "yield", "await", "throw", "case", "else", "using", "goto", "var", "new" };
 		return words.Length >= 2 && head.IndexOf('=') == -1 && head.IndexOf('(') == -1 && !statements.Contains(words[0])
 			&& (CodeText.IsWordChar(head[head.Length - 1]) || head.EndsWith("]") && head.IndexOf("this[", StringComparison.Ordinal) > -1);
+	}
+
+	/// <summary>
+	/// True for the header of a statement block ("try", "catch (E e)", "else if (x)", "lock (o)").
+	/// </summary>
+	private static bool IsStatementBlockHeader(string header)
+	{
+		string[] bare = { "try", "finally", "else", "do", "checked", "unchecked", "catch" };
+		string[] withCondition = { "if", "else if", "while", "for", "foreach", "lock", "using", "fixed", "catch" };
+		return bare.Contains(header) || withCondition.Any(word => header.StartsWith(word + " (") || header.StartsWith(word + "(")) && header.EndsWith(")");
 	}
 
 	/// <summary>

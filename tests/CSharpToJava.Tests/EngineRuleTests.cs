@@ -43,9 +43,9 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void OneLineBodiesGetBracesAndEveryBlockIsClosed()
 		{
-			string java = Convert("class A\r\n{\r\n    int F(int x)\r\n    {\r\n        if (x > 1) return 1;\r\n        else x = 2;\r\n        while (x < 5) x++;\r\n        if (x > 3) x--; else if (x > 2) x++; else { x = 0; }\r\n        if (x == 0) { x = 1; } x++; return x; }\r\n}\r\n");
+			string java = Convert("class A\r\n{\r\n    int F(int x)\r\n    {\r\n        if (x > 1) return 1;\r\n        else x = 2;\r\n        while (x < 5) x++;\r\n        if (x > 3) x--; else if (x > 2) x++; else { x = 0; }\r\n        try { x++; }\r\n        finally { x--; }\r\n        if (x == 0) { x = 1; } x++; return x; }\r\n}\r\n");
 			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
-			Assert.Contains("if (x > 1) { return 1; } else { x = 2; } while (x < 5) { x++; } if (x > 3) { x--; } else if (x > 2) { x++; } else { x = 0; } if (x == 0) { x = 1; } x++; return x; } }", compact);
+			Assert.Contains("if (x > 1) { return 1; } else { x = 2; } while (x < 5) { x++; } if (x > 3) { x--; } else if (x > 2) { x++; } else { x = 0; } try { x++; } finally { x--; } if (x == 0) { x = 1; } x++; return x; } }", compact);
 			Assert.Equal(java.Split('{').Length, java.Split('}').Length);
 		}
 
