@@ -496,12 +496,12 @@ internal static class StatementConverter
                 {
                     string indexParameters = StringHelperMethods.GetInnerText(tempLine, indexerIndex + ConversionKeywords.ThisKeyword.Length);
                     ConvertPropertyBlock(ConvertedLines, AutomaticPropertyIndex, "this", returnType, indexParameters, accessModifier, CodeConverter.CurrentIndentation,
-                        isAbstractProperty, isSealed, isOverride, attributes.HasObsoleteAttribute, isStatic);
+                        isAbstractProperty, isSealed, isOverride, attributes.HasObsoleteAttribute, isStatic, CodeConverter.NameDefinedInCode(tempLine, Keywords.Virtual, 0, true) > -1);
                 }
                 else
                 {
                     ConvertPropertyBlock(ConvertedLines, AutomaticPropertyIndex, methodName, returnType, "", accessModifier, CodeConverter.CurrentIndentation,
-                        isAbstractProperty, isSealed, isOverride, attributes.HasObsoleteAttribute, isStatic);
+                        isAbstractProperty, isSealed, isOverride, attributes.HasObsoleteAttribute, isStatic, CodeConverter.NameDefinedInCode(tempLine, Keywords.Virtual, 0, true) > -1);
                 }
             }
             // Properties and indexers end here unless a bracketed non-indexer has to continue as a
@@ -1024,7 +1024,7 @@ internal static class StatementConverter
     /// accessor content is outdented by the extra indentation of the accessors.
     /// </summary>
     private static void ConvertPropertyBlock(List<string> lines, int propertyLineIndex, string propertyName, string propertyType, string indexParameters,
-        string accessModifier, string indentation, bool isAbstract, bool isSealed, bool isOverride, bool isObsolete, bool isStatic)
+        string accessModifier, string indentation, bool isAbstract, bool isSealed, bool isOverride, bool isObsolete, bool isStatic, bool isVirtual)
     {
         int blockEndIndex = BlockHelper.FindClosingBraceLine(lines, propertyLineIndex);
         if (blockEndIndex > -1)
@@ -1034,7 +1034,7 @@ internal static class StatementConverter
         int baseIndentLength = indentation.Length;
         int accessorIndentLength = 0;
         string extraModifiers = (isStatic ? ConversionKeywords.StaticKeyword + " " : "") + (isAbstract ? ConversionKeywords.AbstractKeyword + " " : "") +
-            (isSealed ? ConversionKeywords.SealedKeyword + " " : "") + (isOverride ? ConversionKeywords.OverrideKeyword + " " : "");
+            (isSealed ? ConversionKeywords.SealedKeyword + " " : "") + (isOverride ? ConversionKeywords.OverrideKeyword + " " : "") + (isVirtual ? Keywords.Virtual + " " : "");
         bool openingBraceRemoved = false;
         bool getterFound = false;
         bool setterFound = false;

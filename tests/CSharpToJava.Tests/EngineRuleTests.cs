@@ -52,11 +52,11 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void ExpressionBodiedMembersAndOneLineTypesAndPropertiesBecomeBlocksAndEnumCasesLoseTheirType()
 		{
-			string java = Convert("enum Kind { A, B }\r\nclass P\r\n{\r\n    private int count;\r\n    public int Count { get { return count; } set { count = value; } }\r\n    public int Twice => count * 2;\r\n    public P(int c) => count = c;\r\n    public void Reset() => count = 0;\r\n    int N(Kind k)\r\n    {\r\n        switch (k)\r\n        {\r\n            case Kind.A:\r\n                return 1;\r\n        }\r\n        return 0;\r\n    }\r\n}\r\n");
+			string java = Convert("enum Kind { A, B }\r\nclass P\r\n{\r\n    private int count;\r\n    public int Count { get { return count; } set { count = value; } }\r\n    public int Twice => count * 2;\r\n    public virtual int Size => 1;\r\n    public P(int c) => count = c;\r\n    public void Reset() => count = 0;\r\n    int N(Kind k)\r\n    {\r\n        switch (k)\r\n        {\r\n            case Kind.A:\r\n                return 1;\r\n        }\r\n        return 0;\r\n    }\r\n}\r\n");
 			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
 			Assert.Contains("enum Kind { A, B;", compact);
 			Assert.Contains("public final int getCount() { return count; } public final void setCount(int value) { count = value; }", compact);
-			Assert.Contains("public final int getTwice() { return count * 2; } public P(int c) { count = c; } public final void Reset() { count = 0; }", compact);
+			Assert.Contains("public final int getTwice() { return count * 2; } public int getSize() { return 1; } public P(int c) { count = c; } public final void Reset() { count = 0; }", compact);
 			Assert.Contains("switch (k) { case A: return 1; }", compact);
 		}
 
