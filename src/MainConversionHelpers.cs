@@ -186,16 +186,11 @@ internal static class CSharpHelperMethods
 internal static class IdentifierConversion
 {
 	/// <summary>
-	/// Applies every .NET to Java type replacement (FirstPassMethods' table) to the text, as in
-	/// a type cast, object creation or qualified call.
+	/// Applies the .NET to Java type replacements of the first pass (DateTime by the date options,
+	/// then FirstPassMethods' table) to the text, as in a type cast, object creation or qualified
+	/// call.
 	/// </summary>
-	public static void ConvertMethodInvocationOrTypeCastOrObjectCreationExpression(ref string text, bool isStatement)
-	{
-		foreach (RenmeRio.TypeReplacement replacement in FirstPassMethods.TypeReplacementValues)
-		{
-			replacement.ReplaceInLine(ref text);
-		}
-	}
+	public static void ConvertMethodInvocationOrTypeCastOrObjectCreationExpression(ref string text, bool isStatement) => FirstPassMethods.ReplaceTypeNames(ref text);
 }
 
 /// <summary>The converted type arguments of the type argument lists of one text.</summary>

@@ -109,14 +109,18 @@ static partial class _g3783
 		return _g4429._g4050.Copyright_LorriVik_g4061(shortName) == _g403.None;
 	}
 
-	/// <summary>True when the word at position is typeName used as the .NET type (not a member of another object, not a type of the converted code).</summary>
+	/// <summary>
+	/// True when the word at position is not typeName used as the .NET type: another word, a
+	/// member of another object, or a type of the converted code (the date rewrite of the first
+	/// pass then leaves it).
+	/// </summary>
 	public static bool _g3913(string line, int position, string typeName, bool allowMemberAccess)
 	{
 		if (!CodeText.MatchesAt(line, position, typeName, false, true, true))
-			return false;
-		if (!allowMemberAccess && CodeText.PreviousNonSpaceChar(line, position) == '.' && !CodeText.MatchesBefore(line, position, "System.", false, true))
-			return false;
-		return _g3899(typeName, "System." + typeName);
+			return true;
+		if (!allowMemberAccess && CodeText.PreviousNonSpaceChar(line, position - 1) == '.' && !CodeText.MatchesBefore(line, position - 1, "System.", false, true))
+			return true;
+		return !_g3899(typeName, "System." + typeName);
 	}
 
 	/// <summary>
