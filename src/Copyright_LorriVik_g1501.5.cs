@@ -670,8 +670,8 @@ if (nextMethod.Length > 0 && _g1507.Contains(nextMethod))
 int nextPos = _g1003._g1014(code, nextMethod, close + 2);
 if (Copyright_LorriVik_g3686._g3755(code, nextPos + nextMethod.Length) == '(')
 {
-// Where opens the stream as .stream().filter. The filter parens are found again because the text
-// before them changed length.
+// Where opens the stream as .stream().filter, OrderBy as .stream().sorted. Their parens are found
+// again because the text before them changed length.
 if (method == "Where")
 {
 code = _g1003._g1005(code, pos, ".Where".Length, ".stream().filter");
@@ -680,8 +680,8 @@ open = code.IndexOf('(', filterPos);
 }
 else if (method == "OrderBy")
 {
-code = _g1003._g1005(code, pos, ".OrderBy".Length, ".stream()");
-open = code.IndexOf('(', pos);
+code = _g1003._g1005(code, pos, ".OrderBy".Length, ".stream().sorted");
+open = code.IndexOf('(', _g1003._g1014(code, "sorted", pos));
 }
 close = _g382._g390(code, open);
 nextPos = _g1003._g1014(code, nextMethod, close + 1);

@@ -493,8 +493,11 @@ internal static class TypeMapper
 	/// <summary>The C# value type keywords (those with a nullable form).</summary>
 	public static readonly string[] ValueTypeNames = { "bool", "byte", "sbyte", "char", "short", "ushort", "int", "uint", "long", "ulong", "float", "double", "decimal" };
 
-	/// <summary>The Java name of a C# type name; other names are returned unchanged.</summary>
-	public static string ToJavaType(string typeName) => JavaNames.TryGetValue(typeName.Trim(), out string javaName) ? javaName : typeName;
+	/// <summary>
+	/// The Java name of a C# type name (a nullable value type gets its wrapper); other names are
+	/// returned unchanged. The main pass's type names (_g4474) hold the table.
+	/// </summary>
+	public static string ToJavaType(string typeName) => _g4474._g4477(typeName);
 }
 
 /// <summary>Java wrapper classes of primitive types, for type arguments and nullable values.</summary>

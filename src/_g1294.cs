@@ -75,7 +75,7 @@ internal static class _g1294
 		// A member head has a type and a name ("int X", "int F(…)"); a switch arm ("_ =&gt; 0")
 		// or a lambda parameter does not.
 		string[] headWords = outsideParentheses.Trim().Split(new[] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
-		if (CodeText.IndexOfCode(outsideParentheses, '=', 0) > -1 || headWords.Length < 2 || !CodeText.IsWordChar(headWords[headWords.Length - 1].Last()) && !headWords[headWords.Length - 1].EndsWith("]"))
+		if (CodeText.IndexOfCode(outsideParentheses, '=', 0) > -1 || headWords.Length < 2 || !CodeText.IsWordChar(headWords[headWords.Length - 1].Last()) && !headWords[headWords.Length - 1].EndsWith("]") && !(paren > -1 && headWords[headWords.Length - 1].EndsWith(">")))
 		{
 			return;
 		}

@@ -116,6 +116,12 @@ internal static class _g2734
 			i++;
 		}
 
+		// a nullable value type ("int? x") keeps its mark
+		if (i > first && i + 1 < text.Length && text[i] == '?' && char.IsWhiteSpace(text[i + 1]))
+		{
+			i++;
+		}
+
 		return text.Substring(first, i - first);
 	}
 }

@@ -509,9 +509,15 @@ internal static class _g2807
 	}
 
 	/// <summary>
-	/// The method that unboxes a wrapper of the value type ("int" gives "intValue"), or "".
+	/// The method that unboxes a wrapper of the value type ("int" or "Integer" gives "intValue"),
+	/// or "".
 	/// </summary>
-	public static string _g2847(string typeName) => UnboxingMethods.TryGetValue(_g4474._g4477(typeName.Trim().TrimEnd('?')), out string method) || UnboxingMethods.TryGetValue(typeName.Trim(), out method) ? method : "";
+	public static string _g2847(string typeName)
+	{
+		string name = typeName.Trim().TrimEnd('?');
+		string primitive = Wrappers.Where(wrapper => wrapper.Value == name).Select(wrapper => wrapper.Key).FirstOrDefault() ?? _g4474._g4477(name);
+		return UnboxingMethods.TryGetValue(primitive, out string method) || UnboxingMethods.TryGetValue(name, out method) ? method : "";
+	}
 
 	/// <summary>
 	/// Every use of a ref parameter goes through its RefObject wrapper: "x" becomes "x.refArgValue".

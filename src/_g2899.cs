@@ -17,8 +17,11 @@ internal static class _g2899
 		{"System.UInt32", "Integer"}, {"System.UInt64", "Long"}, {"System.UInt16", "Short"}, {"System.Decimal", "java.math.BigDecimal"},
 	};
 
-	/// <summary>The Java wrapper class of a primitive type name, or "" when it has none.</summary>
-	public static string _g2933(string typeName) => WrapperNames.TryGetValue(typeName.Trim(), out string wrapper) ? wrapper : "";
+	/// <summary>
+	/// The Java wrapper class of a primitive type name (a wrapper name gives itself), or "" when
+	/// it has none.
+	/// </summary>
+	public static string _g2933(string typeName) => WrapperNames.TryGetValue(typeName.Trim(), out string wrapper) ? wrapper : WrapperNames.ContainsValue(typeName.Trim()) ? typeName.Trim() : "";
 
 	/// <summary>The Java wrapper class of a built-in kind, or "" when it has none.</summary>
 	public static string _g2934(_g418 kind)

@@ -40,6 +40,13 @@ internal sealed class _g4458 : _g928
 	/// </summary>
 	public _g4458(string typeName, string genericPart, string arrayPart, Copyright_LorriVik_g876 scope, bool isStatic, _g1680 streamKind)
 	{
+		// a nullable value type ("int?") is modelled as its Nullable<T> form
+		if (typeName.EndsWith("?") && genericPart.Length == 0)
+		{
+			genericPart = "<" + typeName.TrimEnd('?').Trim() + ">";
+			typeName = "Nullable";
+		}
+
 		this._g3779 = typeName;
 		this.Copyright_LorriVik_g3781 = genericPart;
 		this._g937 = scope;

@@ -53,20 +53,29 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void ExpressionBodiedMembersAndOneLineTypesAndPropertiesBecomeBlocksAndEnumCasesLoseTheirType()
 		{
-			string java = Convert("enum Kind { A, B }\r\nclass P\r\n{\r\n    private int count;\r\n    public int Count { get { return count; } set { count = value; } }\r\n    public int Twice => count * 2;\r\n    public virtual int Size => 1;\r\n    public P(int c) => count = c;\r\n    public void Reset() => count = 0;\r\n    int N(Kind k)\r\n    {\r\n        switch (k)\r\n        {\r\n            case Kind.A:\r\n                return 1;\r\n        }\r\n        return 0;\r\n    }\r\n}\r\n");
+			string java = Convert("enum Kind { A, B }\r\nclass P\r\n{\r\n    private int count;\r\n    public int Count { get { return count; } set { count = value; } }\r\n    public int Twice => count * 2;\r\n    public virtual int Size => 1;\r\n    public P(int c) => count = c;\r\n    public void Reset() => count = 0;\r\n    public static T Pick<T>(T a, T b) => a;\r\n    int N(Kind k)\r\n    {\r\n        switch (k)\r\n        {\r\n            case Kind.A:\r\n                return 1;\r\n        }\r\n        return 0;\r\n    }\r\n}\r\n");
 			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
 			Assert.Contains("enum Kind { A, B;", compact);
 			Assert.Contains("public final int getCount() { return count; } public final void setCount(int value) { count = value; }", compact);
-			Assert.Contains("public final int getTwice() { return count * 2; } public int getSize() { return 1; } public P(int c) { count = c; } public final void Reset() { count = 0; }", compact);
+			Assert.Contains("public final int getTwice() { return count * 2; } public int getSize() { return 1; } public P(int c) { count = c; } public final void Reset() { count = 0; } public static <T> T Pick(T a, T b) { return a; }", compact);
 			Assert.Contains("switch (k) { case A: return 1; }", compact);
+		}
+
+		[Fact]
+		public void NullableValueTypesBecomeWrappersWithTheirMembersInJavaForm()
+		{
+			string java = Convert("class N\r\n{\r\n    int? F(int? a)\r\n    {\r\n        int? y = a;\r\n        return y.HasValue ? y.Value : 0;\r\n    }\r\n}\r\n");
+			Assert.Contains("private Integer F(Integer a)", java);
+			Assert.Contains("return y != null ? y.intValue() : 0;", java);
 		}
 
 		[Fact]
 		public void ElementsOfCollectionsAreTypedSoTheirPropertiesBecomeAccessorCalls()
 		{
-			string java = Convert("using System.Collections.Generic;\r\nclass Item\r\n{\r\n    public string Name { get; set; }\r\n}\r\nclass A\r\n{\r\n    private List<Item> items = new List<Item>();\r\n    string F(Dictionary<string, Item> d)\r\n    {\r\n        string s = items[0].Name + d[\"x\"].Name;\r\n        var first = items[0];\r\n        foreach (var q in items)\r\n            s += q.Name;\r\n        return s + first.Name;\r\n    }\r\n}\r\n");
+			string java = Convert("using System.Collections.Generic;\r\nclass Item\r\n{\r\n    public string Name { get; set; }\r\n}\r\nclass A\r\n{\r\n    private List<Item> items = new List<Item>();\r\n    string F(Dictionary<string, Item> d)\r\n    {\r\n        string s = items[0].Name + d[\"x\"].Name;\r\n        var sorted = items.OrderBy(i => i.Name).ToList();\r\n        var first = items[0];\r\n        foreach (var q in items)\r\n            s += q.Name;\r\n        return s + first.Name;\r\n    }\r\n}\r\n");
 			Assert.Contains("String s = items.get(0).getName() + d.get(\"x\").getName();", java);
 			Assert.Contains("s += q.getName();", java);
+			Assert.Contains("var sorted = items.stream().sorted(i -> i.Name).collect(Collectors.toList());", java);
 			Assert.Contains("return s + first.getName();", java);
 			Assert.DoesNotContain("event", java);
 		}
