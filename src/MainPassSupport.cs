@@ -1159,12 +1159,14 @@ internal static class _g1399
 	}
 
 	/// <summary>
-	/// True for a dictionary type, whose foreach goes over its entries.
+	/// True for a dictionary type, whose foreach goes over its entries; the Java map a converted
+	/// declaration already names counts too.
 	/// </summary>
 	public static bool _g1408(string typeName)
 	{
 		string name = typeName.Substring(typeName.LastIndexOf('.') + 1);
-		return name == "Dictionary" || name == "IDictionary" || name == "SortedDictionary" || name == "SortedList" || name == "ConcurrentDictionary" || name == "IReadOnlyDictionary" || name == "Hashtable";
+		return name == "Dictionary" || name == "IDictionary" || name == "SortedDictionary" || name == "SortedList" || name == "ConcurrentDictionary" || name == "IReadOnlyDictionary" || name == "Hashtable"
+			|| name == "HashMap" || name == "Map" || name == "TreeMap" || name == "ConcurrentHashMap";
 	}
 
 	/// <summary>
@@ -1249,10 +1251,11 @@ internal static class _g2993
 		new[] { "char.MaxValue", "Character.MAX_VALUE" }, new[] { "char.MinValue", "Character.MIN_VALUE" },
 	};
 
+	// ToString, Equals and GetHashCode are left to the typed rewrites of the variables (a number's
+	// ToString becomes String.valueOf) and to the object-method names of the later steps.
 	private static readonly string[][] InstanceReplacements =
 	{
-		new[] { ".ToString()", ".toString()" }, new[] { ".GetHashCode()", ".hashCode()" }, new[] { ".GetType()", ".getClass()" },
-		new[] { ".Equals(", ".equals(" }, new[] { ".CompareTo(", ".compareTo(" },
+		new[] { ".GetType()", ".getClass()" }, new[] { ".CompareTo(", ".compareTo(" },
 	};
 
 	private static readonly HashSet<string> replacedThisLine = new HashSet<string>();
@@ -1263,7 +1266,7 @@ internal static class _g2993
 	}
 
 	/// <summary>
-	/// Object-method calls on instances: ToString, GetHashCode, GetType, Equals, CompareTo. A
+	/// Object-method calls on instances: GetType and CompareTo. A
 	/// call broken over the next line (".Equals" ending the line, "(" starting the next) is
 	/// replaced too.
 	/// </summary>
