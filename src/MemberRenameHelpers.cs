@@ -68,6 +68,9 @@ internal static class _g3063
 			return;
 
 		string getterCall = getterName.Length > 0 ? getterName + "()" : propertyName;
+		// the getter read inside a compound update goes through the same object ("q.setX(q.getX() + 1)")
+		string qualifier = _g2933._g2944(text, position);
+		string qualifiedGetterCall = qualifier.Length > 0 ? qualifier + "." + getterCall : getterCall;
 		string assignmentOperator = AssignmentOperatorAt(text, next);
 		if (assignmentOperator.Length > 0)
 		{
@@ -80,7 +83,7 @@ internal static class _g3063
 			if (value.Length == 0)
 				return;
 
-			string argument = assignmentOperator == "=" ? value : getterCall + " " + assignmentOperator.Substring(0, assignmentOperator.Length - 1) + " " + value;
+			string argument = assignmentOperator == "=" ? value : qualifiedGetterCall + " " + assignmentOperator.Substring(0, assignmentOperator.Length - 1) + " " + value;
 			text = CodeText.ReplaceAt(text, position, valueEnd - position, setterName + "(" + argument + ")");
 			return;
 		}
@@ -88,7 +91,7 @@ internal static class _g3063
 		if (next + 1 < text.Length && (text[next] == '+' || text[next] == '-') && text[next + 1] == text[next])
 		{
 			if (setterName.Length > 0 && getterName.Length > 0)
-				text = CodeText.ReplaceAt(text, position, next + 2 - position, setterName + "(" + getterCall + " " + text[next] + " 1)");
+				text = CodeText.ReplaceAt(text, position, next + 2 - position, setterName + "(" + qualifiedGetterCall + " " + text[next] + " 1)");
 			return;
 		}
 

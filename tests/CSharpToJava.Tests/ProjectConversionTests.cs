@@ -157,12 +157,13 @@ namespace CSharpToJava.Tests
 			CommandLineRun();
 			string source = TestSupport.NewFolder();
 			File.WriteAllText(Path.Combine(source, "Person.cs"), "public class Person\r\n{\r\n    public string Name { get; set; }\r\n}\r\n");
-			File.WriteAllText(Path.Combine(source, "User.cs"), "public class User\r\n{\r\n    public void Show(Person p)\r\n    {\r\n        p.Name = \"Ann\";\r\n        string n = p.Name;\r\n    }\r\n}\r\n");
+			File.WriteAllText(Path.Combine(source, "User.cs"), "public class User\r\n{\r\n    public void Show(Person p)\r\n    {\r\n        p.Name = \"Ann\";\r\n        p.Name += \"e\";\r\n        string n = p.Name;\r\n    }\r\n}\r\n");
 			string target = TestSupport.NewFolder();
 			Assert.True(convert.convertSourceFilesDirectory(source, target, true));
 
 			string user = File.ReadAllText(Path.Combine(target, "User.java"));
 			Assert.Contains("p.setName(\"Ann\");", user);
+			Assert.Contains("p.setName(p.getName() + \"e\");", user);
 			Assert.Contains("String n = p.getName();", user);
 		}
 
