@@ -387,7 +387,7 @@ internal static class _g1215
 		}
 
 		// A string or number target ("s += p.Name;") is no event.
-		if (_g4429._g4050.Copyright_LorriVik_g141(target, out _, out string targetType) && (targetType == "string" || targetType == "String" || _g2807._g2843(targetType)))
+		if (_g4429._g4050.Copyright_LorriVik_g141(target, out _, out string targetType) && (targetType == "string" || targetType == "String" || _g2807._g2843(targetType) || _g3783._g3855(targetType)))
 		{
 			return false;
 		}

@@ -69,6 +69,12 @@ internal static class _g3679
 				}
 			}
 		}
+		else if (new[] { ".values()", ".Values", ".keySet()", ".Keys" }.FirstOrDefault(text.EndsWith) is string part && _g143(text.Substring(0, text.Length - part.Length), out _, out string mapArguments, out _, false, resolveVariables) && mapArguments.Length > 2)
+		{
+			// the values or keys of a map are a collection of its value or key type
+			string[] arguments = CodeText.SplitTopLevel(mapArguments.Substring(1, mapArguments.Length - 2), ',', false);
+			type = "Collection<" + (part.Contains("alue") ? arguments[arguments.Length - 1] : arguments[0]).Trim() + ">";
+		}
 		else if (text.EndsWith(")") && Brackets.FindOpening(text, text.Length - 1) is int call && call > 4 && text.Substring(call - 4, 4) == ".get" && text.Length - call > 2)
 		{
 			// Java's get of a list or map ("list.get(i)") gives an element, as the indexer does

@@ -74,9 +74,10 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void ElementsOfCollectionsAreTypedSoTheirPropertiesBecomeAccessorCalls()
 		{
-			string java = Convert("using System.Collections.Generic;\r\nclass Item\r\n{\r\n    public string Name { get; set; }\r\n}\r\nclass A\r\n{\r\n    private List<Item> items = new List<Item>();\r\n    string F(Dictionary<string, Item> d)\r\n    {\r\n        string s = items[0].Name + d[\"x\"].Name;\r\n        var sorted = items.OrderBy(i => i.Name).ToList();\r\n        var first = items[0];\r\n        foreach (var q in items)\r\n            s += q.Name;\r\n        return s + first.Name;\r\n    }\r\n}\r\n");
+			string java = Convert("using System.Collections.Generic;\r\nclass Item\r\n{\r\n    public string Name { get; set; }\r\n    public decimal Price { get; set; }\r\n}\r\nclass A\r\n{\r\n    private List<Item> items = new List<Item>();\r\n    string F(Dictionary<string, Item> d)\r\n    {\r\n        string s = items[0].Name + d[\"x\"].Name;\r\n        decimal m = 0;\r\n        foreach (var v in d.Values)\r\n            m += v.Price;\r\n        var sorted = items.OrderBy(i => i.Name).ToList();\r\n        var first = items[0];\r\n        foreach (var q in items)\r\n            s += q.Name;\r\n        return s + first.Name;\r\n    }\r\n}\r\n");
 			Assert.Contains("String s = items.get(0).getName() + d.get(\"x\").getName();", java);
 			Assert.Contains("s += q.getName();", java);
+			Assert.Contains("m = m.add(v.getPrice());", java);
 			Assert.Contains("var sorted = items.stream().sorted(i -> i.Name).collect(Collectors.toList());", java);
 			Assert.Contains("return s + first.getName();", java);
 			Assert.DoesNotContain("event", java);
