@@ -1,24 +1,30 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Overload bookkeeping: filing a declared function under its type, and telling whether the
+/// Overload bookkeeping: marking the overloads of a declared function, and telling whether the
 /// arguments of a call can belong to a given overload.
 /// </summary>
 internal static class _g894
 {
 	/// <summary>
-	/// Files a function under the type being declared (_g4249._g4050._g3204), creating the type's
-	/// list on first use; overloads of one name stay side by side in that list.
+	/// Marks a function about to be filed under the type being declared (_g4249._g4050._g3204) and
+	/// the functions of the same name already filed there as overloads, so a call is matched to
+	/// one of them only when its arguments fit (PersistableInfo.MarkNegated). The caller files it.
 	/// </summary>
-	public static void _g895<T>(T function, Dictionary<string, List<T>> functionsByType)
+	public static void _g895(PersistableInfo function, Dictionary<string, List<PersistableInfo>> functionsByType)
 	{
-		string typeName = _g4249._g4050._g3204;
-		if (!functionsByType.TryGetValue(typeName, out var list))
+		if (!functionsByType.TryGetValue(_g4249._g4050._g3204, out List<PersistableInfo> list))
 		{
-			list = new List<T>();
-			functionsByType.Add(typeName, list);
+			return;
 		}
-		list.Add(function);
+		foreach (PersistableInfo other in list)
+		{
+			if (other.Declaration.Name == function.Declaration.Name && other.Declaration.IsConstructor == function.Declaration.IsConstructor)
+			{
+				other.MarkNegated();
+				function.MarkNegated();
+			}
+		}
 	}
 
 	/// <summary>
