@@ -166,6 +166,11 @@ internal static class PostConversion
 		{
 			_g4429._g4050._g4455(ref line, false, dataType, output, lines, ref lastIndex, isField, out written, fileState);
 		}
+		if (!written && isStatement)
+		{
+			// uses of locals and parameters (operator overloads of types of any file)
+			_g4429._g4050._g4349(ref line, false, dataType, output, lines, lineIndex, ref lastIndex, isField, out written, fileState);
+		}
 		if (!written)
 		{
 			// members of collections typed by the declarations of every file (fields included)

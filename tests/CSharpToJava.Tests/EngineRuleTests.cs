@@ -72,6 +72,13 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
+		public void OperatorOverloadsDeclaredLaterInTheFileAreReachedToo()
+		{
+			string java = Convert("class Use\r\n{\r\n    Money G(Money a, Money b)\r\n    {\r\n        return a + b;\r\n    }\r\n}\r\npublic class Money\r\n{\r\n    public static Money operator +(Money a, Money b) { return a; }\r\n}\r\n");
+			Assert.Contains("return Money.opAdd(a, b);", java);
+		}
+
+		[Fact]
 		public void ElementsOfCollectionsAreTypedSoTheirPropertiesBecomeAccessorCalls()
 		{
 			string java = Convert("using System.Collections.Generic;\r\nclass Item\r\n{\r\n    public string Name { get; set; }\r\n    public decimal Price { get; set; }\r\n}\r\nclass A\r\n{\r\n    private List<Item> items = new List<Item>();\r\n    string F(Dictionary<string, Item> d)\r\n    {\r\n        string s = items[0].Name + d[\"x\"].Name;\r\n        decimal m = 0;\r\n        foreach (var v in d.Values)\r\n            m += v.Price;\r\n        var sorted = items.OrderBy(i => i.Name).ToList();\r\n        var first = items[0];\r\n        foreach (var q in items)\r\n            s += q.Name;\r\n        return s + first.Name;\r\n    }\r\n}\r\n");
