@@ -101,9 +101,14 @@ internal sealed class TypeReplacement
                         if (TypeRegistry.Current.IsUserType(shortName))
                             return;
 
-                        line = TextUtil.ReplaceAt(line, shortIndex, shortName.Length, replacement);
-                        if (ConversionState.IsSnippet)
-                            RequiredImports.Add(replacement);
+                        // As in the non-generic branch, a name already qualified (the end of a
+                        // replacement such as java.util.Stack) is skipped.
+                        if (!Usings.IsQualifiedAt(line, shortIndex, shortName, false))
+                        {
+                            line = TextUtil.ReplaceAt(line, shortIndex, shortName.Length, replacement);
+                            if (ConversionState.IsSnippet)
+                                RequiredImports.Add(replacement);
+                        }
                     }
                 }
             }
