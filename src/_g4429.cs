@@ -717,6 +717,11 @@ sealed class _g4429 : _g710
                     // form.
                     line = line.Remove(delegateNameIndex, ".Invoke".Length);
                 }
+                else if (Copyright_LorriVik_g3591._g3619(line, delegateNameIndex, "?.Invoke(", false, true))
+                {
+                    // "E?.Invoke(x)" too: the Java event object is never null.
+                    line = line.Remove(delegateNameIndex, "?.Invoke".Length);
+                }
 
                 if (_g2933.Copyright_LorriVik_g2941(line, listener._g418, index,
                     listener.Copyright_LorriVik_g761, out string innerScope, out int keywordIndex, out int finalParenIndex, out string searchWord) &&

@@ -73,6 +73,14 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
+		public void AnEventRaisedThroughItsNullConditionalInvokeCallsEachListener()
+		{
+			string java = Convert("public delegate void Notify(string m);\r\nclass W\r\n{\r\n    public event Notify Changed;\r\n    void Raise()\r\n    {\r\n        Changed?.Invoke(\"x\");\r\n    }\r\n}\r\n");
+			string compact = System.Text.RegularExpressions.Regex.Replace(java, "\\s+", " ");
+			Assert.Contains("for (Notify listener : Changed.listeners()) { listener.invoke(\"x\"); }", compact);
+		}
+
+		[Fact]
 		public void OperatorOverloadsDeclaredLaterInTheFileAreReachedToo()
 		{
 			string java = Convert("class Use\r\n{\r\n    Money G(Money a, Money b)\r\n    {\r\n        return a + b;\r\n    }\r\n}\r\npublic class Money\r\n{\r\n    public static Money operator +(Money a, Money b) { return a; }\r\n}\r\n");
