@@ -138,6 +138,7 @@ internal static class PostConversion
 
 		string dataType = _g4249._g4050._g3195();
 		int lineIndex = lastIndex;
+		ForEachOverMapEntries(ref line);
 		_g4429._g4050._g717(ref line, false);
 		_g4429._g4050._g4445(ref line, output);
 		_g4429._g4050._g4323(ref line, output, dataType, false, lines, lineIndex, ref lastIndex, isField, out written, fileState);
@@ -232,8 +233,13 @@ internal static class PostConversion
 		{
 			return;
 		}
-		// "for (var x : list)" takes the element type of the list
-		if (type == "var" && collection.Length > 0 && _g3679._g143(collection + "[0]", out string elementType, out string elementArguments, out string elementArray, false, true))
+		// "for (var x : list)" takes the element type of the list, over a map an entry of it
+		if (type == "var" && IsMap(collection, out string mapArguments))
+		{
+			type = "java.util.Map.Entry";
+			typeArguments = mapArguments;
+		}
+		else if (type == "var" && collection.Length > 0 && _g3679._g143(collection + "[0]", out string elementType, out string elementArguments, out string elementArray, false, true))
 		{
 			type = elementType;
 			typeArguments = elementArguments;
@@ -242,6 +248,36 @@ internal static class PostConversion
 		foreach (string name in names)
 		{
 			_g4429._g4050._g4448(name, typeArguments, arraySuffix, false, type, false, level, false, streamKind);
+		}
+	}
+
+	/// <summary>
+	/// True when the expression is a map by its declared type; typeArguments are the map's.
+	/// </summary>
+	private static bool IsMap(string expression, out string typeArguments)
+	{
+		typeArguments = "";
+		return expression.Length > 0 && _g3679._g143(expression, out string typeName, out typeArguments, out string arraySuffix, false, true) && arraySuffix.Length == 0 && typeArguments.Length > 0 && _g1399._g1408(typeName);
+	}
+
+	/// <summary>
+	/// "for (var e : map)" over a map whose type the first pass did not know yet (a field) goes
+	/// over its entries, as the first pass writes it for a known map.
+	/// </summary>
+	private static void ForEachOverMapEntries(ref string line)
+	{
+		int open = line.IndexOf('(');
+		int close = open > -1 ? Brackets.FindClosing(line, open) : -1;
+		if (close == -1 || !CodeText.StartsWithWord(line.TrimStart(), 0, "for", false, true, true))
+		{
+			return;
+		}
+		string header = line.Substring(open + 1, close - open - 1);
+		int colon = CodeText.IndexOfCode(header, ':', 0);
+		string collection = colon > -1 ? header.Substring(colon + 1).Trim() : "";
+		if (CodeText.StartsWithWord(header.TrimStart(), 0, "var", false, true, true) && IsMap(collection, out _))
+		{
+			line = line.Insert(close, ".entrySet()");
 		}
 	}
 

@@ -24,7 +24,7 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void DotNetTypesAndMembersBecomeJavaOnes()
 		{
-			string java = Convert("using System.Collections.Generic;\r\nclass A\r\n{\r\n    private Dictionary<string, int> counts = new Dictionary<string, int>();\r\n    private System.DateTime when;\r\n    private Stack<int> stack = new Stack<int>();\r\n    bool Check(string s)\r\n    {\r\n        counts[s] = 1;\r\n        string t = $\"{s.Length} of {counts.Count}\";\r\n        var local = new Dictionary<string, int>();\r\n        int n = local.Count;\r\n        foreach (var pair in local)\r\n            t += pair.Key + n.ToString();\r\n        return s.Length > 2 && s.StartsWith(\"a\");\r\n    }\r\n}\r\n");
+			string java = Convert("using System.Collections.Generic;\r\nclass A\r\n{\r\n    private Dictionary<string, int> counts = new Dictionary<string, int>();\r\n    private System.DateTime when;\r\n    private Stack<int> stack = new Stack<int>();\r\n    bool Check(string s)\r\n    {\r\n        counts[s] = 1;\r\n        string t = $\"{s.Length} of {counts.Count}\";\r\n        var local = new Dictionary<string, int>();\r\n        int n = local.Count;\r\n        foreach (var pair in local)\r\n            t += pair.Key + n.ToString();\r\n        foreach (var entry in counts)\r\n            n += entry.Value;\r\n        return s.Length > 2 && s.StartsWith(\"a\");\r\n    }\r\n}\r\n");
 			Assert.Contains("private HashMap<String, Integer> counts = new HashMap<String, Integer>();", java);
 			Assert.Contains("import java.util.", java);
 			Assert.Contains("return s.length() > 2 && s.startsWith(\"a\");", java);
@@ -34,6 +34,8 @@ namespace CSharpToJava.Tests
 			Assert.Contains("String t = \"\" + (s.length()) + \" of \" + (counts.size());", java);
 			Assert.Contains("for (var pair : local.entrySet())", java);
 			Assert.Contains("t += pair.getKey() + String.valueOf(n);", java);
+			Assert.Contains("for (var entry : counts.entrySet())", java);
+			Assert.Contains("n += entry.getValue();", java);
 		}
 
 		[Fact]
