@@ -30,7 +30,8 @@ internal static class _g1189
 
 	/// <summary>
 	/// Rewrites null-conditional member access: "a?.b" becomes "(a == null ? null : a.b)" and
-	/// "a?[i]" becomes "(a == null ? null : a[i])". converted tells whether the line changed.
+	/// "a?[i]" becomes "(a == null ? null : a[i])"; a statement "a?.B();" becomes "if (a != null)
+	/// a.B();". converted tells whether the line changed.
 	/// </summary>
 	public static void Copyright_LorriVik_g1191(ref string line, out bool converted)
 	{
@@ -55,6 +56,15 @@ internal static class _g1189
 			if (targetStart == -1 || member.Length == 0 || accessEnd < index + 1)
 			{
 				return;
+			}
+
+			// a statement that is only the access ("a?.B();") runs it when the target is set
+			string indentation = CodeText.GetIndentation(line);
+			if (targetStart == indentation.Length && line.Substring(accessEnd).Trim() == ";" && CodeText.IndexOfCode(member, "?.", 0, false, true) == -1 && CodeText.IndexOfCode(member, "?[", 0, false, true) == -1)
+			{
+				line = indentation + "if (" + target + " != null) " + target + member + ";";
+				converted = true;
+				continue;
 			}
 
 			string replacement = "(" + target + " == null ? null : " + target + member + ")";

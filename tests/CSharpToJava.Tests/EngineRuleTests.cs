@@ -83,6 +83,13 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
+		public void ANullConditionalCallStatementBecomesAGuardedCall()
+		{
+			string java = Convert("class N\r\n{\r\n    void M(N n)\r\n    {\r\n        n?.M(null);\r\n    }\r\n}\r\n");
+			Assert.Contains("if (n != null) n.M(null);", java);
+		}
+
+		[Fact]
 		public void OperatorOverloadsDeclaredLaterInTheFileAreReachedToo()
 		{
 			string java = Convert("class Use\r\n{\r\n    Money G(Money a, Money b)\r\n    {\r\n        return a + b;\r\n    }\r\n}\r\npublic class Money\r\n{\r\n    public static Money operator +(Money a, Money b) { return a; }\r\n}\r\n");
