@@ -77,6 +77,7 @@ internal static class PostConversion
 			{
 				// the final pass finishes the Java of the rewritten lines, without progress
 				text = "\r\n" + RenmeRio.JavaFinalPass.Execute(text.TrimStart('\r', '\n'), "", true).TrimEnd('\r', '\n');
+				text = WithoutRepeatedNotes(text, output);
 			}
 			if (!isNested)
 			{
@@ -139,6 +140,7 @@ internal static class PostConversion
 		string dataType = _g4249._g4050._g3195();
 		int lineIndex = lastIndex;
 		ForEachOverMapEntries(ref line);
+		ConvertFunctionalInterfaceCalls(ref line);
 		_g4429._g4050._g717(ref line, false);
 		_g4429._g4050._g4445(ref line, output);
 		_g4429._g4050._g4323(ref line, output, dataType, false, lines, lineIndex, ref lastIndex, isField, out written, fileState);
@@ -252,6 +254,27 @@ internal static class PostConversion
 	}
 
 	/// <summary>
+	/// The final pass notes the constructs of a rewritten line again; a note comment that output
+	/// already ends with for the line is dropped from text.
+	/// </summary>
+	private static string WithoutRepeatedNotes(string text, StringBuilder output)
+	{
+		var written = new HashSet<string>();
+		string[] done = output.ToString().Split(new[] { "\r\n" }, System.StringSplitOptions.None);
+		for (int i = done.Length - 1; i >= 0 && done[i].StartsWith("//"); i--)
+		{
+			written.Add(done[i]);
+		}
+		List<string> lines = new List<string>(text.Split(new[] { "\r\n" }, System.StringSplitOptions.None));
+		int first = lines.Count > 0 && lines[0].Length == 0 ? 1 : 0;
+		while (first < lines.Count && lines[first].StartsWith("//") && written.Contains(lines[first]))
+		{
+			lines.RemoveAt(first);
+		}
+		return string.Join("\r\n", lines);
+	}
+
+	/// <summary>
 	/// True when the expression is a map by its declared type; typeArguments are the map's.
 	/// </summary>
 	private static bool IsMap(string expression, out string typeArguments)
@@ -278,6 +301,40 @@ internal static class PostConversion
 		if (CodeText.StartsWithWord(header.TrimStart(), 0, "var", false, true, true) && IsMap(collection, out _))
 		{
 			line = line.Insert(close, ".entrySet()");
+		}
+	}
+
+	/// <summary>
+	/// A call through a value of a generated Action or Func interface ("f(x)") calls its invoke
+	/// method, as calls through the code's own delegates do.
+	/// </summary>
+	private static void ConvertFunctionalInterfaceCalls(ref string line)
+	{
+		bool[] code = CodeText.CodeMask(line);
+		for (int start = 0; start < line.Length; start++)
+		{
+			if (!code[start] || !CodeText.IsWordChar(line[start]) || char.IsDigit(line[start]) || start > 0 && CodeText.IsWordChar(line[start - 1]))
+			{
+				continue;
+			}
+			int end = start;
+			while (end < line.Length && CodeText.IsWordChar(line[end]))
+			{
+				end++;
+			}
+			string name = line.Substring(start, end - start);
+			if (CodeText.NextNonSpaceChar(line, end) == '(' && (start == 0 || CodeText.PreviousNonSpaceChar(line, start - 1) != '.'))
+			{
+				_g4429._g4050._g3292(name, out string typeName, out _, out string arrayPart);
+				string simpleName = typeName.Substring(typeName.LastIndexOf('.') + 1);
+				if (arrayPart.Length == 0 && System.Text.RegularExpressions.Regex.IsMatch(simpleName, "^(Action[0-9]*|Func[0-9]+)$") && !_g4429._g4050._g3244(simpleName))
+				{
+					line = line.Insert(end, ".invoke");
+					code = CodeText.CodeMask(line);
+					end += ".invoke".Length;
+				}
+			}
+			start = end;
 		}
 	}
 

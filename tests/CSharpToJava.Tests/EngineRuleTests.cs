@@ -90,6 +90,14 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
+		public void CallsThroughFuncAndActionValuesInvokeThem()
+		{
+			string java = Convert("using System;\r\nclass D\r\n{\r\n    private Func<int, int> sq = x => x * x;\r\n    int M(Action<string> log)\r\n    {\r\n        log(\"v\");\r\n        return sq(2);\r\n    }\r\n}\r\n");
+			Assert.Contains("log.invoke(\"v\");", java);
+			Assert.Contains("return sq.invoke(2);", java);
+		}
+
+		[Fact]
 		public void OperatorOverloadsDeclaredLaterInTheFileAreReachedToo()
 		{
 			string java = Convert("class Use\r\n{\r\n    Money G(Money a, Money b)\r\n    {\r\n        return a + b;\r\n    }\r\n}\r\npublic class Money\r\n{\r\n    public static Money operator +(Money a, Money b) { return a; }\r\n}\r\n");
