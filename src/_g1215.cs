@@ -386,8 +386,8 @@ internal static class _g1215
 			return true;
 		}
 
-		// A string or number target ("s += p.Name;") is no event.
-		if (_g4429._g4050.Copyright_LorriVik_g141(target, out _, out string targetType) && (targetType == "string" || targetType == "String" || _g2807._g2843(targetType) || _g3783._g3855(targetType)))
+		// A built-in target other than object ("s += p.Name;", a number) is no event.
+		if (_g4429._g4050.Copyright_LorriVik_g141(target, out _, out string targetType) && _g3783._g3858(targetType) is _g418 targetKind && targetKind != _g418.None && targetKind != _g418.Object)
 		{
 			return false;
 		}

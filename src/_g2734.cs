@@ -132,6 +132,24 @@ internal static class _g2734
 internal static class MainPassText
 {
 	/// <summary>
+	/// Copies the string or character literal whose opening quote is at index to result and
+	/// leaves index on its closing quote; an unclosed literal copies the rest of the text and
+	/// gives false, so the caller's scan ends.
+	/// </summary>
+	public static bool CopyLiteral(string text, ref int index, System.Text.StringBuilder result)
+	{
+		int end = LiteralEnd(text, index);
+		if (end == -1)
+		{
+			result.Append(text.Substring(index));
+			return false;
+		}
+		result.Append(text, index, end - index + 1);
+		index = end;
+		return true;
+	}
+
+	/// <summary>
 	/// Index of the closing quote of the string or character literal whose opening quote is at
 	/// index, or -1 when it is not closed.
 	/// </summary>

@@ -777,14 +777,10 @@ internal static class _g2807
 			char c = line[i];
 			if (c == '"' || c == '\'')
 			{
-				int end = MainPassText.LiteralEnd(line, i);
-				if (end == -1)
+				if (!MainPassText.CopyLiteral(line, ref i, result))
 				{
-					result.Append(line.Substring(i));
 					break;
 				}
-				result.Append(line, i, end - i + 1);
-				i = end;
 				continue;
 			}
 

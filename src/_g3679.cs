@@ -73,7 +73,8 @@ internal static class _g3679
 		{
 			// the values or keys of a map are a collection of its value or key type
 			string[] arguments = CodeText.SplitTopLevel(mapArguments.Substring(1, mapArguments.Length - 2), ',', false);
-			type = "Collection<" + (part.Contains("alue") ? arguments[arguments.Length - 1] : arguments[0]).Trim() + ">";
+			bool values = part == ".values()" || part == ".Values";
+			type = "Collection<" + (values ? arguments[arguments.Length - 1] : arguments[0]).Trim() + ">";
 		}
 		else if (text.EndsWith(")") && Brackets.FindOpening(text, text.Length - 1) is int call && call > 4 && text.Substring(call - 4, 4) == ".get" && text.Length - call > 2)
 		{
