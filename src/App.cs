@@ -78,7 +78,8 @@ internal static class App
 
 	/// <summary>
 	/// The Java package of the helper classes: converted code names them through it, and a
-	/// project's helper classes are written to its folder under the output folder.
+	/// project's helper classes are written to its folder under the output folder. Named after the
+	/// maker, as the built-in samples' expected Java names theirs.
 	/// </summary>
 	public static string HelperClassPackageName = CompanyName.ToLowerInvariant();
 

@@ -10,6 +10,7 @@ namespace RenmeRio;
 /// </summary>
 internal static class JavaFinalPass
 {
+    // the prefix StatementConverter writes before the backing field of a property
     public const string TangiblePrivatePrefix = "tempConverterPrivatePrefix";
 
     private const string VerbatimOpenTag = "TangibleTempVerbatimOpenTag";
