@@ -189,7 +189,8 @@ internal static class TypeConversions
 
     /// <summary>
     /// Turns a comparison "x &lt; y" (and &lt;=, &gt;, &gt;=, ==, !=) after the big-number object x into
-    /// "x.compareTo(y) &lt; 0"; a comparison with null is left alone.
+    /// "x.compareTo(y) &lt; 0"; a comparison with null is left alone. A numeric y of a decimal x
+    /// is wrapped as a BigDecimal.
     /// </summary>
     public static void ConvertBigNumberComparisons(ref string line, string finalPart, BigNumberKind kind, int startIndexOfCollectionObject, int startIndexOfFinalPart)
     {
@@ -211,6 +212,8 @@ internal static class TypeConversions
         if (operandStart == -1)
             return;
         int operandEnd = operandStart + trimmed.Length;
+        if (kind == BigNumberKind.Decimal)
+            PrimitiveMapper.ApplyWrapper(ref trimmed, new WrapperConversion("java.math.BigDecimal"));
         line = CodeText.ReplaceAt(line, startIndexOfCollectionObject, operandEnd - startIndexOfCollectionObject, finalPart + ".compareTo(" + trimmed + ") " + op + " 0");
     }
 

@@ -283,5 +283,13 @@ namespace CSharpToJava.Tests
 			Assert.Contains("public final int getX()", java);
 			Assert.Contains("} while (a < 5);", java);
 		}
+
+		[Fact]
+		public void ADecimalComparedWithANumberLiteralComparesWithABigDecimal()
+		{
+			string java = Convert("class A\r\n{\r\n    bool F(decimal p)\r\n    {\r\n        if (p < 0) return true;\r\n        return p == 2.5m;\r\n    }\r\n}\r\n");
+			Assert.Contains("p.compareTo(new BigDecimal(\"0\")) < 0", java);
+			Assert.Contains("p.compareTo(new BigDecimal(\"2.5\")) == 0", java);
+		}
 	}
 }
