@@ -745,6 +745,7 @@ internal static class MainConversionMethods
                 if (isRefArg)
                 {
                     newArgName = GenerateTemporaryRefArgName(argument, isIdentifier, conversionContext._g4213);
+                    HelperClasses.Require(HelperClass.RefObject);
                     // When the argument was an out holder, the ref holder starts from that
                     // holder's value field rather than from the holder itself.
                     if (removedOutArgsFieldRef)
@@ -759,6 +760,7 @@ internal static class MainConversionMethods
                 else if (isOutArg)
                 {
                     newArgName = GenerateTemporaryOutArgName(argument, isIdentifier, conversionContext._g4214);
+                    HelperClasses.Require(HelperClass.OutObject);
                     tempArgValue = HelperClasses.OutObjectClassNamePackageQualified + "<" + dataType + "> " + newArgName + " = new " + HelperClasses.OutObjectClassNamePackageQualified + "<" + dataType + ">();";
                 }
 

@@ -879,13 +879,29 @@ internal static class _g3309
 
 	/// <summary>
 	/// Puts a declaration on the line itself, before the statement (or after it when after is
-	/// set), so it is written out together with the line.
+	/// set), so it is written out together with the line. After an if or while header it goes
+	/// first into the guarded block and first into a plain else block, or else after the statement,
+	/// so it runs whichever way the condition goes.
 	/// </summary>
 	public static void _g3388(ref string line, BlockType blockKind, List<string> lines, int lineIndex, string declaration, ref bool insertedAbove, bool after)
 	{
 		string indentation = CodeText.GetIndentation(line);
 		string text = declaration.Trim();
-		if (after)
+		if (after && (blockKind == BlockType.IfBlock || blockKind == BlockType.ElseIfBlock || blockKind == BlockType.WhileBlock) && _g477._g482(line, lines, lineIndex, out int openingBrace))
+		{
+			int end = _g477.FindIfChainEnd(lines, lineIndex);
+			int next = end == -1 ? -1 : _g3359(lines, _g477._g483(lines, openingBrace) + 1, true);
+			if (next > -1 && lines[next].Trim() == _g493._g549 && _g477._g482(lines[next], lines, next, out int elseBrace))
+			{
+				lines.Insert(elseBrace + 1, indentation + _g3940._g3950 + text);
+			}
+			else if (end > -1)
+			{
+				lines.Insert(end + 1, indentation + text);
+			}
+			lines.Insert(openingBrace + 1, indentation + _g3940._g3950 + text);
+		}
+		else if (after)
 		{
 			line = line + "\r\n" + indentation + text;
 		}

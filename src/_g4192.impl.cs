@@ -3071,7 +3071,10 @@ internal sealed partial class _g4192
 								{
 									string argumentList = Copyright_LorriVik_g366._g372(line, openingParenIndex, closingParenIndex);
 
-									if (argumentList.Length > 0)
+									// A TryGetValue call keeps its out argument for the dictionary
+									// rewrite (a field's runs in the sixth pass), as the later
+									// passes' call rewrites keep it too.
+									if (argumentList.Length > 0 && _g2734._g2740(line, openingParenIndex - 1) != "TryGetValue")
 									{
 										string[] arguments = Copyright_LorriVik_g3591._g3637(argumentList, ',', false);
 
