@@ -301,8 +301,9 @@ internal static class IdentifierNames
 						break;
 					}
 					_g4429._g4050.Copyright_LorriVik_g4451(declaration, lines, index, "", false, false);
-					RegisterProperty(walker, lines, index);
-					if (walker.CurrentType != null && types.TryGetValue(walker.CurrentType.Path, out TypeRecord record))
+					types.TryGetValue(walker.CurrentType?.Path ?? "", out TypeRecord record);
+					RegisterProperty(walker, lines, index, record);
+					if (record != null)
 					{
 						record.Methods.Add(new MemberDeclaration { Text = declaration, Lines = lines, Index = index, IsPrivate = CodeText.IndexOfWord(declaration.Substring(0, System.Math.Max(0, declaration.IndexOf('('))), "private", 0, true) > -1 });
 					}
@@ -322,9 +323,10 @@ internal static class IdentifierNames
 	/// <summary>
 	/// A getter or setter the first pass wrote for a property stands for the property: it is
 	/// registered once per type as the C# declaration ("public String Name { get; set; }"), so
-	/// that the sixth pass turns reads and assignments of the property into accessor calls.
+	/// that the sixth pass turns reads and assignments of the property into accessor calls; record,
+	/// when given, keeps it for the types that inherit it.
 	/// </summary>
-	private static void RegisterProperty(TypeWalker walker, List<string> lines, int index)
+	private static void RegisterProperty(TypeWalker walker, List<string> lines, int index, TypeRecord record)
 	{
 		string declaration = walker.Declaration;
 		string typeName = _g4249._g4050._g3195();
@@ -363,7 +365,9 @@ internal static class IdentifierNames
 			head = head.Substring(0, voidIndex) + parameter.Substring(0, space).Trim();
 		}
 		string accessors = (hasGetter ? " get;" : "") + (hasSetter ? " set;" : "");
-		_g4429._g4050.Copyright_LorriVik_g4451(head + " " + property + " {" + accessors + " }", lines, index, "", false, false);
+		string text = head + " " + property + " {" + accessors + " }";
+		_g4429._g4050.Copyright_LorriVik_g4451(text, lines, index, "", false, false);
+		record?.Methods.Add(new MemberDeclaration { Text = text, Lines = lines, Index = index, IsPrivate = CodeText.IndexOfWord(head, "private", 0, true) > -1 });
 	}
 
 	/// <summary>

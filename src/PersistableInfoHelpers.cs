@@ -305,80 +305,13 @@ internal static class PropertyConverter
 }
 
 /// <summary>
-/// Turns a setter call back into an assignment to the property, for types whose values are
-/// assigned directly: "q.setFoo(v)" becomes "q.Foo = v", and "q.setFoo(q.getFoo() + v)" becomes
-/// "q.Foo += v".
+/// The value a setter call of a decimal or BigInteger property passes, in [start, end), takes the
+/// Java form of the type (a literal becomes "new java.math.BigDecimal(...)"), as for setters of
+/// library members (Copyright_LorriVik_g4172): _g1422._g1460 and Copyright_LorriVik_g1461.
 /// </summary>
 internal static class AccessorCallConverter
 {
-	/// <summary>
-	/// Rewrites the call at [start, end); keepQualifier keeps the qualifier in front of the
-	/// property. end moves with the new length.
-	/// </summary>
-	public static void ConvertToAssignment(ref string code, string setterName, bool keepQualifier, ref int start, ref int end)
-	{
-		if (!ReadCall(code, setterName, start, end, out string qualifier, out string argument))
-		{
-			return;
-		}
-		Replace(ref code, qualifier, PropertyName(setterName), " = " + argument, keepQualifier, start, ref end);
-	}
+	public static void ConvertToAssignment(ref string code, string setterName, bool mayBeSetterCall, ref int start, ref int end) => _g1422._g1460(ref code, setterName, mayBeSetterCall, ref start, ref end);
 
-	public static void ConvertToCompoundAssignment(ref string code, string setterName, bool keepQualifier, ref int start, ref int end)
-	{
-		if (!ReadCall(code, setterName, start, end, out string qualifier, out string argument))
-		{
-			return;
-		}
-		string property = PropertyName(setterName);
-		string getterCall = (qualifier.Length > 0 ? qualifier + "." : "") + "get" + property + "()";
-		string assignment = " = " + argument;
-		if (argument.StartsWith(getterCall))
-		{
-			string rest = argument.Substring(getterCall.Length).TrimStart();
-			foreach (string symbol in new[] { "<<", ">>", "+", "-", "*", "/", "%", "&", "|", "^" })
-			{
-				if (rest.StartsWith(symbol) && rest.Length > symbol.Length)
-				{
-					assignment = " " + symbol + "= " + rest.Substring(symbol.Length).Trim();
-					break;
-				}
-			}
-		}
-		Replace(ref code, qualifier, property, assignment, keepQualifier, start, ref end);
-	}
-
-	private static bool ReadCall(string code, string setterName, int start, int end, out string qualifier, out string argument)
-	{
-		qualifier = "";
-		argument = "";
-		if (start < 0 || end > code.Length || end <= start)
-		{
-			return false;
-		}
-		string call = code.Substring(start, end - start);
-		int name = CodeText.IndexOfWord(call, setterName, 0, true);
-		int open = name > -1 ? call.IndexOf('(', name) : -1;
-		int close = open > -1 ? Brackets.FindClosing(call, open) : -1;
-		if (close != call.Length - 1)
-		{
-			return false;
-		}
-		qualifier = call.Substring(0, name).TrimEnd().TrimEnd('.').Trim();
-		argument = Brackets.GetContents(call, open, close).Trim();
-		return argument.Length > 0;
-	}
-
-	private static void Replace(ref string code, string qualifier, string property, string assignment, bool keepQualifier, int start, ref int end)
-	{
-		string text = (keepQualifier && qualifier.Length > 0 ? qualifier + "." : "") + property + assignment;
-		code = code.Substring(0, start) + text + code.Substring(end);
-		end = start + text.Length;
-	}
-
-	private static string PropertyName(string setterName)
-	{
-		string name = setterName.StartsWith("set") && setterName.Length > 3 ? setterName.Substring(3) : setterName;
-		return char.ToUpperInvariant(name[0]) + name.Substring(1);
-	}
+	public static void ConvertToCompoundAssignment(ref string code, string setterName, bool mayBeSetterCall, ref int start, ref int end) => _g1422.Copyright_LorriVik_g1461(ref code, setterName, mayBeSetterCall, ref start, ref end);
 }

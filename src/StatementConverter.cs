@@ -421,7 +421,7 @@ internal static class StatementConverter
                         }
                         if (hasSetter)
                         {
-                            int typeIndex = TextHelper.LastIndexOfBefore(tempLine, returnType, nameIndex);
+                            int typeIndex = TextHelper.LastIndexOfBefore(tempLine, returnType, nameIndex - 1);
                             // A generic array type may appear with a space between '>' and '[' in
                             // the line. The lookup is retried with that spelling before falling
                             // back to the prefix up to the name.

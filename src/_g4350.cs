@@ -142,15 +142,14 @@ internal sealed class _g4350
 	public void _g4415(string line, string name, System.Collections.Generic.List<string> lines, int lineIndex) => model._g4514(name);
 
 	/// <summary>
-	/// A property of this type is set by assignment, with its value copied (a struct).
+	/// True for decimal: a setter call of a property of this type goes through the BigDecimal step.
 	/// </summary>
-	public bool UsesAssignment => model._g4508;
+	public bool UsesAssignment => model._g4504;
 
 	/// <summary>
-	/// A property of this type is set through the type's methods, as a compound assignment
-	/// (java.math.BigDecimal and BigInteger have no operators).
+	/// True for java.math.BigInteger: its setter calls go through the BigInteger step.
 	/// </summary>
-	public bool UsesCompoundAssignment => model._g4504 || model._g4505;
+	public bool UsesCompoundAssignment => model._g4505;
 
 	public bool IsNullable => _g3679._g3788(model._g3779);
 
