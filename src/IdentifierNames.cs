@@ -212,8 +212,8 @@ internal static class IdentifierNames
 	}
 
 	/// <summary>
-	/// The last pass: the type inherits the events and the non-private methods of each user base
-	/// class up its chain.
+	/// The last pass: the type inherits the events and the non-private methods and properties of
+	/// each user base class up its chain.
 	/// </summary>
 	private static void RegisterInheritedMembers(TypeDeclaration type)
 	{
