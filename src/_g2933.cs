@@ -268,8 +268,9 @@ internal static class _g2933
 			{
 				return false;
 			}
-			// A local of the same name hides the member.
-			if (_g4429._g4050._g3260(name))
+			// A local of the same name hides the member; a type of the same name before a dot
+			// ("Diet.Carnivore" beside a property "Diet Diet") is the type.
+			if (_g4429._g4050._g3260(name) || (CodeText.NextNonSpaceChar(code, position + name.Length) == '.' && _g4429._g4050.Copyright_LorriVik_g4061(name) != _g403.None))
 			{
 				return false;
 			}

@@ -29,10 +29,11 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
-		public void ThePropertySetterOfAPropertyNamedLikeItsTypeReturnsVoid()
+		public void APropertyNamedLikeItsTypeHasAVoidSetterAndTheTypeBeforeADotStaysTheType()
 		{
-			string java = Convert("enum Diet { Herbivore, Carnivore }\r\nclass Animal\r\n{\r\n    public Diet Diet { get; set; }\r\n}\r\n");
+			string java = Convert("enum Diet { Herbivore, Carnivore }\r\nclass Animal\r\n{\r\n    public Diet Diet { get; set; }\r\n}\r\nclass Lion : Animal\r\n{\r\n    public Lion()\r\n    {\r\n        Diet = Diet.Carnivore;\r\n    }\r\n}\r\n");
 			Assert.Contains("public final void setDiet(Diet value)", java);
+			Assert.Contains("setDiet(Diet.Carnivore);", java);
 		}
 	}
 }
