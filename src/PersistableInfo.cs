@@ -562,7 +562,7 @@ internal sealed partial class PersistableInfo
         {
             PropertyConverter.QualifyClassLevelReference(ref code, name, Declaration.IsStatic, NameOfParentClass, ref qualifier, ref start, ref position, ref end);
         }
-        if (BaseListTypes != null && position < code.Length && TextSearch.IsWordAt(code, position, name, false, true))
+        if ((BaseListTypes != null || invokeDelegate) && position < code.Length && TextSearch.IsWordAt(code, position, name, false, true))
         {
             string matchedText;
             int openParen = ExpressionHelper.FindArgumentListStart(code, position, name, out matchedText);

@@ -748,12 +748,16 @@ sealed class _g4429 : _g710
                             // loop variable needs a generic type.
                             if (listener._g4480 == "EventHandler" || listener._g4480 == "System.EventHandler")
                             {
-                                innerTypeToUse = listener._g4480 + "<tangible.EventArgs>";
+                                innerTypeToUse = listener._g4480 + "<" + App.HelperClassPackageName + ".EventArgs>";
                             }
                             else
                             {
                                 innerTypeToUse = listener._g4480;
                             }
+                            // The loop's type and arguments take the Java names the main pass
+                            // gives (EventHandler and EventArgs of the helper package).
+                            _g4192.ConvertDelegateTypes(ref innerTypeToUse);
+                            _g4192.ConvertDelegateTypes(ref content);
                             output.Append("\r\n" + selfTabs + "for (" + innerTypeToUse + " listener : " + listener._g418 + ".listeners())");
                             output.Append("\r\n" + selfTabs + "{");
                             output.Append("\r\n" + selfTabs + _g3940._g3950 + "listener.invoke(" + content + ");");

@@ -338,6 +338,7 @@ static class convert
 			}
 
 			string unsupportedFilesMessage;
+			TypeContext.Instance.netFrameworkTypes.fetchStaticReferences(out _);
 			TypeContext.Instance.netFrameworkTypes.reportUnsupportedFiles(out unsupportedFilesMessage);
 			if (unsupportedFilesMessage.Length > 0)
 			{

@@ -764,9 +764,9 @@ namespace CSharpToJavaConverter
 							string listenerType;
 							if (eventDeclaration.DelegateType == "EventHandler" || eventDeclaration.DelegateType == "System.EventHandler")
 							{
-								// A non-generic EventHandler gets tangible.EventArgs as its type
-								// argument, so the loop variable has a generic listener type.
-								listenerType = eventDeclaration.DelegateType + "<tangible.EventArgs>";
+								// A non-generic EventHandler gets the helper package's EventArgs as its
+								// type argument, so the loop variable has a generic listener type.
+								listenerType = eventDeclaration.DelegateType + "<" + App.HelperClassPackageName + ".EventArgs>";
 							}
 							else
 							{

@@ -68,10 +68,10 @@ internal static class PostConversion
 			string text = lineOutput.ToString();
 			if (changed && (text.Contains(".addListener(") || text.Contains(".removeListener(")))
 			{
-				// an event the main pass did not know yet is wired up now; the handler's parameter
-				// types take their Java names as in the main pass
+				// an event the main pass did not know yet is wired up now; the main pass, which left
+				// the line at its note, converts it (handler types, the body of a lambda)
 				ConversionNotes.Withdraw(output, Conversion_Exception_Kind.EventWireups);
-				_g4192.ConvertDelegateTypes(ref text);
+				text = "\r\n" + _g4192.Copyright_LorriVik_g4216(text.TrimStart('\r', '\n'), true, fileState, true);
 			}
 			if (changed)
 			{

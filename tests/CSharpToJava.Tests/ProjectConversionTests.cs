@@ -64,6 +64,26 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
+		public void AFoldersFrameworkEventIsRaisedThroughItsListenersAndWiredWithAConvertedLambda()
+		{
+			CommandLineRun();
+			// no framework assembly read by an earlier conversion
+			LibraryMethods.Copyright_LorriVik_g91.assemblies.Clear();
+			LibraryMethods.Copyright_LorriVik_g91.startExtraction();
+			convert.fetchNetTypeInformation();
+			string source = TestSupport.NewFolder();
+			File.WriteAllText(Path.Combine(source, "Zoo.cs"), "using System;\r\nclass Animal\r\n{\r\n    public event EventHandler Fed;\r\n    public void Feed()\r\n    {\r\n        Fed?.Invoke(this, EventArgs.Empty);\r\n    }\r\n}\r\nclass Lion : Animal { }\r\nclass Keeper\r\n{\r\n    void Run()\r\n    {\r\n        var lion = new Lion();\r\n        lion.Fed += (s, e) => Console.WriteLine(\"fed\");\r\n    }\r\n}\r\n");
+			string target = TestSupport.NewFolder();
+			Assert.True(convert.convertSourceFilesDirectory(source, target, true));
+
+			string p = App.HelperClassPackageName;
+			string animal = File.ReadAllText(Path.Combine(target, "Animal.java"));
+			Assert.Contains("for (" + p + ".EventHandler<" + p + ".EventArgs> listener : Fed.listeners())", animal);
+			Assert.Contains("listener.invoke(this, " + p + ".EventArgs.Empty);", animal);
+			Assert.Contains("lion.Fed.addListener((s, e) -> System.out.println(\"fed\"));", File.ReadAllText(Path.Combine(target, "Keeper.java")));
+		}
+
+		[Fact]
 		public void AProjectConvertsTheFilesItNames()
 		{
 			CommandLineRun();

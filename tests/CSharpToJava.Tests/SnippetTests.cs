@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace CSharpToJava.Tests
@@ -65,23 +68,23 @@ namespace CSharpToJava.Tests
 			Assert.Contains("public final int get(int index)", window.OutputText);
 		}
 
+		/// <summary>
+		/// Every sample; the expected Java names another product, read as this build's.
+		/// </summary>
 		[Theory]
-		[InlineData(Sample.Collections)]
-		[InlineData(Sample.Properties)]
-		[InlineData(Sample.GenericMethods)]
-		[InlineData(Sample.Inheritance)]
-		[InlineData(Sample.OperatorOverloading)]
-		[InlineData(Sample.SwitchExpressions)]
-		[InlineData(Sample.TypeComparisonAndCasting)]
-		[InlineData(Sample.UnmanagedDLLAccess)]
+		[MemberData(nameof(AllSamples))]
 		public void SamplesConvertToTheirExpectedJava(Sample sample)
 		{
 			TestSupport.FreshSettings();
 			Samples.GetSourceAndTarget(sample, out string source, out string target);
+			target = target.Replace("larkspur", App.HelperClassPackageName).Replace("C# TO JAVA CONVERTER TASK: ", ConversionNotes.NotePrefix(ToastKind.Task))
+				.Replace("C# to Java Converter", App.ProductName).Replace("2007 - 2024 Larkspur Code Works", CopyrightInfo.CopyrightYearRange(App.ProductName) + " " + App.CompanyName + ", Inc.");
 			var worker = new Form1(source, true, "");
 			worker.convertPartOfForm();
 			Assert.Equal(Normalized(target), Normalized(worker.cMyTargetText));
 		}
+
+		public static IEnumerable<object[]> AllSamples => Enum.GetValues(typeof(Sample)).Cast<Sample>().Select(sample => new object[] { sample });
 
 		/// <summary>
 		/// Line breaks and runs of spaces and tabs compared as one.
