@@ -92,7 +92,7 @@ internal static class Copyright_LorriVik_g3401
 	/// </summary>
 	public static bool _g3435(string line, int start, int end)
 	{
-		return start > 0 && end < line.Length && line[start - 1] == '(' && line[end] == ')' && Brackets.FindClosing(line, start - 1) == end;
+		return start > 0 && end < line.Length && line[start - 1] == '(' && line[end] == ')' && Brackets.FindClosing(line, start - 1) == end && (start < 2 || !Copyright_LorriVik_g2826._g2828(line[start - 2]));
 	}
 }
 

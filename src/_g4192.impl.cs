@@ -1929,11 +1929,13 @@ internal sealed partial class _g4192
 					continue;
 				}
 
-				// Comment lines are not passed through the import tracker.
+				// Comment lines are not passed through the import tracker, nor the lines of a nested
+				// pass, which writes no import header: they keep their qualified names.
 				if (!Copyright_LorriVik_g3591._g3619(line, 0, _g319.Copyright_LorriVik_g321, true, true))
 				{
 					_g1422._g1477(ref line);
-					state.importTracker._g883(ref line);
+					if (!isNested)
+						state.importTracker._g883(ref line);
 				}
 
 				if (!isNested)

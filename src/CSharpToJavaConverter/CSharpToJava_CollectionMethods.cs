@@ -535,22 +535,10 @@ namespace CSharpToJavaConverter
                 }
                 if (isLiteral)
                 {
+                    // A number is passed as a string so the BigDecimal constructor gets its exact
+                    // value, as decimal values are wrapped elsewhere: 0.1m becomes "0.1".
                     if (isNumber)
-                    {
-                        double bigFloat = NumericLiterals.ParseNumericLiteral(bigText);
-                        // Values above the long range are passed as a string so the BigDecimal
-                        // constructor gets the full value; values above the int range get an L
-                        // suffix so Java reads a long literal. Example: 3000000000 becomes
-                        // "3000000000L".
-                        if (bigFloat > 9223372036854775807.0)
-                        {
-                            bigText = "\"" + bigText + "\"";
-                        }
-                        else if (bigFloat > 2147483647.0)
-                        {
-                            bigText += "L";
-                        }
-                    }
+                        bigText = "\"" + bigText + "\"";
                     csLine = CSharpHelperFunctions.ReplaceRangeOfCode(csLine, assignedTextIndex, assignedText.Length, "new java.math.BigDecimal(" + bigText + ")");
                 }
                 // Any assignment returns here, so a non-literal right side is left unchanged.

@@ -291,5 +291,26 @@ namespace CSharpToJava.Tests
 			Assert.Contains("p.compareTo(new BigDecimal(\"0\")) < 0", java);
 			Assert.Contains("p.compareTo(new BigDecimal(\"2.5\")) == 0", java);
 		}
+
+		[Fact]
+		public void ADecimalNumberIsWrappedFromItsText()
+		{
+			string java = Convert("class A\r\n{\r\n    void F()\r\n    {\r\n        decimal price = 0.1m;\r\n    }\r\n}\r\n");
+			Assert.Contains("BigDecimal price = new BigDecimal(\"0.1\");", java);
+		}
+
+		[Fact]
+		public void AVariableInTheParenthesesOfACallIsNotTakenAsTheLeftOperand()
+		{
+			string java = Convert("class A\r\n{\r\n    bool F(decimal d, decimal p)\r\n    {\r\n        return d != p;\r\n    }\r\n}\r\n");
+			Assert.Contains("return d.compareTo(p) != 0;", java);
+		}
+
+		[Fact]
+		public void TheTypesOfAUsingResourceKeepTheirPackage()
+		{
+			string java = Convert("using System.IO;\r\nclass A\r\n{\r\n    void F(string path)\r\n    {\r\n        using (StreamWriter w = new StreamWriter(path))\r\n        {\r\n            w.Write(\"x\");\r\n        }\r\n    }\r\n}\r\n");
+			Assert.True(java.Contains("import java.io.") || java.Contains("(java.io.OutputStreamWriter w = "), java);
+		}
 	}
 }
