@@ -29,6 +29,9 @@ internal static class _g3679
 	/// </summary>
 	private static readonly HashSet<string> JavaSpellings = new HashSet<string> { "Integer", "Long", "Short", "Float", "Character", "BigDecimal", "Date", "LocalDateTime" };
 
+	// parts of a map or an entry: values (collection, one), then keys
+	private static readonly string[] MapParts = { ".values()", ".Values", ".getValue()", ".Value", ".keySet()", ".Keys", ".getKey()", ".Key" };
+
 	/// <summary>
 	/// Finds the type of an expression: a literal, an object or array creation, a cast, a
 	/// recorded local, an element of an indexed string, array or generic collection. The type
@@ -69,12 +72,14 @@ internal static class _g3679
 				}
 			}
 		}
-		else if (new[] { ".values()", ".Values", ".keySet()", ".Keys" }.FirstOrDefault(text.EndsWith) is string part && _g143(text.Substring(0, text.Length - part.Length), out _, out string mapArguments, out _, false, resolveVariables) && mapArguments.Length > 2)
+		else if (MapParts.FirstOrDefault(text.EndsWith) is string part && _g143(text.Substring(0, text.Length - part.Length), out string mapName, out string mapArguments, out _, false, resolveVariables) && mapArguments.Length > 2)
 		{
-			// the values or keys of a map are a collection of its value or key type
+			// the values or keys of a map are a collection of its value or key type; those of an
+			// entry (KeyValuePair, Map.Entry) are one value or key
 			string[] arguments = CodeText.SplitTopLevel(mapArguments.Substring(1, mapArguments.Length - 2), ',', false);
-			bool values = part == ".values()" || part == ".Values";
-			type = "Collection<" + (values ? arguments[arguments.Length - 1] : arguments[0]).Trim() + ">";
+			int kind = System.Array.IndexOf(MapParts, part);
+			string element = (kind < 4 ? arguments[arguments.Length - 1] : arguments[0]).Trim();
+			type = kind % 4 < 2 ? "Collection<" + element + ">" : mapName.EndsWith("KeyValuePair") || mapName.EndsWith("Entry") ? element : "";
 		}
 		else if (text.EndsWith(")") && Brackets.FindOpening(text, text.Length - 1) is int call && call > 4 && text.Substring(call - 4, 4) == ".get" && text.Length - call > 2)
 		{

@@ -245,6 +245,12 @@ internal sealed class _g4249
 	public bool IsTypeParameter(string name) => types.Any(t => t.TypeParameters != null && t.TypeParameters.Contains(name));
 
 	/// <summary>
+	/// The first bound of an open type's type parameter ("Account" for "T extends Account"), or
+	/// the name itself when it is no type parameter with a bound.
+	/// </summary>
+	public string BoundOf(string name) => types.Select(t => t.Constraints != null && t.Constraints.TryGetValue(name, out List<string> bounds) && bounds.Count > 0 ? bounds[0] : "").FirstOrDefault(bound => bound.Length > 0) ?? name;
+
+	/// <summary>
 	/// Names of the automatic properties of the current type that were turned into fields.
 	/// </summary>
 	public HashSet<string> _g914 => types.Count > 0 ? types.Peek().PropertyFields : emptyFields;

@@ -351,9 +351,11 @@ internal abstract class _g710
 			{
 				_g3679._g143(text, out typeName, out typeArguments, out arrayPart, false, true);
 			}
+			typeName = _g4249._g4050.BoundOf(typeName);
 			return;
 		}
-		typeName = variable._g4304._g4407;
+		// a value of a type parameter is typed by its bound
+		typeName = _g4249._g4050.BoundOf(variable._g4304._g4407);
 		typeArguments = variable._g4304._g4408;
 		arrayPart = variable._g4304._g434;
 		if (isIndexed)

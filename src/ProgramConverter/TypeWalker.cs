@@ -11,6 +11,8 @@ internal sealed class TypeDeclaration
 	public string Name = "";
 	public _g404 Kind = _g404.ClassType;
 	public List<string> TypeParameters = new List<string>();
+	/// <summary>The bounds of each type parameter ("T extends A &amp; B").</summary>
+	public Dictionary<string, List<string>> Constraints = new Dictionary<string, List<string>>();
 	/// <summary>The base class ("" when none); its type arguments are left out.</summary>
 	public string BaseType = "";
 	public List<string> Interfaces = new List<string>();
@@ -196,7 +198,7 @@ internal sealed class TypeWalker
 
 	private void Open(TypeDeclaration type)
 	{
-		_g4249._g4050._g4258(type.Name, type.TypeParameters, new Dictionary<string, List<string>>(), type.Kind, type.TypeParameters.Count, type.Kind == _g404.DotNetStructType,
+		_g4249._g4050._g4258(type.Name, type.TypeParameters, type.Constraints, type.Kind, type.TypeParameters.Count, type.Kind == _g404.DotNetStructType,
 			type.OuterPath.Length == 0 && CodeText.IndexOfWord(type.Modifiers, "static", 0, true) > -1, CodeText.IndexOfWord(type.Modifiers, "final", 0, true) > -1, type.Interfaces, new HashSet<_g435>());
 		if (type.BaseType.Length > 0)
 		{
@@ -238,6 +240,10 @@ internal sealed class TypeWalker
 				{
 					string[] words = parameter.Trim().Split(' ');
 					type.TypeParameters.Add(words[0] == "in" || words[0] == "out" ? words[words.Length - 1] : words[0]);
+					if (words.Length > 2 && words[1] == "extends")
+					{
+						type.Constraints[words[0]] = new List<string>(System.Array.ConvertAll(parameter.Substring(parameter.IndexOf("extends") + "extends".Length).Split('&'), WithoutTypeArguments));
+					}
 				}
 				rest = rest.Substring(close + 1).Trim();
 			}

@@ -35,5 +35,13 @@ namespace CSharpToJava.Tests
 			Assert.Contains("public final void setDiet(Diet value)", java);
 			Assert.Contains("setDiet(Diet.Carnivore);", java);
 		}
+
+		[Fact]
+		public void APropertyIsReachedThroughAValueOfABoundedTypeParameterAndThroughAMapEntrysValue()
+		{
+			string java = Convert("using System.Collections.Generic;\r\nclass Account\r\n{\r\n    public string Owner { get; set; }\r\n}\r\nclass Registry<T> where T : Account\r\n{\r\n    private Dictionary<string, T> byOwner = new Dictionary<string, T>();\r\n    public void Add(T account)\r\n    {\r\n        byOwner[account.Owner] = account;\r\n        foreach (KeyValuePair<string, T> pair in byOwner)\r\n            System.Console.WriteLine(pair.Value.Owner);\r\n    }\r\n}\r\n");
+			Assert.Contains("byOwner.put(account.getOwner(), account);", java);
+			Assert.Contains("System.out.println(pair.getValue().getOwner());", java);
+		}
 	}
 }
