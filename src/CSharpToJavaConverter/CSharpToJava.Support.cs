@@ -175,9 +175,14 @@ internal static class TypeConversions
         if (compound)
             operatorEnd++;
 
+        // x is no left operand after an operator that binds as tight ("a * x + y", "s + x + y"),
+        // and "+" with a string is concatenation
+        char before = CodeText.PreviousNonSpaceChar(line, startIndexOfCollectionObject - 1);
+        if (!compound && ("*/%".IndexOf(before) > -1 || operandBound == OperatorPrecedence.AdditiveOrHigher && (before == '+' || before == '-')))
+            return false;
         string trimmed = ExpressionParser.GetExpressionAfter(line, operatorEnd - 1, operandBound).Trim();
         int operandStart = trimmed.Length > 0 ? line.IndexOf(trimmed, operatorEnd, System.StringComparison.Ordinal) : -1;
-        if (operandStart == -1)
+        if (operandStart == -1 || op == '+' && CalnoTia.ConverterCsToJava.TypeResolution.IsStringExpression(trimmed))
             return false;
         int operandEnd = operandStart + trimmed.Length;
         string argument = method == "divide" && kind == BigNumberKind.Decimal ? trimmed + ", java.math.MathContext.DECIMAL128" : trimmed;

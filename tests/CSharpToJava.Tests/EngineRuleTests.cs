@@ -285,25 +285,13 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
-		public void ADecimalComparedWithANumberLiteralComparesWithABigDecimal()
+		public void DecimalNumbersComparisonsAndArithmeticTakeTheirBigDecimalForms()
 		{
-			string java = Convert("class A\r\n{\r\n    bool F(decimal p)\r\n    {\r\n        if (p < 0) return true;\r\n        return p == 2.5m;\r\n    }\r\n}\r\n");
-			Assert.Contains("p.compareTo(new BigDecimal(\"0\")) < 0", java);
-			Assert.Contains("p.compareTo(new BigDecimal(\"2.5\")) == 0", java);
-		}
-
-		[Fact]
-		public void ADecimalNumberIsWrappedFromItsText()
-		{
-			string java = Convert("class A\r\n{\r\n    void F()\r\n    {\r\n        decimal price = 0.1m;\r\n    }\r\n}\r\n");
+			string java = Convert("class A\r\n{\r\n    bool F(decimal p, decimal d)\r\n    {\r\n        decimal price = 0.1m;\r\n        if (p < 0) return true;\r\n        System.Console.WriteLine(\"a\" + p + \"b\" + (p + 1));\r\n        return p == 2.5m || d != p;\r\n    }\r\n}\r\n");
 			Assert.Contains("BigDecimal price = new BigDecimal(\"0.1\");", java);
-		}
-
-		[Fact]
-		public void AVariableInTheParenthesesOfACallIsNotTakenAsTheLeftOperand()
-		{
-			string java = Convert("class A\r\n{\r\n    bool F(decimal d, decimal p)\r\n    {\r\n        return d != p;\r\n    }\r\n}\r\n");
-			Assert.Contains("return d.compareTo(p) != 0;", java);
+			Assert.Contains("p.compareTo(new BigDecimal(\"0\")) < 0", java);
+			Assert.Contains("System.out.println(\"a\" + p + \"b\" + (p.add(new BigDecimal(\"1\"))));", java);
+			Assert.Contains("return p.compareTo(new BigDecimal(\"2.5\")) == 0 || d.compareTo(p) != 0;", java);
 		}
 
 		[Fact]
