@@ -761,7 +761,7 @@ if (argOpen == -1)
 return ;
 }
 string args = _g382._g388(code, argOpen, argClose);
-code = _g1003._g1005(code, currentPos, 1 + argClose - currentPos, "collect(Collectors.toMap(" + args + "))");
+code = _g1003._g1005(code, currentPos, 1 + argClose - currentPos, "collect(java.util.stream.Collectors.toMap(" + args + "))");
 break;
 case "ToList":
 // Only an empty ToList() becomes collect(Collectors.toList()).
@@ -770,7 +770,7 @@ if (!Copyright_LorriVik_g3686.Copyright_LorriVik_g3716(code, afterToList, "()", 
 {
 break;
 }
-code = _g1003._g1005(code, currentPos, "ToList()".Length, "collect(Collectors.toList())");
+code = _g1003._g1005(code, currentPos, "ToList()".Length, "collect(java.util.stream.Collectors.toList())");
 break;
 case "Where":
 code = _g1003._g1005(code, currentPos, current.Length, "filter");

@@ -300,5 +300,13 @@ namespace CSharpToJava.Tests
 			string java = Convert("using System.IO;\r\nclass A\r\n{\r\n    void F(string path)\r\n    {\r\n        using (StreamWriter w = new StreamWriter(path))\r\n        {\r\n            w.Write(\"x\");\r\n        }\r\n    }\r\n}\r\n");
 			Assert.True(java.Contains("import java.io.") || java.Contains("(java.io.OutputStreamWriter w = "), java);
 		}
+
+		[Fact]
+		public void ALinqListTakesTheImportOfItsCollectors()
+		{
+			string java = Convert("using System.Collections.Generic;\r\nusing System.Linq;\r\nclass A\r\n{\r\n    List<int> F(List<int> xs)\r\n    {\r\n        return xs.Where(x => x > 1).ToList();\r\n    }\r\n}\r\n");
+			Assert.Contains("import java.util.stream.*;", java);
+			Assert.Contains(".filter(x -> x > 1).collect(Collectors.toList());", java);
+		}
 	}
 }
