@@ -36,15 +36,16 @@ internal static class SupportingClasses
 
 	/// <summary>
 	/// Writes the helper classes marked since WriteOut (by the later passes) too, and moves the
-	/// helper files into path, the folder the converted files refer to them in.
+	/// helper files into path, the folder the converted files refer to them in (made only when
+	/// there are any).
 	/// </summary>
 	public static void CorrectReportingLocations(string path)
 	{
 		Directory.CreateDirectory(StagingDirectory);
 		HelperClassManager.WriteAddedHelperClassFiles(StagingDirectory);
-		Directory.CreateDirectory(path);
 		foreach (string file in Directory.GetFiles(StagingDirectory))
 		{
+			Directory.CreateDirectory(path);
 			File.Copy(file, Path.Combine(path, Path.GetFileName(file)), true);
 		}
 		Directory.Delete(StagingDirectory, true);

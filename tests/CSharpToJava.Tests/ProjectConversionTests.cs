@@ -42,6 +42,7 @@ namespace CSharpToJava.Tests
 			Assert.Contains("public final String getName()", shape);
 			Assert.Contains("toUpperCase()", shape);
 			Assert.Contains("System.out.println(Radius);", File.ReadAllText(Path.Combine(target, "Shapes", "Circle.java")));
+			Assert.False(Directory.Exists(Path.Combine(target, App.HelperClassPackageName)));
 		}
 
 		[Fact]
