@@ -3073,10 +3073,12 @@ internal sealed partial class _g4192
 								{
 									string argumentList = Copyright_LorriVik_g366._g372(line, openingParenIndex, closingParenIndex);
 
-									// A TryGetValue call keeps its out argument for the dictionary
-									// rewrite (a field's runs in the sixth pass), as the later
-									// passes' call rewrites keep it too.
-									if (argumentList.Length > 0 && _g2734._g2740(line, openingParenIndex - 1) != "TryGetValue")
+									// A TryGetValue call on a value of unknown type (a dictionary
+									// field) keeps its out argument for the dictionary rewrite of the
+									// sixth pass, as the later passes' call rewrites keep it too.
+									string receiver = _g2734._g2740(line, openingParenIndex - 1) == "TryGetValue" ? _g2933._g2944(line, line.LastIndexOf("TryGetValue", openingParenIndex, System.StringComparison.Ordinal)) : "";
+									_g4429._g4050._g3292(receiver, out string receiverType, out _, out _);
+									if (argumentList.Length > 0 && (receiver.Length == 0 || receiverType.Length > 0))
 									{
 										string[] arguments = Copyright_LorriVik_g3591._g3637(argumentList, ',', false);
 

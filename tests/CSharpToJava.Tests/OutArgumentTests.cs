@@ -19,7 +19,7 @@ namespace CSharpToJava.Tests
 		}
 
 		[Fact]
-		public void TryGetValueOnADictionaryFieldBecomesAMapLookupAndEveryNamedHelperClassIsWritten()
+		public void TryGetValueOnADictionaryFieldBecomesAMapLookupWhileAUserTryGetValueTakesItsOutArgumentAndEveryNamedHelperIsWritten()
 		{
 			TestSupport.FreshSettings();
 			Converter.InCommandLine = true;
@@ -27,11 +27,12 @@ namespace CSharpToJava.Tests
 			Program.ConvertContent = true;
 			TestSupport.NewMainWindow();
 			string source = TestSupport.NewFolder();
-			File.WriteAllText(Path.Combine(source, "R.cs"), "using System;\r\nusing System.Collections.Generic;\r\nclass R<T> where T : class\r\n{\r\n    private Dictionary<string, T> byOwner = new Dictionary<string, T>();\r\n    public T Find(string owner)\r\n    {\r\n        T found;\r\n        if (byOwner.TryGetValue(owner, out found))\r\n            return found;\r\n        int r;\r\n        Math.DivRem(7, 2, out r);\r\n        return null;\r\n    }\r\n}\r\n");
+			File.WriteAllText(Path.Combine(source, "R.cs"), "using System;\r\nusing System.Collections.Generic;\r\nclass R<T> where T : class\r\n{\r\n    private Dictionary<string, T> byOwner = new Dictionary<string, T>();\r\n    public T Find(string owner)\r\n    {\r\n        T found;\r\n        if (byOwner.TryGetValue(owner, out found))\r\n            return found;\r\n        int r;\r\n        Math.DivRem(7, 2, out r);\r\n        return null;\r\n    }\r\n}\r\nclass C\r\n{\r\n    bool TryGetValue(string k, out int v) { v = 1; return true; }\r\n    void U(C c)\r\n    {\r\n        int n;\r\n        c.TryGetValue(\"a\", out n);\r\n    }\r\n}\r\n");
 			string target = TestSupport.NewFolder();
 			Assert.True(convert.convertSourceFilesDirectory(source, target, true));
 
 			Assert.Contains("if (byOwner.containsKey(owner) && (found = byOwner.get(owner)) == found)", File.ReadAllText(Path.Combine(target, "R.java")));
+			Assert.Contains("c.TryGetValue(\"a\", tempOut_n);", File.ReadAllText(Path.Combine(target, "C.java")));
 			Assert.True(File.Exists(Path.Combine(target, App.HelperClassPackageName, "OutObject.java")));
 		}
 	}
