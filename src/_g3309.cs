@@ -880,8 +880,8 @@ internal static class _g3309
 	/// <summary>
 	/// Puts a declaration on the line itself, before the statement (or after it when after is
 	/// set), so it is written out together with the line. After an if or while header it goes
-	/// first into the guarded block and first into a plain else block, or else after the statement,
-	/// so it runs whichever way the condition goes.
+	/// first into the guarded block and first into the else block (one is added after an if that
+	/// has none), or else after the statement, so it runs whichever way the condition goes.
 	/// </summary>
 	public static void _g3388(ref string line, BlockType blockKind, List<string> lines, int lineIndex, string declaration, ref bool insertedAbove, bool after)
 	{
@@ -890,10 +890,16 @@ internal static class _g3309
 		if (after && (blockKind == BlockType.IfBlock || blockKind == BlockType.ElseIfBlock || blockKind == BlockType.WhileBlock) && _g477._g482(line, lines, lineIndex, out int openingBrace))
 		{
 			int end = _g477.FindIfChainEnd(lines, lineIndex);
-			int next = end == -1 ? -1 : _g3359(lines, _g477._g483(lines, openingBrace) + 1, true);
-			if (next > -1 && lines[next].Trim() == _g493._g549 && _g477._g482(lines[next], lines, next, out int elseBrace))
+			int close = _g477._g483(lines, openingBrace);
+			int next = end == -1 ? -1 : _g3359(lines, close + 1, true);
+			string nextText = next > -1 ? lines[next].Trim() : "";
+			if (nextText == _g493._g549 && _g477._g482(lines[next], lines, next, out int elseBrace))
 			{
 				lines.Insert(elseBrace + 1, indentation + _g3940._g3950 + text);
+			}
+			else if (blockKind != BlockType.WhileBlock && close > -1 && !nextText.StartsWith(_g493._g549 + " "))
+			{
+				lines.InsertRange(close + 1, new[] { indentation + _g493._g549, indentation + "{", indentation + _g3940._g3950 + text, indentation + "}" });
 			}
 			else if (end > -1)
 			{

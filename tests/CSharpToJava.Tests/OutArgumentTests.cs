@@ -13,7 +13,7 @@ namespace CSharpToJava.Tests
 			var worker = new Form1("class P\r\n{\r\n    bool T(string s, out int v) { v = 1; return true; }\r\n    void U(string s)\r\n    {\r\n        int n;\r\n        if (T(s, out n))\r\n        {\r\n            n++;\r\n        }\r\n        if (T(s, out n))\r\n            n--;\r\n        else\r\n            n = 0;\r\n        while (T(s, out n))\r\n            break;\r\n    }\r\n}\r\n", true, "");
 			worker.convertPartOfForm();
 			string java = Regex.Replace(worker.cMyTargetText, "\\s+", " ");
-			Assert.Contains("if (T(s, tempOut_n)) { n = tempOut_n.outArgValue; n++; } n = tempOut_n.outArgValue;", java);
+			Assert.Contains("if (T(s, tempOut_n)) { n = tempOut_n.outArgValue; n++; } else { n = tempOut_n.outArgValue; } ", java);
 			Assert.Contains("if (T(s, tempOut_n2)) { n = tempOut_n2.outArgValue; n--; } else { n = tempOut_n2.outArgValue; n = 0; } ", java);
 			Assert.Contains("while (T(s, tempOut_n3)) { n = tempOut_n3.outArgValue; break; } n = tempOut_n3.outArgValue; }", java);
 		}
