@@ -12,7 +12,7 @@ namespace CSharpToJava.Tests
 		/// <summary>
 		/// A conversion run as the command line runs it: synchronously, reports on the console.
 		/// </summary>
-		private static MainForm CommandLineRun()
+		internal static MainForm CommandLineRun()
 		{
 			TestSupport.FreshSettings();
 			Converter.InCommandLine = true;
