@@ -1935,7 +1935,9 @@ internal sealed partial class _g4192
 				{
 					_g1422._g1477(ref line);
 					if (!isNested)
+					{
 						state.importTracker._g883(ref line);
+					}
 				}
 
 				if (!isNested)
