@@ -28,9 +28,13 @@ internal static class BlockClosingHandler
         {
             return;
         }
-        // The block is popped even when the status check below rejects it, so a skipped block is
-        // still gone from the stack.
+        // A block on top that is not waiting for its closing brace (a header whose brace never
+        // came) is dropped, and the brace closes the block under it.
         OpenBlock block = state.OpenBlocks.Pop();
+        while (onlyWhenWaitingForBrace && block.Status != BlockStatus.WaitingForClosingBrace && state.OpenBlocks.Count > 0)
+        {
+            block = state.OpenBlocks.Pop();
+        }
         if (!onlyWhenWaitingForBrace || block.Status == BlockStatus.WaitingForClosingBrace)
         {
             BlockKind kind = block.Kind;
