@@ -646,9 +646,8 @@ namespace CSharpToJavaConverter
                         String[] argumentList = CSharpGeneralMethods.Split(argumentString, ',', false);
                         if (argumentList.Length == 1)
                         {
-                            // Only the method name is renamed, and the single argument is kept.
-                            // The "char." prefix is left in place.
-                            output = StringUtility.Replace(output, matchStart, "char.GetUnicodeCategory".Length, "char.getType");
+                            // Only the qualified method name is renamed, and the single argument is kept.
+                            output = StringUtility.Replace(output, matchStart, "char.GetUnicodeCategory".Length, "Character.getType");
                         }
                     }
                 }
