@@ -519,7 +519,7 @@ namespace CSharpToJavaConverter.ConversionSupportClasses
 						{
 							// Only the single-argument overload is renamed. The (string, index)
 							// overload is left unchanged.
-							text = TextHelper.ReplaceString_And_ReturnNewString(text, index, "char.GetUnicodeCategory".Length, "char.getType");
+							text = TextHelper.ReplaceString_And_ReturnNewString(text, index, "char.GetUnicodeCategory".Length, "Character.getType");
 						}
 					}
 				}
