@@ -44,11 +44,11 @@ namespace CSharpToJavaConverter
                 if (args.Length > 0 && StringUtilities.Split(args, ',', false).Length == 1)
                 {
                     // A leading '!' means the C# test was negated. Because Java's form is a
-                    // comparison, the negation is folded into "!= null" and the '!' itself is
+                    // comparison, the negation is folded into "== null" and the '!' itself is
                     // removed instead of being kept in front.
                     if (index > 0 && StringUtilities.CharAt(scopeStatements, index - 1) == '!')
                     {
-                        scopeStatements = TextUtilities.ReplaceRange(scopeStatements, index, ((1 + closeParenIndex) - index), "java.nio.file.Paths.get(" + args + ").getParent() != null");
+                        scopeStatements = TextUtilities.ReplaceRange(scopeStatements, index, ((1 + closeParenIndex) - index), "java.nio.file.Paths.get(" + args + ").getRoot() == null");
                         // The '!' is found again by searching backward from index - 1, because the
                         // text after index has just been replaced while the text before it has not
                         // moved.
@@ -60,7 +60,7 @@ namespace CSharpToJavaConverter
                         else scopeStatements = scopeStatements.Remove(notIndex, 1);
                     }
                     else
-                        scopeStatements = TextUtilities.ReplaceRange(scopeStatements, index, ((1 + closeParenIndex) - index), "java.nio.file.Paths.get(" + args + ").getParent() == null");
+                        scopeStatements = TextUtilities.ReplaceRange(scopeStatements, index, ((1 + closeParenIndex) - index), "java.nio.file.Paths.get(" + args + ").getRoot() != null");
                 }
             }
             // The Combine form only handles exactly two arguments. For example, Path.Combine(a, b)
@@ -451,7 +451,7 @@ namespace CSharpToJavaConverter
                     //argument
                     string arg = MethodExpressionUtilities.GetComponentBetweenCharacters(scopeStatements, openParenIndex, closeParenIndex);
                     // A string argument is parsed into a LocalDateTime, keeping the argument list,
-                    // when that option is set. Otherwise the argument becomes a cast.
+                    // or into a java.util.Date, as the options choose. Otherwise it becomes a cast.
                     if (TypeUtilities.ExpressionIsString(arg))
                     {
                         // The LocalDateTime option is checked first, so it wins when both date
@@ -459,7 +459,7 @@ namespace CSharpToJavaConverter
                         if (Options.CurrentOptions.ConvertDateTimeToLocalDateTime)
                             scopeStatements = TextUtilities.ReplaceRange(scopeStatements, index, "Convert.ToDateTime".Length, "java.time.LocalDateTime.parse");
                         else if (Options.CurrentOptions.ConvertDateTimeToDate)
-                            scopeStatements = TextUtilities.ReplaceRange(scopeStatements, index, ((1 + closeParenIndex) - index), "(java.util.Date)" + arg);
+                            scopeStatements = TextUtilities.ReplaceRange(scopeStatements, index, ((1 + closeParenIndex) - index), "new java.util.Date(java.util.Date.parse(" + arg + "))");
                     }
                     else if (Options.CurrentOptions.ConvertDateTimeToLocalDateTime)
                         scopeStatements = TextUtilities.ReplaceRange(scopeStatements, index, ((1 + closeParenIndex) - index), "(java.time.LocalDateTime)" + arg);
