@@ -1116,7 +1116,7 @@ namespace CSharpToJavaConverter
 				}
 				appendGenericConstraints += ">";
 				// The collected names are inserted after the first whole-word "static". A type
-				// parameter used in both the return type and a parameter appears twice in this
+				// parameter used in both the return type and a parameter appears once in this
 				// list.
 				line = CodeText.ReplaceWholeWord(line, Keywords.Static, Keywords.Static + " " + appendGenericConstraints, false, true);
 			}
@@ -1607,6 +1607,7 @@ namespace CSharpToJavaConverter
 				else
 				{
 					bool isGetter = false;
+					String accessorBody = "";
 					if (!getterFound && current.Trim() == Keywords.Get)
 					{
 						String getter = indent + accessModifier + " " + modifiers + propertyType + " ";
@@ -1620,6 +1621,11 @@ namespace CSharpToJavaConverter
 					else if (!getterFound && CodeText.IndexOfWholeWord(current, Keywords.Get, 0, true) > -1)
 					{
 						String getterAccess = DeclarationParser.GetAccessModifier(current);
+						if (getterAccess.Length == 0)
+						{
+							getterAccess = accessModifier;
+						}
+						accessorBody = current.Substring(CodeText.IndexOfWholeWord(current, Keywords.Get, 0, true) + Keywords.Get.Length).Trim();
 						String getter = indent + getterAccess + " " + modifiers + propertyType + " ";
 						if (isObsolete)
 						{
@@ -1641,6 +1647,10 @@ namespace CSharpToJavaConverter
 						{
 							lines[s] = lines[s] + PropertyNames.GetterName(propertyName) + "()";
 						}
+						if (StringSearch.StartsWithChar(accessorBody, '{'))
+						{
+							lines[s] = lines[s] + " " + accessorBody;
+						}
 					}
 					else
 					{
@@ -1658,6 +1668,11 @@ namespace CSharpToJavaConverter
 						else if (!setterFound && CodeText.IndexOfWholeWord(current, Keywords.Set, 0, true) > -1)
 						{
 							String setterAccess = DeclarationParser.GetAccessModifier(current);
+							if (setterAccess.Length == 0)
+							{
+								setterAccess = accessModifier;
+							}
+							accessorBody = current.Substring(CodeText.IndexOfWholeWord(current, Keywords.Set, 0, true) + Keywords.Set.Length).Trim();
 							String setter = indent + setterAccess + " " + modifiers + Keywords.Void + " ";
 							if (isObsolete)
 							{
@@ -1678,6 +1693,10 @@ namespace CSharpToJavaConverter
 							else
 							{
 								lines[s] = lines[s] + PropertyNames.SetterName(propertyName) + "(" + propertyType + " " + Keywords.Value + ")";
+							}
+							if (StringSearch.StartsWithChar(accessorBody, '{'))
+							{
+								lines[s] = lines[s] + " " + accessorBody;
 							}
 						}
 						else if (accessorIndentLength > baseIndentLength)
@@ -2050,7 +2069,7 @@ namespace CSharpToJavaConverter
 				}
 				String javaType = JavaTypes.ConvertTypeName(typeName);
 				LocalVariables.Current.Add(varName, generics, arrayRank, false, typeName, false, depth + 1, false, VariableKind.None);
-				if (!Options.Conversion.KeepImplicitTyping)
+				if (!Options.Conversion.KeepImplicitTyping && typeName.Length > 0)
 				{
 					line = CodeText.ReplaceWholeWord(line, varType, javaType + generics + arrayRank, false, true);
 				}
@@ -3091,13 +3110,14 @@ namespace CSharpToJavaConverter
 						if (runBody.Length > 0)
 						{
 							String indentation = CodeText.GetIndentation(line);
+							String trailingText = line.Substring(closeParen + 1).TrimStart();
 							line = line.Remove(parenLocation) + "()";
 							lines.Insert(lineIndex + 1, indentation + "{");
-							lines.Insert(lineIndex + 2, indentation + CodeFormat.IndentUnit + "void run()");
+							lines.Insert(lineIndex + 2, indentation + CodeFormat.IndentUnit + "public void run()");
 							lines.Insert(lineIndex + 3, indentation + CodeFormat.IndentUnit + "{");
 							lines.Insert(lineIndex + 4, indentation + CodeFormat.IndentUnit + CodeFormat.IndentUnit + runBody);
 							lines.Insert(lineIndex + 5, indentation + CodeFormat.IndentUnit + "}");
-							lines.Insert(lineIndex + 6, indentation + "};");
+							lines.Insert(lineIndex + 6, indentation + "}" + (trailingText.Length > 0 ? trailingText : ";"));
 						}
 					}
 				}
@@ -3149,7 +3169,7 @@ namespace CSharpToJavaConverter
 							}
 							String indentation = CodeText.GetIndentation(line);
 							lines.Insert(blockEnd, indentation + CodeFormat.IndentUnit + "}");
-							lines.Insert(braceLine + 1, indentation + CodeFormat.IndentUnit + "void run()");
+							lines.Insert(braceLine + 1, indentation + CodeFormat.IndentUnit + "public void run()");
 							lines.Insert(braceLine + 2, indentation + CodeFormat.IndentUnit + "{");
 						}
 					}
@@ -3450,14 +3470,16 @@ namespace CSharpToJavaConverter
 			if (colonLocation > -1)
 			{
 				String initializerCall = line.Substring(colonLocation + 1).TrimStart();
-				initializerCall += ";";
 				line = line.Substring(0, colonLocation).TrimEnd();
 				if (StringSearch.EndsWithChar(initializerCall, '{'))
 				{
+					initializerCall = initializerCall.Substring(0, initializerCall.Length - 1).TrimEnd() + ";";
+					line = line + " {";
 					insertIndex = insertIndex + 1;
 					lines.Insert(insertIndex, CodeText.GetIndentation(line) + CodeFormat.IndentUnit + initializerCall);
 					return;
 				}
+				initializerCall += ";";
 				int braceLine;
 				LineSearch.TryFindLine(lines, "{", lineIndex + 1, false, true, out braceLine, "", false);
 				if (braceLine > -1 && StringSearch.RemoveSpaces(lines[braceLine]) == "{}")
@@ -3971,7 +3993,7 @@ namespace CSharpToJavaConverter
 					}
 					if (memberAccessFollows)
 					{
-						line = CodeText.ReplaceAt(line, start, 1 + closeQuote - start, "\"(" + content + ")\"");
+						line = CodeText.ReplaceAt(line, start, 1 + closeQuote - start, "(\"" + content + "\")");
 					}
 					else
 					{
@@ -4268,7 +4290,7 @@ namespace CSharpToJavaConverter
 				String defaultValue;
 				bool isArgList, isReadOnly;
 				ParameterParser.Parse(parameters[i], out paramName, out generics, out paramType, out arrayRank, out modifiers, out isExtensionTarget, out defaultValue, out isArgList, out isReadOnly);
-				if (constrainedGenericTypes != null && TypeContext.Current.IsTypeParameter(paramType))
+				if (constrainedGenericTypes != null && TypeContext.Current.IsTypeParameter(paramType) && !constrainedGenericTypes.Contains(paramType))
 				{
 					constrainedGenericTypes.Add(paramType);
 				}
