@@ -223,10 +223,10 @@ namespace CSharpToJavaConverter
 
                             associatedIntegerValueAssigned = true;
                         }
-                        else if (autoAssignValues && !associatedIntegerValueAssigned)
+                        else if ((autoAssignValues || isFlags) && !associatedIntegerValueAssigned)
                         {
                             currentValue = "0";
-                            modifiedCode = memberName + "(0)";
+                            modifiedCode = isFlags ? "public static final " + enumName + " " + memberName + " = new " + enumName + "(0)" : memberName + "(0)";
                             associatedIntegerValueAssigned = true;
                         }
                         else
@@ -240,7 +240,7 @@ namespace CSharpToJavaConverter
                                 // example, after "B = 5" the next bare member C becomes C(6), and
                                 // currentValue then holds 6 for the member after it.
                                 string newValue = ExpressionHelper.Increment(currentValue);
-                                modifiedCode = memberName + "(" + newValue + ")";
+                                modifiedCode = isFlags ? "public static final " + enumName + " " + memberName + " = new " + enumName + "(" + newValue + ")" : memberName + "(" + newValue + ")";
                                 currentValue = newValue;
                             }
                             else
@@ -472,6 +472,7 @@ namespace CSharpToJavaConverter
                 case "double":
                     helperClassTypeToAdd = HelperClassType.DoubleLists;
                     return DotNetToJavaHelperClasses.DoubleListsClassNamePackageQualified;
+                case "bool":
                 case "boolean":
                     helperClassTypeToAdd = HelperClassType.BooleanLists;
                     return DotNetToJavaHelperClasses.BooleanListsClassNamePackageQualified;
