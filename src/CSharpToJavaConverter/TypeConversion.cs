@@ -230,14 +230,14 @@ internal class TypeConversion
         if (allowNarrowingCast)
         {
             // Java has no unsigned byte or short type. Byte-like targets are therefore cast to
-            // "sbyte", and short-like targets to "short".
+            // "byte", and short-like targets to "short".
             if (SpecialType == SpecialType.Byte || SpecialType == SpecialType.SByte || SpecialType == SpecialType.Short || SpecialType == SpecialType.UnsignedShort)
             {
                 string trimmedArgument = OperatorConversion.TrimOuterEnclosingComponent(valueExpression.Trim());
                 string typeToCast;
 
                 if (SpecialType == SpecialType.Byte || SpecialType == SpecialType.SByte)
-                    typeToCast = "sbyte";
+                    typeToCast = "byte";
                 else
                     typeToCast = "short";
 
@@ -394,6 +394,7 @@ internal class TypeConversion
         if (right_pos < content.Length)
         {
             string operatorPart = content.Substring(right_pos).TrimStart(Array.Empty<char>());
+            stringDirective = StringUtility.GetCharAtIndex(operatorPart, 0);
             string comparisonOperator = "";
 
             if (stringDirective == '=')
