@@ -37,6 +37,7 @@ namespace CSharpToJavaTest
 					System.Windows.Forms.Application.DoEvents();
 					System.Threading.Thread.Sleep(10);
 				}
+				LongTask.GetAwaiter().GetResult();
 			}
 			finally
 			{
