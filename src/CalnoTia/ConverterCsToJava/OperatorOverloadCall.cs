@@ -513,11 +513,10 @@ namespace CalnoTia.ConverterCsToJava
 
                             if (IsStatic)
                             {
-                                // The replacement keeps a trailing ";" here, while the instance
-                                // form below does not, so the two outputs differ in the header
-                                // text.
+                                // The replacement adds no trailing ";" here, matching the instance
+                                // form below, so the header text stays valid.
                                 original = StringFunctions.ReplaceRange(original, operandStart, endOfOperator - operandStart,
-                                    typeName + "." + MethodName + "(" + operand + ");");
+                                    typeName + "." + MethodName + "(" + operand + ")");
 
                                 operandStart = CommentsAndQuotes.IndexOfPotentialCall(original, operand, operandStart, true);
                                 operandEnd = operandStart + operand.Length;
