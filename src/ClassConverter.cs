@@ -1401,7 +1401,7 @@ internal static class ClassConverter
             {
                 // Java cases fall through, so a goto to the case label that comes next is dropped.
                 // Example: "goto case 2;" followed by "case 2:".
-                if (state.Blocks != null && state.Blocks.Peek().Type == BlockType.SwitchBlock)
+                if (state.Blocks.Count > 0 && state.Blocks.Peek().Type == BlockType.SwitchBlock)
                 {
                     string label = line.Trim().Substring(Keywords.Goto.Length).Trim().TrimEnd(';', ' ');
                     int next = LineSearch.FindNextCodeLine(lines, index + 1, true);
@@ -2478,6 +2478,10 @@ internal static class ClassConverter
                 }
                 if (closedClass | closedStruct | closedInterface)
                 {
+                    if (closedInterface)
+                    {
+                        state.InInterface = false;
+                    }
                     TypeContext.Instance.LeaveType();
                 }
                 if (!isFragment)
