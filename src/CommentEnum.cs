@@ -86,7 +86,7 @@ internal sealed partial class CommentEnum
 		{
 			string currentIndent = StringHelperClass.GetIndent(enumerationMember);
 
-			JavaKeywords.RenameKeywords(enumerationMember);
+			enumerationMember = JavaKeywords.RenameKeywords(enumerationMember);
 
 			CodeComment.AppendPending(convertedSource);
 
@@ -215,6 +215,15 @@ internal sealed partial class CommentEnum
 					}
 					else
 						text = enumName;
+				}
+
+				// Flags members are always fields with a value; a member without an explicit value
+				// counts up from zero, as in C#.
+				if (_isFlags && assignment == -1)
+				{
+					if (_lastValue.Length == 0)
+						_lastValue = "0";
+					text = "public static final " + _enumName + " " + enumName + " = new " + _enumName + "(" + _lastValue + ")";
 				}
 
 				// Only the first value for a name is kept, so a repeated name cannot overwrite the
