@@ -246,7 +246,7 @@ internal static partial class CompletedStaticDotNetTypeConversions
                 string arguments = text.ParenthesesContents(parenStart, parenEnd);
                 string classType = ExpressionFinder.GetPrecedingExpression(text, index, ExpressionSearchOptions.None).Trim();
                 int classTypeIndex = text.LastIndexOf(classType, index);
-                text = StringHelperClass.ReplaceRange(text, classTypeIndex, parenEnd + 1 - classTypeIndex, arguments + ".isAssignableFrom(" + classType + ")");
+                text = StringHelperClass.ReplaceRange(text, classTypeIndex, parenEnd + 1 - classTypeIndex, classType + ".isAssignableFrom(" + arguments + ")");
             }
         }
 
@@ -547,7 +547,7 @@ internal static partial class CompletedStaticDotNetTypeConversions
                     // The '!' is removed only after the call is replaced. It lies left of index,
                     // so replacing first keeps index pointing at the call. A preceding '!' flips
                     // the comparison, and one space after it is removed with it.
-                    text = StringHelperClass.ReplaceRange(text, index, parenEnd + 1 - index, "java.nio.file.Paths.get(" + arguments + ").getParent() != null");
+                    text = StringHelperClass.ReplaceRange(text, index, parenEnd + 1 - index, "java.nio.file.Paths.get(" + arguments + ").getRoot() == null");
                     int exclamationIndex = text.LastIndexOf('!', index - 1);
                     if (text[exclamationIndex + 1] == ' ')
                         text = text.Remove(exclamationIndex, 2);
@@ -555,7 +555,7 @@ internal static partial class CompletedStaticDotNetTypeConversions
                         text = text.Remove(exclamationIndex, 1);
                 }
                 else
-                    text = StringHelperClass.ReplaceRange(text, index, parenEnd + 1 - index, "java.nio.file.Paths.get(" + arguments + ").getParent() == null");
+                    text = StringHelperClass.ReplaceRange(text, index, parenEnd + 1 - index, "java.nio.file.Paths.get(" + arguments + ").getRoot() != null");
             }
         }
 
@@ -668,11 +668,11 @@ internal static partial class CompletedStaticDotNetTypeConversions
             // target exists, as File.Copy does.
             if (argsArray.Length == 2 || (argsArray.Length == 3 && argsArray[2].Trim() == "false"))
             {
-                text = StringHelperClass.ReplaceRange(text, index, parenEnd + 1 - index, "java.nio.file.Files.copy(Paths.get(" + argsArray[0].Trim() + "), Paths.get(" + argsArray[1].Trim() + "), StandardCopyOption.COPY_ATTRIBUTES)");
+                text = StringHelperClass.ReplaceRange(text, index, parenEnd + 1 - index, "java.nio.file.Files.copy(java.nio.file.Paths.get(" + argsArray[0].Trim() + "), java.nio.file.Paths.get(" + argsArray[1].Trim() + "), java.nio.file.StandardCopyOption.COPY_ATTRIBUTES)");
             }
             else if (argsArray.Length == 3 && argsArray[2].Trim() == "true")
             {
-                text = StringHelperClass.ReplaceRange(text, index, parenEnd + 1 - index, "java.nio.file.Files.copy(Paths.get(" + argsArray[0].Trim() + "), Paths.get(" + argsArray[1].Trim() + "), StandardCopyOption.COPY_ATTRIBUTES, StandardCopyOption.REPLACE_EXISTING)");
+                text = StringHelperClass.ReplaceRange(text, index, parenEnd + 1 - index, "java.nio.file.Files.copy(java.nio.file.Paths.get(" + argsArray[0].Trim() + "), java.nio.file.Paths.get(" + argsArray[1].Trim() + "), java.nio.file.StandardCopyOption.COPY_ATTRIBUTES, java.nio.file.StandardCopyOption.REPLACE_EXISTING)");
             }
         }
 
