@@ -529,7 +529,7 @@ namespace Conversion
       if ( addNarrowingCasts )
       {
         // Narrow targets get an explicit cast, because Java will not narrow an int expression when
-        // it is assigned. Byte and SByte both cast to "sbyte".
+        // it is assigned. Byte and SByte both cast to "byte".
         if ( Primitive == PrimitiveKind.Byte ||
           Primitive == PrimitiveKind.SByte ||
           Primitive == PrimitiveKind.Short ||
@@ -542,7 +542,7 @@ namespace Conversion
           if ( Primitive == PrimitiveKind.Byte ||
             Primitive == PrimitiveKind.SByte )
           {
-            castType = "sbyte";
+            castType = "byte";
           }
           else
           {
