@@ -213,6 +213,16 @@ internal class ConvertEnums
                 else
                     javaMember = name;
 
+                // Flag constants are always fields with a value; members without an explicit value
+                // count up from zero, as in C#.
+                if (_IsFlags && equals == -1)
+                {
+                    if (_LastValue.Length == 0)
+                        _LastValue = "0";
+                    javaMember = "public static final " + _EnumName + " " + name + " = new " + _EnumName + "(" + _LastValue + ")";
+                    _ValueAssigned = true;
+                }
+
                 // Only the first value for a C# name is kept, so a repeated name never throws and
                 // later references resolve to the first value.
                 if (!_MemberValues.ContainsKey(csharpName))
