@@ -281,7 +281,7 @@ internal static partial class Converter
 				// Only the single-argument overload is renamed. The two-argument (string, index)
 				// form is left unchanged.
 				if (methodArgs.Length > 0 && StringHelper.Split(methodArgs, ',', false).Length == 1)
-					csString = StringHelper.ReplaceOccurrence(csString, startIndex, "char.GetUnicodeCategory".Length, "char.getType");
+					csString = StringHelper.ReplaceOccurrence(csString, startIndex, "char.GetUnicodeCategory".Length, "Character.getType");
 			}
 		}
 
