@@ -449,9 +449,9 @@ internal static partial class Copyright_LorriVik_g1501
 				string qualifier = Copyright_LorriVik_g3401._g3463(line, position, Copyright_LorriVik_g3399.None).Trim();
 				int qualifierStart = Copyright_LorriVik_g1003.Copyright_LorriVik_g1016(line, qualifier, position);
 
-				// The receiver and the argument swap places, because the translated expression
-				// puts the argument first.
-				line = Copyright_LorriVik_g1003._g1005(line, qualifierStart, 1 + closeParen - qualifierStart, argument + ".isAssignableFrom(" + qualifier + ")");
+				// The receiver and the argument keep their places, because the translated
+				// expression has the same meaning.
+				line = Copyright_LorriVik_g1003._g1005(line, qualifierStart, 1 + closeParen - qualifierStart, qualifier + ".isAssignableFrom(" + argument + ")");
 			}
 		}
 
