@@ -38,13 +38,13 @@ internal static partial class Copyright_LorriVik_g1501 {
             // Only a single, non-empty argument is rewritten. Calls with more arguments are left
             // as they are.
             if (isPathRootedArg.Length > 0 && Copyright_LorriVik_g3686.Copyright_LorriVik_g3736(isPathRootedArg, ',', false).Length == 1) {
-                // A negated check becomes a "!= null" test and the '!' is then removed, so no
+                // A negated check becomes a "== null" test and the '!' is then removed, so no
                 // double negation is left. For example, "!Path.IsPathRooted(p)" becomes
-                // "java.nio.file.Paths.get(p).getParent() != null". Without a '!', the test is "==
+                // "java.nio.file.Paths.get(p).getRoot() == null". Without a '!', the test is "!=
                 // null".
                 if (posPathIsPathRooted > 0 && Copyright_LorriVik_g3686._g3757(_p0, posPathIsPathRooted - 1) == '!')
                 {
-                    _p0 = _g1003._g1005(_p0, posPathIsPathRooted, 1 + posClosingParen - posPathIsPathRooted, "java.nio.file.Paths.get(" + isPathRootedArg + ").getParent() != null");
+                    _p0 = _g1003._g1005(_p0, posPathIsPathRooted, 1 + posClosingParen - posPathIsPathRooted, "java.nio.file.Paths.get(" + isPathRootedArg + ").getRoot() == null");
                     // The '!' lies before the replaced text, so the earlier index is unaffected by
                     // the replacement. A single space after the '!' is removed together with it.
                     int posExclamationMark = _p0.LastIndexOf('!', posPathIsPathRooted - 1);
@@ -54,7 +54,7 @@ internal static partial class Copyright_LorriVik_g1501 {
                         _p0 = _p0.Remove(posExclamationMark, 1);
                 }
                 else
-                    _p0 = _g1003._g1005(_p0, posPathIsPathRooted, 1 + posClosingParen - posPathIsPathRooted, "java.nio.file.Paths.get(" + isPathRootedArg + ").getParent() == null");
+                    _p0 = _g1003._g1005(_p0, posPathIsPathRooted, 1 + posClosingParen - posPathIsPathRooted, "java.nio.file.Paths.get(" + isPathRootedArg + ").getRoot() != null");
             }
         }
         _p0 = Copyright_LorriVik_g3686._g3734(_p0, "System.IO.Path.Combine", "Path.Combine", true, true);
@@ -404,14 +404,14 @@ internal static partial class Copyright_LorriVik_g1501 {
             if (posClosingParen > -1) {
                 string toDateTimeParam = _g382._g388(_p0, posOpeningParen, posClosingParen);
                 // When _g3783._g3835 accepts the argument and option _g1668 is set, only the name
-                // is swapped and the argument list is kept. In every other enabled case the
-                // argument is cast to the chosen Java date type. When neither option is set, the
-                // call stays untranslated.
+                // is swapped and the argument list is kept; with _g1670 it is parsed into a
+                // java.util.Date. In every other enabled case the argument is cast to the chosen
+                // Java date type. When neither option is set, the call stays untranslated.
                 if (_g3783._g3835(toDateTimeParam)) {
                     if (Options._g1650._g1668)
                         _p0 = _g1003._g1005(_p0, posConvertToDateTime, "Convert.ToDateTime".Length, "java.time.LocalDateTime.parse");
                     else if (Options._g1650._g1670)
-                        _p0 = _g1003._g1005(_p0, posConvertToDateTime, 1 + posClosingParen - posConvertToDateTime, "(java.util.Date)" + toDateTimeParam);
+                        _p0 = _g1003._g1005(_p0, posConvertToDateTime, 1 + posClosingParen - posConvertToDateTime, "new java.util.Date(java.util.Date.parse(" + toDateTimeParam + "))");
                 }
                 else {
                     if (Options._g1650._g1668)
