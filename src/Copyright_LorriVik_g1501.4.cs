@@ -88,6 +88,8 @@ internal static partial class Copyright_LorriVik_g1501
 
                             //don't include the single-quotes
                             string charStr = param.Substring(1, (param.Length - 2));
+                            if (charStr.Length == 1 && "-^[]".IndexOf(charStr[0]) > -1)
+                                charStr = "\\" + charStr;
                             quoteString += charStr.Replace("\\", "\\\\");
                         }
 
@@ -145,7 +147,10 @@ internal static partial class Copyright_LorriVik_g1501
                                 }
                             }
                             else if (_g1003.Copyright_LorriVik_g1011(separator, ".ToCharArray()"))
-                                replacementParam = separator.Substring(0, (separator.Length - ".ToCharArray()".Length));
+                            {
+                                unknownCharSplitArray = true;
+                                replacementParam = "\"[\" + java.util.regex.Pattern.quote(" + separator.Substring(0, (separator.Length - ".ToCharArray()".Length)) + ") + \"]\"";
+                            }
                             else if (_g1003._g1009(separator, "(char)"))
                                 replacementParam = separator.Substring("(char)".Length);
                             else if (_g1003._g1009(separator, "Convert.ToChar(") || _g1003._g1009(separator, "System.Convert.ToChar("))
@@ -170,9 +175,6 @@ internal static partial class Copyright_LorriVik_g1501
                             else
                                 replacementParam = "String.valueOf(" + separator + ")";
 
-                            // A second argument is carried over after the converted separator.
-                            if (parameters.Length == 2)
-                                replacementParam += ", " + parameters[1].Trim();
                         }
 
                         if (replacementParam.Length > 0)
@@ -183,10 +185,14 @@ internal static partial class Copyright_LorriVik_g1501
                             if (!canUseRegexDotQuoteString && !unknownCharSplitArray)
                                 replacementParam = "java.util.regex.Pattern.quote(" + replacementParam + ")";
 
+                            // A second argument is carried over after the converted separator.
+                            if (parameters.Length == 2 && !canUseRegexDotQuoteString)
+                                replacementParam += ", " + parameters[1].Trim();
+
                             // Java's split with no limit drops trailing empty strings, while .NET
                             // Split keeps them, and a limit of -1 keeps them too. It is only added
-                            // when the call had one argument.
-                            if (parameters.Length == 1)
+                            // when the call had one argument or only char literals.
+                            if (parameters.Length == 1 || canUseRegexDotQuoteString)
                                 replacementParam += ", -1";
                             code = _g1003._g1005(code, leftParen + 1, (rightParen - leftParen) - 1, replacementParam);
                         }
