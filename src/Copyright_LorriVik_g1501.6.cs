@@ -133,7 +133,7 @@ internal static partial class Copyright_LorriVik_g1501
                     if (Copyright_LorriVik_g3686.Copyright_LorriVik_g3716(line, afterNameIndex, "()", false, true, true))
                     {
                         int closingIndex = line.IndexOf(')', afterNameIndex);
-                        line = _g1003._g1005(line, startIndex, 1 + closingIndex - startIndex, "String.valueOf(" + identifier + ")");
+                        line = _g1003._g1005(line, replaceIndex, 1 + closingIndex - replaceIndex, "String.valueOf(" + instance + ")");
                         // The identifier now sits inside the String.valueOf call, so its indexes
                         // are found again for the caller.
                         startIndex = Copyright_LorriVik_g3686._g3740(line, identifier, startIndex, true);
@@ -146,9 +146,10 @@ internal static partial class Copyright_LorriVik_g1501
 
         if (requiresWrapper)
         {
-            // Renamed before wrapping because the replacement has the same length and endIndex
-            // still points at the dot here, whereas the wrap below inserts text ahead of it.
-            if (methodName == "CompareTo") { line = _g1003._g1005(line, endIndex, ".CompareTo".Length, ".compareTo"); }
+            // Renamed before wrapping because the replacement has the same length and
+            // methodNameIndex - 1 still points at the dot here, whereas the wrap below inserts
+            // text ahead of it.
+            if (methodName == "CompareTo") { line = _g1003._g1005(line, methodNameIndex - 1, ".CompareTo".Length, ".compareTo"); }
             int offset;
             // A receiver already enclosed by one matching pair of parentheses reuses them, so "(x
             // + 1)" becomes "(new Short(x + 1))" and gains no second pair.
