@@ -510,7 +510,7 @@ static partial class Copyright_LorriVik_g1501
 				{
 					string[] argsSeparated = Copyright_LorriVik_g3686.Copyright_LorriVik_g3736(args, ',');
 					if (argsSeparated.Length == 1)
-						code = _g1003._g1005(code, startIndex, "char.GetUnicodeCategory".Length, "char.getType");
+						code = _g1003._g1005(code, startIndex, "char.GetUnicodeCategory".Length, "Character.getType");
 				}
 			}
 		}
