@@ -241,7 +241,7 @@ internal static partial class DotNetMemberConverter {
             if (closeParen > -1) {
                 string arguments = Brackets.InnerText(code, openParen, closeParen);
                 if (arguments.Length > 0 && CodeText.SplitTopLevel(arguments, ',', false).Length == 1)
-                    code = CodeEdit.Replace(code, whiteSpaceIndex, 1 + closeParen - whiteSpaceIndex, "(" + arguments + " == null || " + arguments + ".isBlank())");
+                    code = CodeEdit.Replace(code, whiteSpaceIndex, 1 + closeParen - whiteSpaceIndex, "java.util.Objects.toString(" + arguments + ", \"\").isBlank()");
             }
         }
     }
@@ -447,11 +447,11 @@ internal static partial class DotNetMemberConverter {
                     if (arguments.Length > 0) {
                         var argumentList = CodeText.SplitTopLevel(arguments, ',', false);
                         // A three-argument constructor is read as year, month and day, and a
-                        // five-argument one goes to dateForYMDHMS. Calls with any other number of
+                        // six-argument one goes to dateForYMDHMS. Calls with any other number of
                         // arguments stay as Date constructors.
                         if (argumentList.Length == 3)
                             code = CodeEdit.Replace(code, newIndex, 1 + closeParen - newIndex, DotNetToJavaHelperClasses.DateHelperClassNamePackageQualified + ".dateForYMD(" + arguments + ")");
-                        else if (argumentList.Length == 5)
+                        else if (argumentList.Length == 6)
                             code = CodeEdit.Replace(code, newIndex, 1 + closeParen - newIndex, DotNetToJavaHelperClasses.DateHelperClassNamePackageQualified + ".dateForYMDHMS(" + arguments + ")");
                     }
                 }
