@@ -1012,7 +1012,7 @@ internal static class DotNetToJavaHelperClasses
 			// The names come back in the same order as the enum values.
 			builder.AppendLine("\tpublic static <E extends Enum<E>> String[] getNames(java.lang.Class<E> enumClass)");
 			builder.AppendLine("\t{");
-			builder.AppendLine("\t\tE[] enumValues = enumClass.values();");
+			builder.AppendLine("\t\tE[] enumValues = enumClass.getEnumConstants();");
 			builder.AppendLine("\t\tString[] names = new String[enumValues.length];");
 			builder.AppendLine();
 			builder.AppendLine("\t\tfor (int i = 0; i < enumValues.length; i++)");
