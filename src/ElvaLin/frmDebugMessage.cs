@@ -74,7 +74,7 @@ namespace ElvaLin
 			{
 				txtPriorConversion.Text = SourceResult;
 
-				txtPriorConversion.SelectionStart = ErrorLength;
+				txtPriorConversion.SelectionStart = Math.Max(ErrorStart, 0);
 				txtPriorConversion.SelectionLength = 1;
 				txtPriorConversion.ScrollToCaret();
 			}
