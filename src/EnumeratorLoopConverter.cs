@@ -65,9 +65,9 @@ internal static class EnumeratorLoopConverter
             if (BlockFound)
             {
                 // The element type is stored with its enclosing angle brackets, so "<string>"
-                // becomes "string". The condition above guarantees at least the two bracket
-                // characters whenever the length is non-zero.
-                if (currentVariableType.Length > 0)
+                // becomes "string". Only a type wrapped in both bracket characters is stripped;
+                // any other type is used as it is.
+                if (_g937.Copyright_LorriVik_g941(currentVariableType, '<') && _g937._g944(currentVariableType, '>'))
                     currentVariableType = currentVariableType.Substring(1, currentVariableType.Length - 2).Trim();
 
                 // The condition is rewritten before the body, but only once a body has been
