@@ -138,7 +138,10 @@ internal static class HelperClasses
 	"\t{\r" + 
 	"\t\ttry\r" + 
 	"\t\t{\r" + 
-	"\t\t\tresult.outArgValue = Boolean.parseBoolean(s);\r" + 
+	"\t\t\tresult.outArgValue = false;\r" + 
+	"\t\t\tif (s == null || !(s.trim().equalsIgnoreCase(\"true\") || s.trim().equalsIgnoreCase(\"false\")))\r" + 
+	"\t\t\t\tthrow new NumberFormatException();\r" + 
+	"\t\t\tresult.outArgValue = Boolean.parseBoolean(s.trim());\r" + 
 	"\t\t\treturn true;\r" + 
 	"\t\t}\r" + 
 	"\t\tcatch (NumberFormatException e)\r" + 
