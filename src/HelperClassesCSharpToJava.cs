@@ -143,7 +143,10 @@ internal static class HelperClassesCSharpToJava
                 "	{" + "\r\n" +
                 "		try" + "\r\n" +
                 "		{" + "\r\n" +
-                "			result." + OutArgValueFieldName + " = Boolean.parseBoolean(s);" + "\r\n" +
+                "			result." + OutArgValueFieldName + " = false;" + "\r\n" +
+                "			if (s == null || !(s.trim().equalsIgnoreCase(\"true\") || s.trim().equalsIgnoreCase(\"false\")))" + "\r\n" +
+                "				return false;" + "\r\n" +
+                "			result." + OutArgValueFieldName + " = Boolean.parseBoolean(s.trim());" + "\r\n" +
                 "			return true;" + "\r\n" +
                 "		}" + "\r\n" +
                 "		catch (NumberFormatException e)" + "\r\n" +
