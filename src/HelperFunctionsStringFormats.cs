@@ -49,9 +49,9 @@ internal static partial class _g1507
 				{
 					// The whole call from its name through the closing parenthesis is replaced, so
 					// the length is 1 + close - index. For example, with index 4 and close 20, 17
-					// characters are replaced. A negated call becomes a "!= null" test, so the '!'
+					// characters are replaced. A negated call becomes a "== null" test, so the '!'
 					// is removed below instead of being kept in front of the new expression.
-					line = _g1008._g1010(line, index, 1 + close - index, "java.nio.file.Paths.get(" + arguments + ").getParent() != null");
+					line = _g1008._g1010(line, index, 1 + close - index, "java.nio.file.Paths.get(" + arguments + ").getRoot() == null");
 					// Text before index is unchanged by the replacement, so searching back from
 					// index - 1 still finds the same '!' that was seen before the call.
 					int negation = line.LastIndexOf('!', index - 1);
@@ -68,7 +68,7 @@ internal static partial class _g1507
 				}
 				else
 				{
-					line = _g1008._g1010(line, index, 1 + close - index, "java.nio.file.Paths.get(" + arguments + ").getParent() == null");
+					line = _g1008._g1010(line, index, 1 + close - index, "java.nio.file.Paths.get(" + arguments + ").getRoot() != null");
 				}
 			}
 		}
@@ -566,7 +566,7 @@ internal static partial class _g1507
 					}
 					else if (Options.Copyright_LorriVik_g1656.Copyright_LorriVik_g1676)
 					{
-						line = _g1008._g1010(line, index, 1 + close - index, "(java.util.Date)" + argument);
+						line = _g1008._g1010(line, index, 1 + close - index, "new java.util.Date(java.util.Date.parse(" + argument + "))");
 					}
 				}
 				else if (Options.Copyright_LorriVik_g1656._g1674)
