@@ -432,7 +432,7 @@ internal static class Helpers
         if (typeInfo == null)
             return;
 
-        if (typeInfo.Kind == DeclarationKind.InterfaceType)
+        if (typeInfo.Kind != DeclarationKind.InterfaceType)
             return;
 
         // Only the first implementing type passes its following member names; the rest pass null.
