@@ -192,9 +192,9 @@ internal static class JavaConversionHelpers
                             javaTag = javaTags[tagIndex];
                         }
 
-                        // closeQuote is found before any characters are removed. Because openQuote
-                        // is removed first, the second Remove at closeQuote lands one character
-                        // further on.
+                        // closeQuote is found before any characters are removed. openQuote is the
+                        // last quote before the '>' and closeQuote the quote that starts the
+                        // value, so removing openQuote first leaves closeQuote in place.
                         int closeQuote = _g3694._g3740(line, openQuote);
 
                         // Removes the '>' and makes sure a space separates the tag from the text
@@ -370,12 +370,12 @@ internal static class JavaConversionHelpers
                                 if (dotIndex > -1)
                                 {
                                     // For example, obj.Method becomes obj::Method when method
-                                    // references are enabled. A bare name becomes ::Method.
+                                    // references are enabled. A bare name becomes a lambda.
                                     methodReference = _g1008.Copyright_LorriVik_g1011(targetName, dotIndex, "::");
                                 }
                                 else
                                 {
-                                    methodReference = "::" + targetName;
+                                    methodReference = BuildLambda(delegateName, typeArguments, indent, typeParameters, returnsValue, parameterList, parameterTypes, argumentList, targetName, false, true, null).TrimEnd(';');
                                 }
 
                                 line = _g1008._g1010(line, newIndex, 1 + argumentEnd - newIndex, methodReference);
@@ -658,8 +658,8 @@ internal static class JavaConversionHelpers
     {
         if (Options.Copyright_LorriVik_g2971.Copyright_LorriVik_g2981)
         {
-            // The @@ is written into the output as it stands.
-            output.Append("\r\n" + indent + "@@FunctionalInterface");
+            // The annotation is written into the output as it stands.
+            output.Append("\r\n" + indent + "@FunctionalInterface");
         }
 
         output.Append("\r\n" + indent + modifiers + " interface " + interfaceName + typeParameters);
