@@ -371,7 +371,7 @@ static partial class JavaLibrary
         new OperatorMethod(OperatorKind.OpExclusiveOr, "xor", false),
         new OperatorMethod(OperatorKind.OpLeftShift, "shiftLeft", false),
         new OperatorMethod(OperatorKind.OpRightShift, "shiftRight", false),
-        new OperatorMethod(OperatorKind.OpModulus, "mod", false)
+        new OperatorMethod(OperatorKind.OpModulus, "remainder", false)
     };
 
     /// <summary>
@@ -443,6 +443,7 @@ static partial class JavaLibrary
                 if (MemberConverter.IsTypeUsage(code, position, "DayOfWeek", false))
                 {
                     code = StringHelper.ReplaceAt(code, position, "DayOfWeek".Length, "java.time.DayOfWeek");
+                    position += "java.time.DayOfWeek".Length - 1;
 
                     if (App.TrackUsedClasses)
                         UsedClasses.Add("DayOfWeek");
@@ -651,7 +652,7 @@ static partial class JavaLibrary
                         // its argument. When no wrapper name is known the call is left unchanged.
                         // The search resumes one character after position.
                         if (wrapperName.Length > 0)
-                            code = StringHelper.ReplaceAt(code, position, 1 + closeParen - position, wrapperName + ".SIZE");
+                            code = StringHelper.ReplaceAt(code, position, 1 + closeParen - position, wrapperName + ".BYTES");
                     }
                 }
             }
