@@ -12,6 +12,8 @@ namespace Java_Converter_Lib
     {
         private _g4295 overriddenMethodDetails;
         
+        private bool pointerCallsAborted;
+        
         public bool _g4338 { get; }
         
         public string _g418 { get; }
@@ -192,6 +194,7 @@ namespace Java_Converter_Lib
             if (overriddenMethodDetails != null)
             {
                 ChangeMethodPointerCalls(ref code, scope, context, isStaticContext, log, addedLines, lineIndex, ref offset, overrideModifierStatus);
+                abort = pointerCallsAborted;
             }
         }
         
@@ -199,6 +202,7 @@ namespace Java_Converter_Lib
         {
             if (overriddenMethodDetails != null)
             {
+                pointerCallsAborted = false;
                 string tempName = "";
                 string indexedExpression = "";
                 try
@@ -228,11 +232,13 @@ namespace Java_Converter_Lib
                     // The ".Invoke" form is rewritten first, so the bare-name pass does not take
                     // the name out of it.
                     overriddenMethodDetails._g4318(ref code, targetName + ".Invoke", scope, context, isConstr: false, isStaticContext, log, addedLines, lineIndex, ref offset, out var aborted, isDelegate: true, overrideModifierStatus);
+                    pointerCallsAborted = aborted;
                     if (aborted)
                     {
                         return;
                     }
                     overriddenMethodDetails._g4318(ref code, targetName, scope, context, isConstr: false, isStaticContext, log, addedLines, lineIndex, ref offset, out aborted, isDelegate: true, overrideModifierStatus);
+                    pointerCallsAborted = aborted;
                 }
                 finally
                 {
@@ -326,7 +332,7 @@ namespace Java_Converter_Lib
                     ChangeMethodCall(ref code, qualifier, log, addedLines, ref offset, ref start, ref position, ref end, out abort, overrideModifierStatus);
                     return true;
                 }
-                if (overriddenMethodDetails != null && ChangeMethodPointerCall(ref code, Scope.Global, context, isStaticContext, log, addedLines, ref offset, overrideModifierStatus, ref position))
+                if (overriddenMethodDetails != null && ChangeMethodPointerCall(ref code, Scope.Global, context, isStaticContext, log, addedLines, ref offset, overrideModifierStatus, ref position, out abort))
                 {
                     return true;
                 }
@@ -334,20 +340,21 @@ namespace Java_Converter_Lib
             return false;
         }
         
-        private bool ChangeMethodPointerCall(ref string code, Scope scope, string context, bool isStaticContext, StringBuilder log, List<string> addedLines, ref int offset, _g4192 overrideModifierStatus, ref int position)
+        private bool ChangeMethodPointerCall(ref string code, Scope scope, string context, bool isStaticContext, StringBuilder log, List<string> addedLines, ref int offset, _g4192 overrideModifierStatus, ref int position, out bool abort)
         {
+            abort = false;
             if (overriddenMethodDetails != null)
             {
                 // The ".Invoke" form is tried first; the bare name is tried only when that form
                 // does not match.
                 if (_g2933.Copyright_LorriVik_g2941(code, _g418 + ".Invoke", position, overriddenMethodDetails._g157, out var qualifier, out var start, out var end, out var arguments) && _g2933._g2945(code, _g418 + ".Invoke", position, scope, _g422, _g152, _g153, _g4305, qualifier, context, overriddenMethodDetails._g157, isStaticContext, Copyright_LorriVik_g401.UserCode, null, false, false, false, false))
                 {
-                    if (overriddenMethodDetails.Copyright_LorriVik_g4321(ref code, _g418 + ".Invoke", qualifier, arguments, scope, log, addedLines, ref offset, ref start, ref position, ref end, isDelegate: true, out var _, overrideModifierStatus))
+                    if (overriddenMethodDetails.Copyright_LorriVik_g4321(ref code, _g418 + ".Invoke", qualifier, arguments, scope, log, addedLines, ref offset, ref start, ref position, ref end, isDelegate: true, out abort, overrideModifierStatus))
                     {
                         return true;
                     }
                 }
-                else if (_g2933.Copyright_LorriVik_g2941(code, _g418, position, overriddenMethodDetails._g157, out qualifier, out start, out end, out arguments) && _g2933._g2945(code, _g418, position, scope, _g422, _g152, _g153, _g4305, qualifier, context, overriddenMethodDetails._g157, isStaticContext, Copyright_LorriVik_g401.UserCode, null, false, false, false, false) && overriddenMethodDetails.Copyright_LorriVik_g4321(ref code, _g418, qualifier, arguments, scope, log, addedLines, ref offset, ref start, ref position, ref end, isDelegate: true, out _, overrideModifierStatus))
+                else if (_g2933.Copyright_LorriVik_g2941(code, _g418, position, overriddenMethodDetails._g157, out qualifier, out start, out end, out arguments) && _g2933._g2945(code, _g418, position, scope, _g422, _g152, _g153, _g4305, qualifier, context, overriddenMethodDetails._g157, isStaticContext, Copyright_LorriVik_g401.UserCode, null, false, false, false, false) && overriddenMethodDetails.Copyright_LorriVik_g4321(ref code, _g418, qualifier, arguments, scope, log, addedLines, ref offset, ref start, ref position, ref end, isDelegate: true, out abort, overrideModifierStatus))
                 {
                     return true;
                 }
