@@ -777,7 +777,7 @@ internal static class MainConversionMethods
                     string inputString2;
                     if (isRefArg)
                     {
-                        inputString2 = argument + " = " + newArgName + "." + DotNetToJavaHelperClasses.RefArgValueFieldName + ";";
+                        inputString2 = (removedOutArgsFieldRef ? argument + "." + HelperClasses.OutArgValueFieldName : argument) + " = " + newArgName + "." + DotNetToJavaHelperClasses.RefArgValueFieldName + ";";
                     }
                     else
                     {
