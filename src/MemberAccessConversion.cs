@@ -598,7 +598,7 @@ internal static partial class MemberAccessConversion
                             // The end of the line is rewritten before the prefix is inserted at
                             // the start, so GetRangeCloseParenIndex is still valid when it is
                             // used.
-                            Line = Line.Remove(VariableNameEndIndex, 1 + (GetRangeCloseParenIndex - VariableNameEndIndex)).Insert(VariableNameEndIndex, ".subList(" + FirstArg + ", " + LastIndexString + ")");
+                            Line = Line.Remove(VariableNameEndIndex, 1 + (GetRangeCloseParenIndex - VariableNameEndIndex)).Insert(VariableNameEndIndex, ".subList(" + FirstArg + ", " + LastIndexString + "))");
                             string NewArrayOpenParen;
                             // subList returns a view of the list. Wrapping it in a new ArrayList
                             // gives a separate list, as GetRange does.
