@@ -233,7 +233,7 @@ internal static partial class MethodConversion
 						}
 						else if (arguments[1].Contains("MidpointRounding.AwayFromZero"))
 						{
-							line = CodeText.ReplaceAt(line, position, callLength, cast + "Math.round(" + value + ")");
+							line = CodeText.ReplaceAt(line, position, callLength, cast + "(Math.signum(" + value + ") * Math.round(Math.abs(" + value + ")))");
 						}
 						else
 						{
@@ -260,16 +260,16 @@ internal static partial class MethodConversion
 							{
 								string factor = "(float)Math.pow(10, " + digits + ")";
 								// With a digit count the value is scaled, rounded and scaled back.
-								// For example Round(2.345, 2) becomes Math.round(2.345 *
-								// Math.pow(10, 2)) / Math.pow(10, 2), which is Math.round(234.5) /
-								// 100 = 235 / 100 = 2.35. NaN is tested first so it is returned as
+								// For example Round(0.125, 2) becomes Math.rint(0.125 *
+								// Math.pow(10, 2)) / Math.pow(10, 2), which is Math.rint(12.5) /
+								// 100 = 12 / 100 = 0.12. NaN is tested first so it is returned as
 								// NaN.
-								line = CodeText.ReplaceAt(line, position, callLength, "Float.isNaN(" + operand + ") ? Float.NaN : (float)Math.round(" + operand + " * " + factor + ") / " + factor);
+								line = CodeText.ReplaceAt(line, position, callLength, "(Float.isNaN(" + operand + ") ? Float.NaN : (float)Math.rint(" + operand + " * " + factor + ") / " + factor + ")");
 							}
 							else
 							{
 								string factor = "Math.pow(10, " + digits + ")";
-								line = CodeText.ReplaceAt(line, position, callLength, "Double.isNaN(" + operand + ") ? Double.NaN : Math.round(" + operand + " * " + factor + ") / " + factor);
+								line = CodeText.ReplaceAt(line, position, callLength, "(Double.isNaN(" + operand + ") ? Double.NaN : Math.rint(" + operand + " * " + factor + ") / " + factor + ")");
 							}
 						}
 					}
