@@ -778,8 +778,8 @@ static partial class MiscellaneousHelpers
                             }
                             else if (methodName == "OrderBy")
                             {
-                                code = code.ReplaceRange(index, ".OrderBy".Length, ".stream()");
-                                openParen = code.IndexOf('(', index);
+                                code = code.ReplaceRange(index, ".OrderBy".Length, ".stream().sorted");
+                                openParen = code.IndexOf('(', code.LastIndexOfVariableName("sorted", index));
                             }
 
                             closeParen = code.IndexOfClosingParen(openParen);
@@ -857,7 +857,7 @@ static partial class MiscellaneousHelpers
                                         var argumentsOpen = code.IndexOf('(', afterToDictionary);
                                         var argumentsClose = code.IndexOfClosingParen(argumentsOpen);
 
-                                        if (argumentsOpen == -1)
+                                        if (argumentsClose == -1)
                                             return;
 
                                         var arguments = code.Substring(argumentsOpen + 1, argumentsClose - argumentsOpen - 1);
