@@ -79,11 +79,11 @@ internal static partial class POSTPROCESSING
                         string indentation = StringMethods.GetInitialWhitespace(result);
                         if (isMethodName)
                         {
-                            if (Options.Current.Java8Features)
+                            if (Options.Current.Java8Features && delegateArgument.IndexOf('.') > -1)
                             {
                                 string methodReference;
                                 // The last dot becomes "::", so "handlers.OnClick" becomes
-                                // "handlers::OnClick". A name with no dot becomes "::OnClick".
+                                // "handlers::OnClick". A name with no dot gets the lambda below.
                                 int lastDotIndex = delegateArgument.LastIndexOf('.');
                                 if (lastDotIndex > -1)
                                     methodReference = StringMethods.ReplaceAt(delegateArgument, lastDotIndex, 1, "::");
@@ -287,7 +287,7 @@ internal static partial class POSTPROCESSING
     public static void BuildFunctionInterfaceString(string interfaceName, StringBuilder sb, string methodIdentifier, string modifiers, string methodSignature, string typeParameters)
     {
         if (Options.Current.Java8Features)
-            sb.Append("\r\n" + methodIdentifier + "@@FunctionalInterface");
+            sb.Append("\r\n" + methodIdentifier + "@FunctionalInterface");
         sb.Append("\r\n" + methodIdentifier + modifiers + " interface " + interfaceName + typeParameters);
         sb.Append("\r\n" + methodIdentifier + "{");
         sb.Append("\r\n" + methodIdentifier + IndentSettings.IndentString + methodSignature + ";");
@@ -755,9 +755,10 @@ internal static partial class POSTPROCESSING
                             }
                             else if (method == "OrderBy")
                             {
-                                recombinedString = StringMethods.ReplaceAt(recombinedString, currentIndex, ".OrderBy".Length, ".stream()");
+                                recombinedString = StringMethods.ReplaceAt(recombinedString, currentIndex, ".OrderBy".Length, ".stream().sorted");
 
-                                openParenIndex = recombinedString.IndexOf('(', currentIndex);
+                                int indexOfSorted = TextFunctions.IndexOfNotInsideCommentOrString(recombinedString, "sorted", currentIndex);
+                                openParenIndex = recombinedString.IndexOf('(', indexOfSorted);
                             }
 
                             // Positions are found again after the first call is rewritten, because
