@@ -87,7 +87,16 @@ public sealed class FileProcessor
 						outputFilePath = OutputPath + Path.DirectorySeparatorChar + Filename;
 					}
 					else
+					{
+						if (Collisions.ContainsKey(filename))
+						{
+							var NumCollisions = Collisions[filename]+1;
+							Filename = Filename.Substring(0, Filename.Length - App.OutputExtension.Length) + NumCollisions.ToString() + App.OutputExtension;
+							Collisions[filename] = NumCollisions;
+						}
+						else Collisions.Add(filename, 0);
 						outputFilePath = OutputPath + Path.DirectorySeparatorChar + Filename;
+					}
 				}
 			}
 			else
