@@ -76,7 +76,9 @@ internal static class JavaFinalPass
                             appendToPreviousLine = true;
                             joinNextLine = false;
                         }
-                        Directives.FixMisc(ref line, out pendingText, out bool skipLine, out joinNextLine);
+                        Directives.FixMisc(ref line, out string linePendingText, out bool skipLine, out joinNextLine);
+                        if (linePendingText.Length > 0)
+                            pendingText = pendingText.Length > 0 ? pendingText + " " + linePendingText : linePendingText;
                         if (skipLine)
                         {
                             skipFixes = true;
@@ -208,7 +210,7 @@ internal static class JavaFinalPass
                 {
                     output.Append(" " + Options.Expressions.SeparatorFixer(CommentTokens.LineCommentPlaceholder + commentTail));
                 }
-                else if (pendingText.Length > 0)
+                else if (pendingText.Length > 0 && !joinNextLine)
                 {
                     output.Append(" " + pendingText);
                     pendingText = "";
@@ -219,6 +221,9 @@ internal static class JavaFinalPass
                 LineErrorManager.ExceptionDetection(output);
             }
         }
+
+        if (pendingText.Length > 0)
+            output.Append(" " + pendingText);
 
         // Snippets keep their output as is; whole files always end with CRLF.
         if (!ConversionState.IsSnippet && !TextUtil.EndsWith(output.ToString(), "\r\n"))
@@ -347,7 +352,7 @@ internal static class JavaFinalPass
                     content = content.Substring(0, content.Length - "\" + \"".Length);
 
                 if (followedByMemberAccess)
-                    line = TextUtil.ReplaceAt(line, openIndex, literalLength, "\"(" + content + ")\"");
+                    line = TextUtil.ReplaceAt(line, openIndex, literalLength, "(\"" + content + "\")");
                 else
                     line = TextUtil.ReplaceAt(line, openIndex, literalLength, "\"" + content + "\"");
             }
