@@ -32,7 +32,7 @@ internal sealed class TypeReplacement
             if (TypeRegistry.Current.IsUserType(typeName))
                 return "";
 
-            if (Usings.ResolvesTo(typeName, typeName))
+            if (Usings.ResolvesTo(typeName, fullName))
                 return javaType;
 
             if (includeNonGenericCollections && Usings.ResolvesTo(typeName, "System.Collections." + typeName))
