@@ -681,8 +681,8 @@ internal static class StatementConverter
             }
         }
 
-        // Inserts "<T, ...>" after "static". A type parameter used twice is listed twice, because
-        // the list is not de-duplicated.
+        // Inserts "<T, ...>" after "static". A type parameter used more than once is listed only
+        // once.
         if (methodTypeParameters != null && methodTypeParameters.Count > 0)
         {
             //static methods cannot use the type parameters of the enclosing type in Java
@@ -861,7 +861,7 @@ internal static class StatementConverter
                 name = parameters[parameterIndex];
                 typeName = "object";
             }
-            if (methodTypeParameters != null && TypeContext.Instance.IsTypeParameter(typeName))
+            if (methodTypeParameters != null && TypeContext.Instance.IsTypeParameter(typeName) && !methodTypeParameters.Contains(typeName))
             {
                 methodTypeParameters.Add(typeName);
             }
