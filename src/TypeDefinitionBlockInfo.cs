@@ -170,7 +170,10 @@ internal class TypeDefinitionBlockInfo {
             }
 
             int caseIndex = SearchFuncs.IndexOf(nextLine, ConstantsCore.CaseStatement);
-            string caseCondOnly = nextLine.Substring(caseIndex + ConstantsCore.CaseStatement.Length).Trim().TrimEnd(new char[] {':', ' '});
+            string caseCondOnly = nextLine.Substring(caseIndex + ConstantsCore.CaseStatement.Length).Trim();
+            string firstCaseComment;
+            SourceLineFuncs.StripLineComment(ref caseCondOnly, out firstCaseComment);
+            caseCondOnly = caseCondOnly.TrimEnd(new char[] {':', ' '});
 
             // The first case label becomes the condition of an if or else-if that compares the
             // switch value with the label, so "case "a":" on value s gives "if (s == "a"".
