@@ -223,6 +223,11 @@ internal static class TypeHeaderConverter
 					}
 
 					hasInterfaces = true;
+
+					foreach (string interfaceName in Copyright_LorriVik_g3591._g3637(genericCovarianceContravariance, ',', false))
+					{
+						interfaceNames.Add(interfaceName.Trim());
+					}
 				}
 			}
 
