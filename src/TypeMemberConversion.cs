@@ -84,11 +84,11 @@ internal static partial class TypeMemberConversion
 			return;
 		}
 		// The whole "x.Reverse()" call, up to its closing parenthesis, is replaced with
-		// Collections.reverse on the receiver.
+		// the receiver's descendingSet() view.
 		if (matchEnd < type.Length && IsMemberInvocation(type, matchEnd, ".Reverse()", false, true, true))
 		{
 			int closingParen = type.IndexOf(')', matchEnd);
-			type = ReplaceFromTo(type, matchStart, 1 + closingParen - matchStart, "java.util.Collections.reverse(" + optionalPrefix + ")");
+			type = ReplaceFromTo(type, matchStart, 1 + closingParen - matchStart, optionalPrefix + ".descendingSet()");
 		}
 	}
 
@@ -568,8 +568,8 @@ internal static partial class TypeMemberConversion
 					// Only unsuffixed or suffix-stripped literals are range-checked; a literal
 					// that IsNumericLiteral already accepts is wrapped as written.
 					double literalValue = ParseNumericLiteral(numLit);
-					// Values beyond the range of long are passed as strings:
-					if (literalValue > 9.223372036854776E+18)
+					// Values beyond the range of long, and fractional values, are passed as strings:
+					if (literalValue > 9.223372036854776E+18 || numLit.IndexOfAny(new[] { '.', 'e', 'E' }) > -1)
 					{
 						numLit = "\"" + numLit + "\"";
 					}
@@ -641,7 +641,7 @@ internal static partial class TypeMemberConversion
 			// they are.
 			if (IsNumericLiteral(arg))
 			{
-				type = ReplaceFromTo(type, indexOfEq, arg.Length, "new java.math.BigInteger(" + arg + ")");
+				type = ReplaceFromTo(type, indexOfEq, arg.Length, "java.math.BigInteger.valueOf(" + arg + ")");
 			}
 			return;
 		}
