@@ -1373,7 +1373,7 @@ internal sealed class VariableTypeInfo : _g935
                                     }
                                     else if (currentVar.indexerValueVariable != null)
                                     {
-                                        string value = arguments;
+                                        string value = argumentParts[1].Trim();
                                         if (value.Length > 0)
                                         {
                                             if (currentVar.indexerValueVariable.referenceConverter.TryApply(ref value, context, inDeclaration, false))
@@ -1514,7 +1514,7 @@ internal sealed class VariableTypeInfo : _g935
         {
             int equalSignIndex = line.IndexOf('=', end);
             // A second `=` right after the first means `==` comparison, not assignment.
-            if (line[equalSignIndex + 1] == '=')
+            if (equalSignIndex + 1 < line.Length && line[equalSignIndex + 1] == '=')
             {
                 return false; // not an assignment
             }
@@ -1542,7 +1542,7 @@ internal sealed class VariableTypeInfo : _g935
                 // `)` is followed by `;` ending the line. `x = (y);` becomes `x = y;`, while `x =
                 // (a, b) => a + b;` is kept. The closing paren is removed first so the opening
                 // index stays valid.
-                if (closeParenPosition > 0 && line[closeParenPosition + 1] == ';' && closeParenPosition + 2 == line.Length)
+                if (closeParenPosition > 0 && closeParenPosition + 2 == line.Length && line[closeParenPosition + 1] == ';')
                 {
                     line = line.Remove(closeParenPosition, 1);
                     line = line.Remove(openParenPosition, 1);
@@ -1633,7 +1633,7 @@ internal sealed class VariableTypeInfo : _g935
                 // When no lambda was found and the right side (without trailing `;` and spaces)
                 // ends with the first token, the assigned value is a plain name such as a method
                 // group. That name is then treated as the declaration type.
-                if (methodPosition == -1 && _g1008.ElvaLin_g1016(line.Substring(equalSignIndex + 1).TrimEnd(';', ' '), firstToken))
+                if (methodPosition == -1 && firstToken.Length > 0 && firstToken != "null" && _g1008.ElvaLin_g1016(line.Substring(equalSignIndex + 1).TrimEnd(';', ' '), firstToken))
                 {
                     declarationType = firstToken;
                     convert = true;
@@ -1654,9 +1654,9 @@ internal sealed class VariableTypeInfo : _g935
             if (convert)
             {
                 // With this option set, a dotted name is emitted as a Java method reference. `x =
-                // Util.Check;` becomes `x = Util::Check;`, and an undotted `Check` becomes
-                // `::Check`.
-                if (declarationType.Length > 0 && Options.ElvaLin_g2971.ElvaLin_g2981)
+                // Util.Check;` becomes `x = Util::Check;`, and an undotted `Check` gets the
+                // lambda below.
+                if (declarationType.IndexOf('.') > -1 && Options.ElvaLin_g2971.ElvaLin_g2981)
                 {
                     int periodIndex = declarationType.LastIndexOf('.');
                     if (periodIndex > -1)
