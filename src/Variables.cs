@@ -145,7 +145,16 @@ internal sealed class Variables
         string strSystemTypeName = "";
         string strStructTypeName = "";
         if (!bHasDefaultTypes)
+        {
             ResolveOriginalType(bIsConstructorVariable, out projectType, out libraryType, out strSystemTypeName, out strStructTypeName);
+            if (_strVariableTypeGeneric.Length == 0 && _strOriginalVariableTypeGeneric.Length > 0)
+            {
+                string strAliasTypeGeneric = _strOriginalVariableTypeGeneric;
+                GenericTypeConversion.ConvertTypeArguments(ref strAliasTypeGeneric);
+                _strVariableTypeGeneric = strAliasTypeGeneric;
+                _nTypeArgumentCount = TypeArguments.Count(_strVariableTypeGeneric);
+            }
+        }
 
         TypeReference baseType;
         if (projectType != null)
@@ -1360,7 +1369,7 @@ internal sealed class Variables
 
                 // A single trailing word with no lambda is taken to be a method group, such as "d
                 // = Foo;" or "d = A.Foo;".
-                if (nLambdaArrow == -1 && StringHelper.EndsWith(strLine.Substring(nEquals + 1).TrimEnd(';', ' '), strNextWord))
+                if (nLambdaArrow == -1 && strNextWord.Length > 0 && strNextWord != "null" && StringHelper.EndsWith(strLine.Substring(nEquals + 1).TrimEnd(';', ' '), strNextWord))
                 {
                     strMethodName = strNextWord;
                     bConvert = true;
@@ -1379,7 +1388,7 @@ internal sealed class Variables
 
             if (bConvert)
             {
-                if (Options.Java.UseMethodReferences && strMethodName.Length > 0)
+                if (Options.Java.UseMethodReferences && strMethodName.IndexOf('.') > -1)
                 {
                     int nLastDot = strMethodName.LastIndexOf('.');
                     if (nLastDot > -1)
