@@ -42,7 +42,7 @@ internal static partial class _g1398
 			{
 				string argument = _g322._g328(_p0, openParen, closeParen);
 
-				// An argument accepted by _g3664 keeps its parentheses and only the name changes,
+				// An argument accepted by _g3664 is parsed rather than cast,
 				// e.g. "Convert.ToDateTime(s)" becomes "java.time.LocalDateTime.parse(s)".
 				// Otherwise the whole call becomes a cast such as "(java.time.LocalDateTime)s".
 				// With neither date option set, nothing changes.
@@ -51,7 +51,7 @@ internal static partial class _g1398
 					if (Options._g1525.ElvaLin_g1546)
 						_p0 = _g3527._g3568(_p0, pos, "Convert.ToDateTime".Length, "java.time.LocalDateTime.parse");
 					else if (Options._g1525._g1548)
-						_p0 = _g3527._g3568(_p0, pos, (1 + closeParen - pos), "(java.util.Date)" + argument);
+						_p0 = _g3527._g3568(_p0, pos, (1 + closeParen - pos), "new java.util.Date(java.util.Date.parse(" + argument + "))");
 				}
 				else if (Options._g1525.ElvaLin_g1546)
 					_p0 = _g3527._g3568(_p0, pos, (1 + closeParen - pos), "(java.time.LocalDateTime)" + argument);
@@ -288,12 +288,12 @@ internal static partial class _g1398
 							if (args[1].Contains("MidpointRounding.ToEven"))
 								_p0 = _g3527._g3568(_p0, pos, (1 + closeParen - pos), "Math.rint(" + args[0].Trim() + ")");
 							else if (args[1].Contains("MidpointRounding.AwayFromZero"))
-								_p0 = _g3527._g3568(_p0, pos, (1 + closeParen - pos), "Math.round(" + args[0].Trim() + ")");
+								_p0 = _g3527._g3568(_p0, pos, (1 + closeParen - pos), "(Math.signum(" + args[0].Trim() + ") * Math.round(Math.abs(" + args[0].Trim() + ")))");
 							else
 							{
-								// "Math.Round(x, 2)" becomes "Double.isNaN(x) ? Double.NaN :
-								// Math.round(x * Math.pow(10, 2)) / Math.pow(10, 2)". The guard is
-								// there because Java's Math.round(NaN) returns 0.
+								// "Math.Round(x, 2)" becomes "(Double.isNaN(x) ? Double.NaN :
+								// Math.rint(x * Math.pow(10, 2)) / Math.pow(10, 2))", rounding half
+								// to even as .NET does.
 								string scale = "Math.pow(10, " + args[1].Trim() + ")";
 								bool needsParens = false;
 
@@ -317,7 +317,7 @@ internal static partial class _g1398
 								else
 									value = args[0].Trim();
 
-								_p0 = _g3527._g3568(_p0, pos, (1 + closeParen - pos), "Double.isNaN(" + value + ") ? Double.NaN : Math.round(" + value + " * " + scale + ") / " + scale);
+								_p0 = _g3527._g3568(_p0, pos, (1 + closeParen - pos), "(Double.isNaN(" + value + ") ? Double.NaN : Math.rint(" + value + " * " + scale + ") / " + scale + ")");
 							}
 						}
 					}
@@ -670,6 +670,8 @@ internal static partial class _g1398
 							}
 
 							string literal = arg.Substring(1, (arg.Length - 2));
+							if (literal.Length == 1 && "-^[]".IndexOf(literal[0]) > -1)
+								literal = "\\" + literal;
 							charClass += literal.Replace("\\", "\\\\");
 						}
 
@@ -738,7 +740,10 @@ internal static partial class _g1398
 								}
 							}
 							else if (_g930.ElvaLin_g936(separator, ".ToCharArray()"))
-								pattern = separator.Substring(0, (separator.Length - ".ToCharArray()".Length));
+							{
+								allArrayCharLiterals = true;
+								pattern = "\"[\" + java.util.regex.Pattern.quote(" + separator.Substring(0, (separator.Length - ".ToCharArray()".Length)) + ") + \"]\"";
+							}
 							else if (_g930._g934(separator, "(char)"))
 								pattern = separator.Substring("(char)".Length);
 							else if (_g930._g934(separator, "Convert.ToChar(") || _g930._g934(separator, "System.Convert.ToChar("))
@@ -755,9 +760,6 @@ internal static partial class _g1398
 								pattern = separator;
 							else
 								pattern = "String.valueOf(" + separator + ")";
-
-							if (args.Length == 2)
-								pattern += ", " + args[1].Trim();
 						}
 
 						if (pattern.Length > 0)
@@ -767,10 +769,13 @@ internal static partial class _g1398
 							if (!allCharLiterals && !allArrayCharLiterals)
 								pattern = "java.util.regex.Pattern.quote(" + pattern + ")";
 
-							// One-argument calls get ", -1" because Java's split drops trailing
+							if (args.Length == 2 && !allCharLiterals)
+								pattern += ", " + args[1].Trim();
+
+							// One-argument calls and char-literal lists get ", -1" because Java's split drops trailing
 							// empty strings unless the limit is negative, while .NET Split keeps
 							// them.
-							if (args.Length == 1)
+							if (args.Length == 1 || allCharLiterals)
 								pattern += ", -1";
 
 							_p0 = _g3527._g3568(_p0, openParen + 1, (closeParen - openParen - 1), pattern);
