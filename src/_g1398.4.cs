@@ -718,6 +718,7 @@ internal static partial class _g1398
                             // call is dropped rather than translated. The loop continues from the
                             // same quote because the code after it has shifted.
                             code = code.Remove(dotPosition, ".ToString()".Length);
+                            index--;
                             continue;
                         }
                     }
@@ -726,10 +727,12 @@ internal static partial class _g1398
                     // can treat it like any variable, then the original literal text is put back
                     // in. Any text in the code that already matches the placeholder would be
                     // replaced by the literal as well.
+                    int originalLiteralStart = literalStart;
                     code = _g3527._g3568(code, literalStart, literal.Length, "uniquetempvar");
                     int literalEnd = literalStart + "uniquetempvar".Length;
                     _g1479(ref code, "uniquetempvar", ref literalStart, ref literalEnd);
                     code = _g3527._g3570(code, "uniquetempvar", literal, true, true);
+                    closingQuote += literalStart - originalLiteralStart;
                 }
             }
             // Scanning resumes after the closing quote, so quote characters inside the literal are
