@@ -337,7 +337,7 @@ internal static partial class _g1398
 						int closePos = line.IndexOf(')', afterName);
 						// A parameterless ToString is turned into String.valueOf, and positions
 						// are recomputed from the new line.
-						line = _g3527._g3568(line, startPos, 1 + closePos - startPos, "String.valueOf(" + variableName + ")");
+						line = _g3527._g3568(line, replaceStart, 1 + closePos - replaceStart, "String.valueOf(" + target + ")");
 						startPos = _g3527._g3574(line, variableName, startPos, true);
 						endPos = startPos + variableName.Length;
 						return;
@@ -350,7 +350,7 @@ internal static partial class _g1398
 		{
 			if (memberName == "CompareTo")
 			{
-				line = _g3527._g3568(line, endPos, ".CompareTo".Length, ".compareTo");
+				line = _g3527._g3568(line, memberStart - 1, ".CompareTo".Length, ".compareTo");
 			}
 
 			int shift;
