@@ -668,7 +668,7 @@ internal static partial class _g1398
                         string endIndex = _g2785._g2805(startIndex, count, out _);
                         if (endIndex != null)
                         {
-                            line = _g3527._g3568(line, identifierEnd, 1 + closeParenIndex - identifierEnd, ".subList(" + startIndex + ", " + endIndex + ")");
+                            line = _g3527._g3568(line, identifierEnd, 1 + closeParenIndex - identifierEnd, ".subList(" + startIndex + ", " + endIndex + "))");
                             string newListPrefix = Options._g2850._g2864 ? "new ArrayList<>(" : ("new ArrayList" + typeArguments + "(");
                             // The prefix goes in front of the identifier, so both positions move
                             // right by its length. "new ArrayList<>(" is 16 characters, so
