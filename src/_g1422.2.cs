@@ -213,6 +213,7 @@ internal static partial class _g1422
                     else
                     {
                         String separator = "";
+                        String secondArgument = "";
                         bool allCharLiterals = true;
                         bool allArrayCharLiterals = false;
                         // This opens a Java string literal holding a regex character class, built
@@ -229,6 +230,8 @@ internal static partial class _g1422
                                 break;
                             }
                             String charText = argument.Substring(1, argument.Length - 2);
+                            if (charText.Length == 1 && "-^[]".IndexOf(charText[0]) > -1)
+                                charText = "\\" + charText;
                             // Backslashes are doubled so escapes survive inside the Java string
                             // literal. For example, ',' and '\t' give "[,\\t]".
                             charClass = charClass + charText.Replace("\\", "\\\\");
@@ -280,8 +283,11 @@ internal static partial class _g1422
                                     }
                                 }
                             }
-                            else if (_g937._g945(firstArg, ".ToCharArray()"))
-                                separator = firstArg.Substring(0, firstArg.Length - ".ToCharArray()".Length);
+                            else if (_g937._g945(firstArg, ".ToCharArray()") || _g937._g945(firstArg, ".toCharArray()"))
+                            {
+                                allArrayCharLiterals = true;
+                                separator = "\"[\" + java.util.regex.Pattern.quote(" + firstArg.Substring(0, firstArg.Length - ".ToCharArray()".Length) + ") + \"]\"";
+                            }
                             else if (_g937._g942(firstArg, "(char)"))
                                 separator = firstArg.Substring("(char)".Length);
                             else if (_g937._g942(firstArg, "Convert.ToChar(") || _g937._g942(firstArg, "System.Convert.ToChar("))
@@ -302,7 +308,7 @@ internal static partial class _g1422
                                 separator = "String.valueOf(" + firstArg + ")";
 
                             if (args.Length == 2)
-                                separator = separator + ", " + args[1].Trim();
+                                secondArgument = ", " + args[1].Trim();
                         }
 
                         // An empty separator means no pattern was recognised, so the call is left
@@ -313,10 +319,11 @@ internal static partial class _g1422
                             // classes are quoted to be matched literally.
                             if (!allCharLiterals && !allArrayCharLiterals)
                                 separator = "java.util.regex.Pattern.quote(" + separator + ")";
+                            separator = separator + secondArgument;
                             // A limit of -1 keeps trailing empty strings, which Java's split
-                            // otherwise drops. Two-argument calls already carry their own second
-                            // argument.
-                            if (args.Length == 1)
+                            // otherwise drops. Other two-argument calls already carry their own
+                            // second argument.
+                            if (args.Length == 1 || allCharLiterals)
                                 separator = separator + ", -1";
                             code = _g937._g939(code, openParen + 1, closeParen - openParen - 1, separator);
                         }
