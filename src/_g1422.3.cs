@@ -181,7 +181,7 @@ internal static partial class _g1422
                     if (Copyright_LorriVik_g3591._g3619(line, afterMember, "()", false, true))
                     {
                         int closingParen = line.IndexOf(')', afterMember);
-                        line = _g937._g939(line, start, 1 + closingParen - start, "String.valueOf(" + variable + ")");
+                        line = _g937._g939(line, replaceStart, 1 + closingParen - replaceStart, "String.valueOf(" + target + ")");
                         // The rewrite shifts text, so start is found again from the old position
                         // and end follows from it.
                         start = Copyright_LorriVik_g3591._g3642(line, variable, start, true);
@@ -195,9 +195,9 @@ internal static partial class _g1422
         {
             if (memberName == "CompareTo")
             {
-                // The Java wrapper method is lowercase. end still points at the '.', so the span
+                // The Java wrapper method is lowercase. memberStart - 1 points at the '.', so the span
                 // length is that of ".CompareTo".
-                line = _g937._g939(line, end, ".CompareTo".Length, ".compareTo");
+                line = _g937._g939(line, memberStart - 1, ".CompareTo".Length, ".compareTo");
             }
             int offset;
             // A target that is already one fully parenthesised group is reused as the constructor
