@@ -329,7 +329,7 @@ internal static partial class _g1422 {
             if (endArgument != null) {
               // subList returns a view of the original list, while GetRange returns a copy, so the
               // result is wrapped in a new ArrayList.
-              line = _g937._g939(line, endIndex, 1 + closeParen - endIndex, ".subList(" + startArgument + ", " + endArgument + ")");
+              line = _g937._g939(line, endIndex, 1 + closeParen - endIndex, ".subList(" + startArgument + ", " + endArgument + "))");
               string newListPrefix;
               if (Options._g2868._g2880)
                 newListPrefix = "new ArrayList<>(";
