@@ -1561,7 +1561,7 @@ internal sealed partial class _g4192
 							// "goto case X" is dropped without a warning when the next non-blank
 							// line is exactly "case X:", because control reaches it anyway. Every
 							// other goto is left as it is and gets a warning.
-							if (state.Copyright_LorriVik_g4206 != null && state.Copyright_LorriVik_g4206.Peek()._g4082 == _g4077.SwitchBlock)
+							if (state.Copyright_LorriVik_g4206.Count > 0 && state.Copyright_LorriVik_g4206.Peek()._g4082 == _g4077.SwitchBlock)
 							{
 								string gotoTarget = line.Trim().Substring(_g493.Copyright_LorriVik_g516.Length).Trim().TrimEnd(';', ' ');
 
@@ -4269,11 +4269,14 @@ internal sealed partial class _g4192
 
 						// The constructor arguments are removed; run() calls the method or the
 						// lambda body instead.
+						string remainder = line.Substring(closingParenIndex + 1);
+						Copyright_LorriVik_g1501._g1523(ref remainder, remainder.IndexOf('.'));
+
 						line = line.Remove(openingParenIndex) + "()";
 
 						lines.Insert(lineIndex + 1, indentation + "{");
 
-						lines.Insert(lineIndex + 2, indentation + _g3940._g3950 + "void run()");
+						lines.Insert(lineIndex + 2, indentation + _g3940._g3950 + "public void run()");
 
 						lines.Insert(lineIndex + 3, indentation + _g3940._g3950 + "{");
 
@@ -4281,7 +4284,7 @@ internal sealed partial class _g4192
 
 						lines.Insert(lineIndex + 5, indentation + _g3940._g3950 + "}");
 
-						lines.Insert(lineIndex + 6, indentation + "};");
+						lines.Insert(lineIndex + 6, indentation + "}" + remainder);
 					}
 				}
 			}
@@ -4349,7 +4352,7 @@ internal sealed partial class _g4192
 						// stays valid for the two insertions above it.
 						lines.Insert(closingBraceIndex, indentation + _g3940._g3950 + "}");
 
-						lines.Insert(openingBraceIndex + 1, indentation + _g3940._g3950 + "void run()");
+						lines.Insert(openingBraceIndex + 1, indentation + _g3940._g3950 + "public void run()");
 
 						lines.Insert(openingBraceIndex + 2, indentation + _g3940._g3950 + "{");
 					}
@@ -5260,8 +5263,8 @@ internal sealed partial class _g4192
 
 	/// <summary>
 	/// Pops the top block and reports what kind of scope it closed. When only braced blocks are
-	/// asked for and the top one is not waiting for its closing brace, it is still removed, and
-	/// null is returned with every flag false.
+	/// asked for, blocks on top that are not waiting for their closing brace are removed first;
+	/// null is returned with every flag false when no waiting block is left.
 	/// </summary>
 	private static _g4078 PopBlock(_g4192 state, List<string> lines, int lineIndex, bool onlyWaitingForClosingBrace, out bool closedClass, out bool closedStruct, out bool closedMethod, out bool closedEnum, out bool closedInterface, out bool closedNamespace)
 	{
@@ -5278,6 +5281,11 @@ internal sealed partial class _g4192
 		}
 
 		_g4078 block = state.Copyright_LorriVik_g4206.Pop();
+
+		while (onlyWaitingForClosingBrace && block._g4083 != _g1293.WaitingForClosingBrace && state.Copyright_LorriVik_g4206.Count > 0)
+		{
+			block = state.Copyright_LorriVik_g4206.Pop();
+		}
 
 		if (onlyWaitingForClosingBrace && block._g4083 != _g1293.WaitingForClosingBrace)
 		{
