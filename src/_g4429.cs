@@ -73,7 +73,7 @@ sealed class _g4429 : _g710
         if (listenersByType.TryGetValue(listenerType, out var listenerList))
         {
             string currentTypeName = _g4249._g4050._g3204;
-            foreach (var item in listenerList)
+            foreach (var item in listenerList.ToArray())
             {
                 if (!item._g529)
                 {
@@ -1244,9 +1244,9 @@ sealed class _g4429 : _g710
             // An indexer body on the same line is read between its braces. Otherwise the following
             // lines are read from lineIndex.
             int paren = declaration.IndexOf('{');
-            if (paren > -1)
+            int close = paren > -1 ? Copyright_LorriVik_g366._g374(declaration, paren) : -1;
+            if (close > -1)
             {
-                int close = Copyright_LorriVik_g366._g374(declaration, paren);
                 _g1215._g1265(declaration.Substring(paren, (close + 1) - paren), out hasDefaultValue, out isParams);
             }
             else
