@@ -1469,7 +1469,7 @@ internal sealed class _g4458 : _g928
 		{
 			int equalsPos = line.IndexOf('=', end);
 			// A second '=' means this is a comparison, not an assignment.
-			if (line[equalsPos + 1] == '=')
+			if (equalsPos + 1 < line.Length && line[equalsPos + 1] == '=')
 			{
 				return false;
 			}
@@ -1491,7 +1491,7 @@ internal sealed class _g4458 : _g928
 				int parenClose = _g382._g390(line, parenOpen);
 				// Parentheses around the whole right-hand side are dropped only when the line ends
 				// right after ")" with ";".
-				if (parenClose > 0 && line[parenClose + 1] == ';' && parenClose + 2 == line.Length)
+				if (parenClose > 0 && parenClose + 2 == line.Length && line[parenClose + 1] == ';')
 				{
 					line = line.Remove(parenClose, 1);
 					line = line.Remove(parenOpen, 1);
@@ -1575,7 +1575,7 @@ internal sealed class _g4458 : _g928
 
 				// A right-hand side that ends with a single token and has no arrow is treated as a
 				// reference to a named member or constant.
-				if (arrowPos == -1 && _g1003.Copyright_LorriVik_g1011(line.Substring(equalsPos + 1).TrimEnd(new char[] {';', ' '}), firstToken))
+				if (arrowPos == -1 && firstToken.Length > 0 && firstToken != "null" && !_g4527._g4183._g3353(firstToken) && _g1003.Copyright_LorriVik_g1011(line.Substring(equalsPos + 1).TrimEnd(new char[] {';', ' '}), firstToken))
 				{
 					constructedName = firstToken;
 					canInfer = true;
@@ -1595,8 +1595,8 @@ internal sealed class _g4458 : _g928
 			if (canInfer)
 			{
 				// With this option, the assignment becomes a method reference, for example
-				// "Foo.bar" becomes "Foo::bar" and "bar" becomes "::bar".
-				if (Options._g2960._g2970 && constructedName.Length > 0)
+				// "Foo.bar" becomes "Foo::bar"; a bare "bar" gets the lambda below.
+				if (Options._g2960._g2970 && constructedName.IndexOf('.') > -1)
 				{
 					int dot = constructedName.LastIndexOf('.');
 					if (dot > -1)
