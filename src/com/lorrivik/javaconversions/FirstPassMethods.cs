@@ -32,7 +32,7 @@ internal static partial class FirstPassMethods
 
 				private static readonly List<_g700> DecimalOperatorMethods = new List<_g700>(new _g700[] {new _g700(_g692.OpAddition, "add", false), new _g700(_g692.OpMultiply, "multiply", false), new _g700(_g692.OpDivision, "divide", false), new _g700(_g692.OpSubtraction, "subtract", false), new _g700(_g692.OpUnaryNegation, "negate", false)});
 
-				private static readonly List<_g700> BigIntegerOperatorMethods = new List<_g700>(new _g700[] {new _g700(_g692.OpAddition, "add", false), new _g700(_g692.OpMultiply, "multiply", false), new _g700(_g692.OpDivision, "divide", false), new _g700(_g692.OpSubtraction, "subtract", false), new _g700(_g692.OpUnaryNegation, "negate", false), new _g700(_g692.OpOnesComplement, "not", false), new _g700(_g692.OpBitwiseAnd, "and", false), new _g700(_g692.OpBitwiseOr, "or", false), new _g700(_g692.OpExclusiveOr, "xor", false), new _g700(_g692.OpLeftShift, "shiftLeft", false), new _g700(_g692.OpRightShift, "shiftRight", false), new _g700(_g692.OpModulus, "mod", false)});
+				private static readonly List<_g700> BigIntegerOperatorMethods = new List<_g700>(new _g700[] {new _g700(_g692.OpAddition, "add", false), new _g700(_g692.OpMultiply, "multiply", false), new _g700(_g692.OpDivision, "divide", false), new _g700(_g692.OpSubtraction, "subtract", false), new _g700(_g692.OpUnaryNegation, "negate", false), new _g700(_g692.OpOnesComplement, "not", false), new _g700(_g692.OpBitwiseAnd, "and", false), new _g700(_g692.OpBitwiseOr, "or", false), new _g700(_g692.OpExclusiveOr, "xor", false), new _g700(_g692.OpLeftShift, "shiftLeft", false), new _g700(_g692.OpRightShift, "shiftRight", false), new _g700(_g692.OpModulus, "remainder", false)});
 
 				internal static readonly List<_g1510> ConvertMethods = new List<_g1510>(new _g1510[] {new _g1510("Convert.ToBoolean", "boolean", "Boolean.parseBoolean"), new _g1510("Convert.ToByte", "byte", "Byte.parseByte"), new _g1510("Convert.ToSByte", "sbyte", "SByte.parseSByte"), new _g1510("Convert.ToDouble", "double", "Double.parseDouble"), new _g1510("Convert.ToInt32", "int", "Integer.parseInt"), new _g1510("Convert.ToInt64", "long", "Long.parseLong"), new _g1510("Convert.ToInt16", "short", "Short.parseShort"), new _g1510("Convert.ToUInt32", "uint", "UInteger.parseUInt"), new _g1510("Convert.ToUInt64", "ulong", "ULong.parseULong"), new _g1510("Convert.ToUInt16", "ushort", "UShort.parseUShort"), new _g1510("Convert.ToSingle", "float", "Float.parseFloat")});
 
@@ -398,7 +398,7 @@ if (App._g58) return;
 
 				if (type != _g418.None)
 				{
-					// Only numeric types other than decimal, plus char, have a wrapper SIZE
+					// Only numeric types other than decimal, plus char, have a wrapper BYTES
 					// constant; for any other type the call is left unchanged.
 					if ((_g3783._g3852(type) && type != _g418.Decimal) || (type == _g418.Char))
 					{
@@ -408,8 +408,8 @@ if (App._g58) return;
 						{
 							// The whole call, from the "System" prefix through the closing
 							// parenthesis, is replaced, for example "…SizeOf(int)" becomes the
-							// wrapper's ".SIZE".
-							line = _g1003._g1005(line, position, 1 + close - position, wrapperClass + ".SIZE");
+							// wrapper's ".BYTES".
+							line = _g1003._g1005(line, position, 1 + close - position, wrapperClass + ".BYTES");
 						}
 					}
 				}
