@@ -789,6 +789,8 @@ static class convert
 					// Duplicates are checked before GetFullPath, so the same file written two
 					// different ways is not caught here.
 					string file = allFiles[i].TrimEnd(new char[] { '\r' });
+					if (file.Trim().Length == 0)
+						continue;
 					if (!allFilesSelected.Contains(file))
 					{
 						file = Path.GetFullPath(file);
