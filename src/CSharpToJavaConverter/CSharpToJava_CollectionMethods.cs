@@ -48,12 +48,12 @@ namespace CSharpToJavaConverter
             if (MethodCallReplacer.Replace(ref csLine, startIndexOfFinalPart, "Max", "last()"))
                 return;
 
-            // "list.Reverse()" becomes "java.util.Collections.reverse(list)", spanning from the
-            // object to the first ")" after it.
+            // "set.Reverse()" becomes "set.descendingSet()", spanning from the object to the
+            // first ")" after it.
             if (startIndexOfFinalPart < csLine.Length && CSharpHelperFunctions.FixedStringEquals(csLine, startIndexOfFinalPart, ".Reverse()", false, true, true))
             {
                 int endIndex = csLine.IndexOf(')', startIndexOfFinalPart);
-                csLine = CSharpHelperFunctions.ReplaceRangeOfCode(csLine, startIndexOfCollectionObject, endIndex + 1 - startIndexOfCollectionObject, "java.util.Collections.reverse(" + finalPart + ")");
+                csLine = CSharpHelperFunctions.ReplaceRangeOfCode(csLine, startIndexOfCollectionObject, endIndex + 1 - startIndexOfCollectionObject, finalPart + ".descendingSet()");
             }
         }
 
