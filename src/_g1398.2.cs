@@ -561,7 +561,7 @@ internal static partial class _g1398
 				}
 				int DateNewCall_Index = -1;
 				// This scan also finds the "new java.util.Date(0)" produced above. Its one
-				// argument matches neither the three- nor the five-argument case, so it stays as
+				// argument matches neither the three- nor the six-argument case, so it stays as
 				// it is.
 				while ((DateNewCall_Index = _g3527._g3574(code, "new java.util.Date(", DateNewCall_Index + 1, true)) > -1)
 				{
@@ -580,11 +580,11 @@ internal static partial class _g1398
 							string[] args = _g3527._g3572(ArgumentList, ',', false);
 							if (args.Length == 3)
 							{
-								// Three arguments are passed on unchanged to dateForYMD and five
+								// Three arguments are passed on unchanged to dateForYMD and six
 								// to dateForYMDHMS. Other counts are left as constructor calls.
 								code = _g3527._g3568(code, DateNewCall_Index, 1 + RightParenthesisIndex - DateNewCall_Index, DotNetToJavaHelperClasses.DateHelperClassNamePackageQualified + ".dateForYMD(" + ArgumentList + ")");
 							}
-							else if (args.Length == 5)
+							else if (args.Length == 6)
 							{
 								code = _g3527._g3568(code, DateNewCall_Index, 1 + RightParenthesisIndex - DateNewCall_Index, DotNetToJavaHelperClasses.DateHelperClassNamePackageQualified + ".dateForYMDHMS(" + ArgumentList + ")");
 							}
