@@ -649,6 +649,7 @@ internal static partial class StringProcessor
                             (Utilities.IsAnInvocationStart(convertedText, methodStart, ".toString()", false, true, true)))
                         {
                             convertedText = convertedText.Remove(methodStart, ".ToString()".Length);
+                            pos--;
                             continue;
                         }
                     }
