@@ -35,8 +35,12 @@ internal static class TypeDefinitionParser
         }
 
         TypeDefinitionBlockInfo typeDefBlockInfo = typeDefStack.BlockInfoStack.Pop();
-        // When only type definitions matter, only a block already waiting for its closing brace
-        // produces flags and a pending header. The block is popped in every case.
+        // When only type definitions matter, blocks not waiting for their closing brace are
+        // dropped first, and only a block waiting for it produces flags and a pending header.
+        while (InsideOfTypeDefinitionOnly && typeDefBlockInfo.State != BlockState.WaitingForClosingBrace && typeDefStack.BlockInfoStack.Count > 0)
+        {
+            typeDefBlockInfo = typeDefStack.BlockInfoStack.Pop();
+        }
         if (!InsideOfTypeDefinitionOnly || typeDefBlockInfo.State == BlockState.WaitingForClosingBrace)
         {
             switch (typeDefBlockInfo.BlockType)
