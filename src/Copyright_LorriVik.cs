@@ -205,12 +205,13 @@ internal class VariableSymbol : _g873
 		// handled.
 		if (delegateMethod != null)
 		{
-			ProcessDelegateInvocations(ref line, scope, currentClassName, isDeclarationPass, output, lines, startIndex, ref lineIndex, firstLookup, secondLookup, qualifications, depth);
+			ProcessDelegateInvocations(ref line, scope, currentClassName, isDeclarationPass, output, lines, startIndex, ref lineIndex, firstLookup, secondLookup, qualifications, depth, out stop);
 		}
 	}
 
-	private void ProcessDelegateInvocations(ref string line, _g322 scope, string currentClassName, bool isDeclarationPass, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int startIndex, ref int lineIndex, System.Collections.Generic.Dictionary<string, int> firstLookup, System.Collections.Generic.Dictionary<string, int> secondLookup, System.Collections.Generic.List<_g739> qualifications, int depth)
+	private void ProcessDelegateInvocations(ref string line, _g322 scope, string currentClassName, bool isDeclarationPass, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int startIndex, ref int lineIndex, System.Collections.Generic.Dictionary<string, int> firstLookup, System.Collections.Generic.Dictionary<string, int> secondLookup, System.Collections.Generic.List<_g739> qualifications, int depth, out bool stop)
 	{
+		stop = false;
 		if (delegateMethod != null)
 		{
 			string staticLocalClassName = "";
@@ -245,15 +246,14 @@ internal class VariableSymbol : _g873
 					}
 				}
 
-				bool justReturn;
 				// The ".Invoke" form is tried first; if that pass asks to return, the bare-name
 				// pass is skipped so the same reference is not rewritten twice.
-				delegateMethod._g4379(ref line, variableName + ".Invoke", scope, currentClassName, false, isDeclarationPass, output, lines, startIndex, ref lineIndex, firstLookup, secondLookup, out justReturn, true, qualifications, null);
-				if (justReturn)
+				delegateMethod._g4379(ref line, variableName + ".Invoke", scope, currentClassName, false, isDeclarationPass, output, lines, startIndex, ref lineIndex, firstLookup, secondLookup, out stop, true, qualifications, null);
+				if (stop)
 				{
 					return;
 				}
-				delegateMethod._g4379(ref line, variableName, scope, currentClassName, false, isDeclarationPass, output, lines, startIndex, ref lineIndex, firstLookup, secondLookup, out justReturn, true, qualifications, null);
+				delegateMethod._g4379(ref line, variableName, scope, currentClassName, false, isDeclarationPass, output, lines, startIndex, ref lineIndex, firstLookup, secondLookup, out stop, true, qualifications, null);
 			}
 			finally
 			{
@@ -355,7 +355,7 @@ internal class VariableSymbol : _g873
 				// stop.
 				return true;
 			}
-			else if (delegateMethod != null && TryProcessDelegateReference(ref line, _g322.Global, currentClassName, isDeclarationPass, output, lines, ref lineIndex, firstLookup, secondLookup, ref position, qualifications, depth))
+			else if (delegateMethod != null && TryProcessDelegateReference(ref line, _g322.Global, currentClassName, isDeclarationPass, output, lines, ref lineIndex, firstLookup, secondLookup, ref position, qualifications, depth, out stop))
 			{
 				return true;
 			}
@@ -364,8 +364,9 @@ internal class VariableSymbol : _g873
 		return false;
 	}
 
-	private bool TryProcessDelegateReference(ref string line, _g322 scope, string currentClassName, bool isDeclarationPass, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, ref int lineIndex, System.Collections.Generic.Dictionary<string, int> firstLookup, System.Collections.Generic.Dictionary<string, int> secondLookup, ref int position, System.Collections.Generic.List<_g739> qualifications, int depth)
+	private bool TryProcessDelegateReference(ref string line, _g322 scope, string currentClassName, bool isDeclarationPass, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, ref int lineIndex, System.Collections.Generic.Dictionary<string, int> firstLookup, System.Collections.Generic.Dictionary<string, int> secondLookup, ref int position, System.Collections.Generic.List<_g739> qualifications, int depth, out bool stop)
 	{
+		stop = false;
 		if (delegateMethod != null)
 		{
 			int foundClassModifiers, foundClassNumMethodCalls;
@@ -374,13 +375,12 @@ internal class VariableSymbol : _g873
 			// name.
 			if (_g2858._g2864(line, Copyright_LorriVik_g611 + ".Invoke", position, scope, Copyright_LorriVik_g331, _g849, _g850, Copyright_LorriVik_g851, out foundClassFullName, out foundIfaces, currentClassName, out foundClassModifiers, out foundClassNumMethodCalls, delegateMethod.Copyright_LorriVik_g861, isDeclarationPass, _g320.UserCode, null, false, false))
 			{
-				bool justReturn;
-				if (delegateMethod._g4382(ref line, Copyright_LorriVik_g611 + ".Invoke", foundClassFullName, foundIfaces, scope, output, lines, ref lineIndex, firstLookup, secondLookup, ref foundClassModifiers, ref position, ref foundClassNumMethodCalls, true, out justReturn, qualifications, null))
+				if (delegateMethod._g4382(ref line, Copyright_LorriVik_g611 + ".Invoke", foundClassFullName, foundIfaces, scope, output, lines, ref lineIndex, firstLookup, secondLookup, ref foundClassModifiers, ref position, ref foundClassNumMethodCalls, true, out stop, qualifications, null))
 				{
 					return true;
 				}
 			}
-			else if (_g2858._g2864(line, Copyright_LorriVik_g611, position, scope, Copyright_LorriVik_g331, _g849, _g850, Copyright_LorriVik_g851, out foundClassFullName, out foundIfaces, currentClassName, out foundClassModifiers, out foundClassNumMethodCalls, delegateMethod.Copyright_LorriVik_g861, isDeclarationPass, _g320.UserCode, null, false, false) && delegateMethod._g4382(ref line, Copyright_LorriVik_g611, foundClassFullName, foundIfaces, scope, output, lines, ref lineIndex, firstLookup, secondLookup, ref foundClassModifiers, ref position, ref foundClassNumMethodCalls, true, out bool _, qualifications, null))
+			else if (_g2858._g2864(line, Copyright_LorriVik_g611, position, scope, Copyright_LorriVik_g331, _g849, _g850, Copyright_LorriVik_g851, out foundClassFullName, out foundIfaces, currentClassName, out foundClassModifiers, out foundClassNumMethodCalls, delegateMethod.Copyright_LorriVik_g861, isDeclarationPass, _g320.UserCode, null, false, false) && delegateMethod._g4382(ref line, Copyright_LorriVik_g611, foundClassFullName, foundIfaces, scope, output, lines, ref lineIndex, firstLookup, secondLookup, ref foundClassModifiers, ref position, ref foundClassNumMethodCalls, true, out stop, qualifications, null))
             {
                 return true;
             }
