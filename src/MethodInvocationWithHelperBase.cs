@@ -227,7 +227,7 @@ internal class MethodInvocationWithHelperBase : MemberConversionBase
                 // during handling.
                 return true;
             }
-            if (this.helperMethodInvocationHandler != null && HandleHelperInvocation(ref fileText, NameScope.Global, fileName, isDeclaration, convertedFile, typesFound, ref lengthOffset, commentRecord, convertedCommentRecord, ref index))
+            if (this.helperMethodInvocationHandler != null && HandleHelperInvocation(ref fileText, NameScope.Global, fileName, isDeclaration, convertedFile, typesFound, ref lengthOffset, commentRecord, convertedCommentRecord, ref index, out continueOuter))
             {
                 return true;
             }
@@ -235,8 +235,9 @@ internal class MethodInvocationWithHelperBase : MemberConversionBase
         return false;
     }
 
-    private bool HandleHelperInvocation(ref string fileText, NameScope scopeToUse, string fileName, bool isDeclaration, StringBuilder convertedFile, List<string> typesFound, ref int lengthOffset, Dictionary<string, int> commentRecord, Dictionary<string, int> convertedCommentRecord, ref int index)
+    private bool HandleHelperInvocation(ref string fileText, NameScope scopeToUse, string fileName, bool isDeclaration, StringBuilder convertedFile, List<string> typesFound, ref int lengthOffset, Dictionary<string, int> commentRecord, Dictionary<string, int> convertedCommentRecord, ref int index, out bool continueOuter)
     {
+        continueOuter = false;
         if (this.helperMethodInvocationHandler != null)
         {
             int start;
@@ -246,16 +247,14 @@ internal class MethodInvocationWithHelperBase : MemberConversionBase
             // As in the qualified path, the Name.Invoke form is tried before the bare name.
             if (CSharpToJavaConverter.QualifiedTypeConverted(fileText, Name + ".Invoke", index, scopeToUse, IsStatic, IsPrivate, IsInternal, IsProtected, out qualifier, out originalQualifier, fileName, out start, out end, this.helperMethodInvocationHandler.ParameterInfo, isDeclaration, CodeOrigin.UserCode, null, false, false))
             {
-                bool invokeContinueOuter;
-                if (this.helperMethodInvocationHandler.HandleFoundReference(ref fileText, Name + ".Invoke", qualifier, originalQualifier, scopeToUse, convertedFile, typesFound, ref lengthOffset, commentRecord, convertedCommentRecord, ref start, ref index, ref end, true, out invokeContinueOuter, null))
+                if (this.helperMethodInvocationHandler.HandleFoundReference(ref fileText, Name + ".Invoke", qualifier, originalQualifier, scopeToUse, convertedFile, typesFound, ref lengthOffset, commentRecord, convertedCommentRecord, ref start, ref index, ref end, true, out continueOuter, null))
                 {
                     return true;
                 }
             }
             else
             {
-                bool nameContinueOuter;
-                if (CSharpToJavaConverter.QualifiedTypeConverted(fileText, Name, index, scopeToUse, IsStatic, IsPrivate, IsInternal, IsProtected, out qualifier, out originalQualifier, fileName, out start, out end, this.helperMethodInvocationHandler.ParameterInfo, isDeclaration, CodeOrigin.UserCode, null, false, false) && this.helperMethodInvocationHandler.HandleFoundReference(ref fileText, Name, qualifier, originalQualifier, scopeToUse, convertedFile, typesFound, ref lengthOffset, commentRecord, convertedCommentRecord, ref start, ref index, ref end, true, out nameContinueOuter, null))
+                if (CSharpToJavaConverter.QualifiedTypeConverted(fileText, Name, index, scopeToUse, IsStatic, IsPrivate, IsInternal, IsProtected, out qualifier, out originalQualifier, fileName, out start, out end, this.helperMethodInvocationHandler.ParameterInfo, isDeclaration, CodeOrigin.UserCode, null, false, false) && this.helperMethodInvocationHandler.HandleFoundReference(ref fileText, Name, qualifier, originalQualifier, scopeToUse, convertedFile, typesFound, ref lengthOffset, commentRecord, convertedCommentRecord, ref start, ref index, ref end, true, out continueOuter, null))
                 {
                     return true;
                 }
