@@ -756,7 +756,7 @@ break;
 }
 int argOpen = code.IndexOf('(', afterName);
 int argClose = _g382._g390(code, argOpen);
-if (argOpen == -1)
+if (argClose == -1)
 {
 return ;
 }
