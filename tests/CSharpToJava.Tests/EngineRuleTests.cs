@@ -340,5 +340,37 @@ namespace CSharpToJava.Tests
 			Assert.Contains("byOwner.put(account.getOwner(), account);", java);
 			Assert.Contains("System.out.println(pair.getValue().getOwner());", java);
 		}
+
+		[Fact]
+		public void LibraryCallsTakeJavaFormsThatCompileAndKeepTheirMeaning()
+		{
+			string java = Convert("using System;\r\nusing System.Collections.Generic;\r\nclass A\r\n{\r\n    bool F(List<int> a, string s, char c, int x)\r\n    {\r\n        List<int> b = a.GetRange(1, 2);\r\n        string[] p = s.Split(',', 2);\r\n        string[] q = s.Split(',', '-', ';');\r\n        var cat = char.GetUnicodeCategory(c);\r\n        string t = (x + 1).ToString();\r\n        double r = 1 + Math.Round(2.675, 2);\r\n        return typeof(Exception).IsAssignableFrom(typeof(ArgumentException));\r\n    }\r\n}\r\n");
+			Assert.Contains("new ArrayList<Integer>(a.subList(1, 3));", java);
+			Assert.Contains("s.split(Pattern.quote(String.valueOf(',')), 2);", java);
+			Assert.Contains("s.split(\"[,\\\\-;]\", -1);", java);
+			Assert.Contains("Character.getType(c);", java);
+			Assert.Contains("String t = String.valueOf((x + 1));", java);
+			Assert.Contains("1 + (Double.isNaN(2.675) ? Double.NaN : Math.rint(2.675 * Math.pow(10, 2)) / Math.pow(10, 2));", java);
+			Assert.Contains("return RuntimeException.class.isAssignableFrom(IllegalArgumentException.class);", java);
+		}
+
+		[Fact]
+		public void FlagsMembersOneLineBlocksThreadsGotosAndPragmaCommentsKeepTheCodeAroundThem()
+		{
+			string java = Convert("using System;\r\nusing System.Threading;\r\n[Flags]\r\nenum Opt { None, A = 1, B, C = 4 }\r\nclass W\r\n{\r\n    void M(int a) { switch (a) { case 1: a = 2; break; } }\r\n    public int Q { get { return 1; } }\r\n    void Go()\r\n    {\r\n        new Thread(() => Work()).Start();\r\n    }\r\n    void Work() { }\r\n}\r\n");
+			Assert.Contains("public static final Opt None = new Opt(0);", java);
+			Assert.Contains("public static final Opt B = new Opt(2);", java);
+			Assert.Contains("public final int getQ()", java);
+			Assert.Contains("public void run()", java);
+			Assert.Contains("}.start();", java);
+			Assert.DoesNotContain("//void Go()", java);
+
+			java = Convert("int x = 1;\r\ngoto done;\r\ndone:\r\nx++;\r\n");
+			Assert.Contains("There is no 'goto' in Java:", java);
+			Assert.Contains("goto done;", java.Replace("ORIGINAL LINE: goto done;", ""));
+
+			java = Convert("#pragma warning disable 168 // unused ok\r\nclass P\r\n{\r\n    int a = 1; // tail one\r\n    int b = 2;\r\n}\r\n");
+			Assert.Contains("class P // unused ok", java);
+		}
 	}
 }

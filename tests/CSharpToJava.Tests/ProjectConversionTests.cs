@@ -90,16 +90,18 @@ namespace CSharpToJava.Tests
 			CommandLineRun();
 			string source = WriteSources(TestSupport.NewFolder());
 			File.WriteAllText(Path.Combine(source, "Unused.cs"), "class Unused {}");
+			File.WriteAllText(Path.Combine(source, "Shapes", "Shape.cs"), "class Outline {}");
 			// an event of a framework delegate type, wired up before and after its declaration
 			File.WriteAllText(Path.Combine(source, "Button.cs"), "using System;\r\nclass Form\r\n{\r\n    void Wire(Button b)\r\n    {\r\n        b.Clicked += OnClicked;\r\n    }\r\n    void OnClicked(object s, EventArgs e) { }\r\n}\r\nclass Button\r\n{\r\n    public event EventHandler Clicked;\r\n    void Wire()\r\n    {\r\n        Clicked += OnClicked;\r\n    }\r\n    void OnClicked(object s, EventArgs e) { }\r\n}\r\n");
 			string project = Path.Combine(source, "Demo.csproj");
-			File.WriteAllText(project, "<Project ToolsVersion=\"15.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\r\n<ItemGroup>\r\n<Reference Include=\"System\" />\r\n<Compile Include=\"Shape.cs\" />\r\n<Compile Include=\"Shapes\\Circle.cs\" />\r\n<Compile Include=\"Button.cs\" />\r\n</ItemGroup>\r\n</Project>\r\n");
+			File.WriteAllText(project, "<Project ToolsVersion=\"15.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\r\n<ItemGroup>\r\n<Reference Include=\"System\" />\r\n<Compile Include=\"Shape.cs\" />\r\n<Compile Include=\"Shapes\\Circle.cs\" />\r\n<Compile Include=\"Shapes\\Shape.cs\"><Link>Shape.cs</Link></Compile>\r\n<Compile Include=\"Button.cs\" />\r\n</ItemGroup>\r\n</Project>\r\n");
 			string target = TestSupport.NewFolder();
 			Assert.True(convert.convertProject(project, target, true, false, ""));
 
 			Assert.True(File.Exists(Path.Combine(target, "Shape.java")));
 			Assert.True(File.Exists(Path.Combine(target, "Shapes", "Circle.java")));
 			Assert.False(File.Exists(Path.Combine(target, "Unused.java")));
+			Assert.Contains("class Outline", File.ReadAllText(Path.Combine(target, "Shape1.java")));
 			string form = File.ReadAllText(Path.Combine(target, "Form.java"));
 			Assert.Contains("b.Clicked.addListener(\"OnClicked\", (Object sender, " + App.HelperClassPackageName + ".EventArgs e) -> OnClicked(sender, e));", form);
 			Assert.DoesNotContain("TASK", form);
@@ -153,7 +155,7 @@ namespace CSharpToJava.Tests
 			string one = WriteSources(TestSupport.NewFolder());
 			string two = WriteSources(TestSupport.NewFolder());
 			string list = Path.Combine(TestSupport.NewFolder(), "files.txt");
-			File.WriteAllText(list, Path.Combine(one, "Shape.cs") + "\n" + Path.Combine(two, "Shape.cs") + "\n" + Path.Combine(one, "Shapes", "Circle.cs") + "\n");
+			File.WriteAllText(list, Path.Combine(one, "Shape.cs") + "\n" + Path.Combine(two, "Shape.cs") + "\n  \n" + Path.Combine(one, "Shapes", "Circle.cs") + "\n");
 			string target = TestSupport.NewFolder();
 			convert.convertCommandLine(new[] { list, target }, false);
 
