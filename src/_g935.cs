@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Base state of the world-C type model (VariableTypeInfo): the state of _g1567._g3780 plus the
+/// Base state of the world-C type model (VariableTypeInfo): the state of TypeModel._g3780 plus the
 /// indexers of the type. The C model spells the enum flag of _g3780 ElvaLin_g3781.
 /// </summary>
-internal abstract class _g935 : _g1567._g3780
+internal abstract class _g935 : TypeModel._g3780
 {
 	/// <summary>True for an enum type (_g3780._g3781).</summary>
 	protected bool ElvaLin_g3781

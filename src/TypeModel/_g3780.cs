@@ -3,7 +3,7 @@
 // using _g851;
 using System;
 
-namespace _g1567
+namespace TypeModel
 {
     abstract class _g3780
     {
