@@ -32,8 +32,8 @@ static partial class Copyright_LorriVik_g1501
 
 	// Collection members (CSharpToJava), in its file order.
 	public static void _g1528(ref string line, string finalPart, ref int start, ref int end, string typeName) => CSharpToJava.ConvertLinkedListNodeFirstAndLastMethodCalls(ref line, finalPart, ref start, ref end, typeName);
-	public static void _g1529(ref string line, string finalPart, ref int start, ref int end, string typeName) => CSharpToJava.ConvertListMethodCalls(ref line, finalPart, ref start, ref end, typeName);
-	public static void _g1530(ref string line, string finalPart, ref int start, ref int end, string typeName) => CSharpToJava.ConvertSetMethodCalls(ref line, finalPart, ref start, ref end, typeName);
+	public static void _g1529(ref string line, string finalPart, ref int start, ref int end, string typeName) => CSharpToJava.ConvertSortedSetMethodCalls(ref line, finalPart, ref start, ref end, typeName);
+	public static void _g1530(ref string line, string finalPart, ref int start, ref int end, string typeName) => CSharpToJava.ConvertListMethodCalls(ref line, finalPart, ref start, ref end, typeName);
 	public static void Copyright_LorriVik_g1531(ref string line, int end) => CSharpToJava.ConvertStackMethodCalls(ref line, end);
 	public static void _g1532(ref string line, int end) => CSharpToJava.ConvertIteratorMethodCalls(ref line, end);
 	public static void _g1533(ref string line, int start, int end, string typeName) => CSharpToJava.ConvertKeyValuePairMethodCalls(ref line, start, end, typeName);

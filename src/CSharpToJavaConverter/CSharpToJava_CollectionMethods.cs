@@ -39,7 +39,7 @@ namespace CSharpToJavaConverter
                 return;
         }
 
-        public static void ConvertListMethodCalls(ref string csLine, string finalPart, ref int startIndexOfCollectionObject, ref int startIndexOfFinalPart, string typeName)
+        public static void ConvertSortedSetMethodCalls(ref string csLine, string finalPart, ref int startIndexOfCollectionObject, ref int startIndexOfFinalPart, string typeName)
         {
             if (ConvertAnythingMappedMethodCalls(ref csLine, finalPart, ref startIndexOfCollectionObject, ref startIndexOfFinalPart, typeName))
                 return;
@@ -57,7 +57,7 @@ namespace CSharpToJavaConverter
             }
         }
 
-        public static void ConvertSetMethodCalls(ref string csLine, string finalPart, ref int startIndexOfCollectionObject, ref int startIndexOfFinalPart, string typeName)
+        public static void ConvertListMethodCalls(ref string csLine, string finalPart, ref int startIndexOfCollectionObject, ref int startIndexOfFinalPart, string typeName)
         {
             if (ConvertAnythingMappedMethodCalls(ref csLine, finalPart, ref startIndexOfCollectionObject, ref startIndexOfFinalPart, typeName))
                 return;
