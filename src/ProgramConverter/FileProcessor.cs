@@ -72,31 +72,17 @@ public sealed class FileProcessor
 					}
 				else
 				{
-					if (OutputToSingleFolder)
+					// Collisions are keyed by the original file name. The first file keeps its
+					// name and later ones get a number before the extension, for example
+					// a.java, a1.java, a2.java.
+					if (Collisions.ContainsKey(filename))
 					{
-						// Collisions are keyed by the original file name. The first file keeps its
-						// name and later ones get a number before the extension, for example
-						// a.java, a1.java, a2.java.
-						if (Collisions.ContainsKey(filename))
-						{
-							var NumCollisions = Collisions[filename]+1;
-							Filename = Filename.Substring(0, Filename.Length - App.OutputExtension.Length) + NumCollisions.ToString() + App.OutputExtension;
-							Collisions[filename] = NumCollisions;
-						}
-						else Collisions.Add(filename, 0);
-						outputFilePath = OutputPath + Path.DirectorySeparatorChar + Filename;
+						var NumCollisions = Collisions[filename]+1;
+						Filename = Filename.Substring(0, Filename.Length - App.OutputExtension.Length) + NumCollisions.ToString() + App.OutputExtension;
+						Collisions[filename] = NumCollisions;
 					}
-					else
-					{
-						if (Collisions.ContainsKey(filename))
-						{
-							var NumCollisions = Collisions[filename]+1;
-							Filename = Filename.Substring(0, Filename.Length - App.OutputExtension.Length) + NumCollisions.ToString() + App.OutputExtension;
-							Collisions[filename] = NumCollisions;
-						}
-						else Collisions.Add(filename, 0);
-						outputFilePath = OutputPath + Path.DirectorySeparatorChar + Filename;
-					}
+					else Collisions.Add(filename, 0);
+					outputFilePath = OutputPath + Path.DirectorySeparatorChar + Filename;
 				}
 			}
 			else
