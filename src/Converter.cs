@@ -300,9 +300,12 @@ internal static partial class Converter
 				if (methodArgs.Length > 0)
 				{
 					string[] splitArgs = StringHelper.Split(methodArgs, ',', false);
-					// Only the two-argument form is rewritten. Example: "char.ConvertToUtf32(s,
-					// i)" becomes "s.codePointAt(i)".
-					if (splitArgs.Length == 2)
+					// Only the two-argument forms are rewritten. Example: "char.ConvertToUtf32(s,
+					// i)" becomes "s.codePointAt(i)", and the surrogate pair form
+					// "char.ConvertToUtf32(high, low)" becomes "Character.toCodePoint(high, low)".
+					if (splitArgs.Length == 2 && _g3679._g3750(splitArgs[0]) == BuiltInType.Char)
+						csString = StringHelper.ReplaceOccurrence(csString, startIndex, (1 + closeParenIndex) - startIndex, "Character.toCodePoint(" + splitArgs[0].Trim() + ", " + splitArgs[1].Trim() + ")");
+					else if (splitArgs.Length == 2)
 						csString = StringHelper.ReplaceOccurrence(csString, startIndex, (1 + closeParenIndex) - startIndex, splitArgs[0].Trim() + ".codePointAt(" + splitArgs[1].Trim() + ")");
 				}
 			}

@@ -369,7 +369,15 @@ internal static partial class Copyright_LorriVik_g1501
                 }
             }
             else if (Copyright_LorriVik_g3686.Copyright_LorriVik_g3716(code, endIndex, ".Ticks", false, true, true))
-                code = _g1003._g1005(code, endIndex, ".Ticks".Length, ".getTime()");
+            {
+                // Ticks count 100-nanosecond steps from 0001-01-01; 621355968000000000 of them
+                // come before 1970-01-01, where getTime() starts counting milliseconds.
+                int rightParen = endIndex + "Ticks".Length;
+                if (Options._g1650._g1668)
+                    code = _g1003._g1005(code, startIndex, (1 + rightParen) - startIndex, "(java.time.temporal.ChronoUnit.MICROS.between(java.time.LocalDateTime.of(1, 1, 1, 0, 0), " + objectName + ") * 10)");
+                else
+                    code = _g1003._g1005(code, startIndex, (1 + rightParen) - startIndex, "(" + objectName + ".getTime() * 10000 + 621355968000000000L)");
+            }
         }
     }
     /// <summary>

@@ -828,13 +828,13 @@ internal static class JavaConversionHelpers
                             expressionEnd += 2;
                         }
 
-                        // Byte and SByte both take the cast named after SByte, lowercased.
+                        // Byte and SByte both take Java's byte cast, named after Byte, lowercased.
                         // UnsignedShort and Short both take the cast named after Short. So ((a +
-                        // b)) becomes ((sbyte)(a + b)).
+                        // b)) becomes ((byte)(a + b)).
                         if (targetType == _g403.Byte || targetType == _g403.SByte)
                         {
-                            line = line.Insert(openParenIndex + 1, "(" + _g403.SByte.ToString().ToLower() + ")");
-                            expressionEnd += ("(" + _g403.SByte.ToString().ToLower() + ")").Length;
+                            line = line.Insert(openParenIndex + 1, "(" + _g403.Byte.ToString().ToLower() + ")");
+                            expressionEnd += ("(" + _g403.Byte.ToString().ToLower() + ")").Length;
                         }
                         else if (targetType == _g403.UnsignedShort || targetType == _g403.Short)
                         {

@@ -581,6 +581,13 @@ internal sealed partial class PersistableInfo
             if (arguments.Length > 0)
             {
                 int originalLength = arguments.Length;
+                // How many uses of the name come before this one, so that the same call is found
+                // again when the same member is called twice in the statement.
+                int occurrence = 0;
+                for (int found = TextSearch.IndexOfWord(code, name, 0, true); found > -1 && found < position; found = TextSearch.IndexOfWord(code, name, found + 1, true))
+                {
+                    occurrence++;
+                }
                 bool insertedStatement, changed, failed;
                 string convertedArguments = ConvertArguments(ref code, arguments, output, lines, ref lineIndex, qualifier, typeArguments, out insertedStatement, out changed, out failed, Declaration.HasParamsParameter, context);
                 if (convertedArguments.Length == 0)
@@ -592,10 +599,15 @@ internal sealed partial class PersistableInfo
                     return false;
                 }
                 // Inserting a statement or a temporary moves text, so the name and its parentheses
-                // are found again from the start of the code before the argument text is replaced.
+                // are found again, as the same use counted from the start of the code, before the
+                // argument text is replaced.
                 if (insertedStatement || changed)
                 {
                     position = TextSearch.IndexOfWord(code, name, 0, true);
+                    for (int skipped = 0; skipped < occurrence && position > -1; skipped++)
+                    {
+                        position = TextSearch.IndexOfWord(code, name, position + 1, true);
+                    }
                     if (position == -1)
                     {
                         return false;

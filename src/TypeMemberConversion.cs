@@ -222,7 +222,7 @@ internal static partial class TypeMemberConversion
 		return;
 	}
 
-	internal static void CheckForHashMethodRestrictions(ref string type, string optionalPrefix, ref int matchStart, ref int matchEnd, bool isNotHashtable, bool isUnorderedMap, string prefixToPrefix2)
+	internal static void CheckForHashMethodRestrictions(ref string type, string optionalPrefix, ref int matchStart, ref int matchEnd, bool isConcurrentDictionary, bool isUnorderedMap, string prefixToPrefix2)
 	{
 		// Add and the unordered-map Contains are checked before the case-sensitive type match so
 		// they are rewritten even when that match would return early.
@@ -269,9 +269,9 @@ internal static partial class TypeMemberConversion
 		{
 			return;
 		}
-		// The concurrent-map members are only considered when the map is not a Hashtable and the
-		// match is directly followed by a dot.
-		if (isNotHashtable && matchEnd < type.Length && type[matchEnd] == '.')
+		// The concurrent-map members are only considered when the map is a ConcurrentDictionary and
+		// the match is directly followed by a dot.
+		if (isConcurrentDictionary && matchEnd < type.Length && type[matchEnd] == '.')
 		{
 			if (ReplaceWord(ref type, matchEnd, "IsEmpty", "isEmpty()"))
 			{

@@ -149,8 +149,17 @@ internal static partial class _g1398
             }
             else if (_g3527.ElvaLin_g3551(code, expressionEnd, ".Ticks", false, true, true))
             {
-                // Only ".Ticks" is replaced here; the receiver stays as it is.
-                code = _g3527._g3568(code, expressionEnd, ".Ticks".Length, ".getTime()");
+                // Ticks count 100-nanosecond steps from 0001-01-01; 621355968000000000 of them
+                // come before 1970-01-01, where getTime() starts counting milliseconds.
+                int end = expressionEnd + "Ticks".Length;
+                if (Options._g1525.ElvaLin_g1546)
+                {
+                    code = _g3527._g3568(code, expressionStart, 1 + (end - expressionStart), "(java.time.temporal.ChronoUnit.MICROS.between(java.time.LocalDateTime.of(1, 1, 1, 0, 0), " + expression + ") * 10)");
+                }
+                else
+                {
+                    code = _g3527._g3568(code, expressionStart, 1 + (end - expressionStart), "(" + expression + ".getTime() * 10000 + 621355968000000000L)");
+                }
             }
         }
     }

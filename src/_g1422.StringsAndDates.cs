@@ -477,7 +477,15 @@ internal static partial class _g1422
                 }
             }
             else if (Copyright_LorriVik_g3591._g3619(code, memberIndex, ".Ticks", false, true))
-                code = _g937._g939(code, memberIndex, ".Ticks".Length, ".getTime()");
+            {
+                // Ticks count 100-nanosecond steps from 0001-01-01; 621355968000000000 of them
+                // come before 1970-01-01, where getTime() starts counting milliseconds.
+                int propertyEnd = memberIndex + "Ticks".Length;
+                if (Options._g1573.Copyright_LorriVik_g1591)
+                    code = _g937._g939(code, expressionStart, propertyEnd + 1 - expressionStart, "(java.time.temporal.ChronoUnit.MICROS.between(java.time.LocalDateTime.of(1, 1, 1, 0, 0), " + expression + ") * 10)");
+                else
+                    code = _g937._g939(code, expressionStart, propertyEnd + 1 - expressionStart, "(" + expression + ".getTime() * 10000 + 621355968000000000L)");
+            }
         }
     }
 	

@@ -26,8 +26,8 @@ internal static class ucFitnessTestForm
             formRef = form;
             // Outside the command line the conversion runs on a worker task while this thread
             // pumps messages every 10 ms. That keeps the UI responsive, but it also lets UI events
-            // start another conversion; the IsTestMode guard stops that. Note that an exception
-            // inside the task is not rethrown here.
+            // start another conversion; the IsTestMode guard stops that. An exception inside the
+            // task is rethrown here, as it is on the command line.
             if (Converter.InCommandLine)
             {
                 formRef.convertPartOfForm();
@@ -41,6 +41,7 @@ internal static class ucFitnessTestForm
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(10);
                 }
+                task.GetAwaiter().GetResult();
             }
         }
         finally

@@ -669,10 +669,16 @@ namespace CSharpToJavaConverter
                     if (argumentString.Length > 0)
                     {
                         String[] argumentList = CSharpGeneralMethods.Split(argumentString, ',', false);
-                        if (argumentList.Length == 2)
+                        if (argumentList.Length == 2 && _g3679._g3750(argumentList[0]) == BuiltInType.Char)
+                        {
+                            // The surrogate-pair form ConvertToUtf32(high, low) becomes
+                            // Character.toCodePoint(high, low).
+                            output = StringUtility.Replace(output, matchStart, ((1 + endOfArguments) - matchStart), "Character.toCodePoint(" + argumentList[0].Trim() + ", " + argumentList[1].Trim() + ")");
+                        }
+                        else if (argumentList.Length == 2)
                         {
                             // ConvertToUtf32(s, index) becomes s.codePointAt(index). The
-                            // one-argument and surrogate-pair forms are left unchanged.
+                            // one-argument form is left unchanged.
                             output = StringUtility.Replace(output, matchStart, ((1 + endOfArguments) - matchStart), argumentList[0].Trim() + ".codePointAt(" + argumentList[1].Trim() + ")");
                         }
                     }

@@ -2267,7 +2267,7 @@ namespace CSharpToJavaConverter
 						String declaration;
 						if (CodeText.MatchesAt(resource, 0, Keywords.New, false, false, true))
 						{
-							firstWord = Identifiers.GetWordAt(resource.Substring(Keywords.New.Length), 0);
+							firstWord = Identifiers.GetWordAt(resource.Substring(Keywords.New.Length).TrimStart(), 0);
 							resourceName = CodeFormat.NextTempName;
 							declaration = indentation + firstWord + " " + resourceName + " = " + resource + ";";
 						}

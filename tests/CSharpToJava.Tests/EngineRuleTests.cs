@@ -344,13 +344,15 @@ namespace CSharpToJava.Tests
 		[Fact]
 		public void LibraryCallsTakeJavaFormsThatCompileAndKeepTheirMeaning()
 		{
-			string java = Convert("using System;\r\nusing System.Collections.Generic;\r\nclass A\r\n{\r\n    bool F(List<int> a, string s, char c, int x)\r\n    {\r\n        List<int> b = a.GetRange(1, 2);\r\n        string[] p = s.Split(',', 2);\r\n        string[] q = s.Split(',', '-', ';');\r\n        var cat = char.GetUnicodeCategory(c);\r\n        string t = (x + 1).ToString();\r\n        double r = 1 + Math.Round(2.675, 2);\r\n        return typeof(Exception).IsAssignableFrom(typeof(ArgumentException));\r\n    }\r\n}\r\n");
+			string java = Convert("using System;\r\nusing System.Collections.Generic;\r\nclass A\r\n{\r\n    bool F(List<int> a, string s, char c, int x)\r\n    {\r\n        List<int> b = a.GetRange(1, 2);\r\n        string[] p = s.Split(',', 2);\r\n        string[] q = s.Split(',', '-', ';');\r\n        var cat = char.GetUnicodeCategory(c);\r\n        string t = (x + 1).ToString();\r\n        double r = 1 + Math.Round(2.675, 2);\r\n        int u = char.ConvertToUtf32(c, c) + char.ConvertToUtf32(s, 0);\r\n        long k = DateTime.Now.Ticks;\r\n        return typeof(Exception).IsAssignableFrom(typeof(ArgumentException));\r\n    }\r\n}\r\n");
 			Assert.Contains("new ArrayList<Integer>(a.subList(1, 3));", java);
 			Assert.Contains("s.split(Pattern.quote(String.valueOf(',')), 2);", java);
 			Assert.Contains("s.split(\"[,\\\\-;]\", -1);", java);
 			Assert.Contains("Character.getType(c);", java);
 			Assert.Contains("String t = String.valueOf((x + 1));", java);
 			Assert.Contains("1 + (Double.isNaN(2.675) ? Double.NaN : Math.rint(2.675 * Math.pow(10, 2)) / Math.pow(10, 2));", java);
+			Assert.Contains("int u = Character.toCodePoint(c, c) + s.codePointAt(0);", java);
+			Assert.Contains("long k = (ChronoUnit.MICROS.between(LocalDateTime.of(1, 1, 1, 0, 0), LocalDateTime.now()) * 10);", java);
 			Assert.Contains("return RuntimeException.class.isAssignableFrom(IllegalArgumentException.class);", java);
 		}
 

@@ -539,7 +539,13 @@ namespace CSharpToJavaConverter.ConversionSupportClasses
 					if (argument.Length > 0)
 					{
 						string[] args = StringHelperClass.Split(argument, ',', false);
-						if (args.Length == 2)
+						if (args.Length == 2 && _g3679._g3750(args[0]) == BuiltInType.Char)
+						{
+							// The surrogate pair form char.ConvertToUtf32(high, low) becomes
+							// Character.toCodePoint(high, low).
+							text = TextHelper.ReplaceString_And_ReturnNewString(text, index, 1 + endParenthesis - index, "Character.toCodePoint(" + args[0].Trim() + ", " + args[1].Trim() + ")");
+						}
+						else if (args.Length == 2)
 						{
 							// For example, char.ConvertToUtf32(s, i) becomes s.codePointAt(i).
 							// Other overloads are left unchanged.
