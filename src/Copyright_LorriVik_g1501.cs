@@ -531,7 +531,7 @@ static partial class Copyright_LorriVik_g1501
 					string[] argsSeparated = Copyright_LorriVik_g3686.Copyright_LorriVik_g3736(args, ',');
 					// ConvertToUtf32(s, i) becomes s.codePointAt(i), and the surrogate pair form
 					// ConvertToUtf32(high, low) becomes Character.toCodePoint(high, low).
-					if (argsSeparated.Length == 2 && _g3679._g3750(argsSeparated[0]) == _g403.Char)
+					if (argsSeparated.Length == 2 && _g3679._g3750(argsSeparated[0]) == _g418.Char)
 						code = _g1003._g1005(code, startIndex2, 1 + closingParenIndex - startIndex2, "Character.toCodePoint(" + argsSeparated[0].Trim() + ", " + argsSeparated[1].Trim() + ")");
 					else if (argsSeparated.Length == 2)
 						code = _g1003._g1005(code, startIndex2, 1 + closingParenIndex - startIndex2, argsSeparated[0].Trim() + ".codePointAt(" + argsSeparated[1].Trim() + ")");
